@@ -811,7 +811,7 @@ namespace AccountSystem
             var dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             var dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             var componentResourceManager =
-                new System.ComponentModel.ComponentResourceManager(typeof(frmFeeRec));
+                new System.ComponentModel.ComponentResourceManager(typeof(Frm_SaleA));
             grp_bx_purchase = new System.Windows.Forms.GroupBox();
             dgv_Sale_detail = new System.Windows.Forms.DataGridView();
             gdv_prod_name = new System.Windows.Forms.DataGridViewComboBoxColumn();

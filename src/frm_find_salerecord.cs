@@ -181,18 +181,18 @@ namespace AccountSystem
 			// There is no current row when the picked date has no bills for this company.
 			if (dgv_findsale_frm.CurrentRow == null)
 				return;
-			// Loads the chosen bill's header into frmFeeRec before that window is shown and
+			// Loads the chosen bill's header into Frm_Sale before that window is shown and
 			// fillrecord is called.
-			frmFeeRec.Default.temp1 =fn.GetRecords( "SELECT  Sale_id,Contact_id, Sale_date, Sale_bill_no,Sale_On FROM tbl_Sale WHERE (Sale_id = " + dgv_findsale_frm.CurrentRow.Cells[0].Value + ")");
+			Frm_Sale.Default.temp1 =fn.GetRecords( "SELECT  Sale_id,Contact_id, Sale_date, Sale_bill_no,Sale_On FROM tbl_Sale WHERE (Sale_id = " + dgv_findsale_frm.CurrentRow.Cells[0].Value + ")");
 			this.Close();
-			frmFeeRec.Default.MdiParent = FrmMain.Default;
-			frmFeeRec.Default.WindowState = FormWindowState.Maximized;
-			frmFeeRec.Default.Show();
-			frmFeeRec.Default.fillrecord();
+			Frm_Sale.Default.MdiParent = FrmMain.Default;
+			Frm_Sale.Default.WindowState = FormWindowState.Maximized;
+			Frm_Sale.Default.Show();
+			Frm_Sale.Default.fillrecord();
 			// Relabels the receipt window's buttons so the loaded bill is saved as an update and
 			// its find button acts as Cancel.
-			frmFeeRec.Default.btn_sale_save.Text = "&Update";
-			frmFeeRec.Default.btn_purchase_find.Text = "&Cancel";
+			Frm_Sale.Default.btn_sale_save.Text = "&Update";
+			Frm_Sale.Default.btn_purchase_find.Text = "&Cancel";
 		}
 
 		private void dgv_findsale_frm_DataBindingComplete(object sender, System.Windows.Forms.DataGridViewBindingCompleteEventArgs e)
@@ -210,9 +210,9 @@ namespace AccountSystem
 			this.Close();
 			// Cancelling goes back to the fee receipt window as a maximized child of the main
 			// window.
-			frmFeeRec.Default.MdiParent = FrmMain.Default;
-			frmFeeRec.Default.WindowState = FormWindowState.Maximized;
-			frmFeeRec.Default.Show();
+			Frm_Sale.Default.MdiParent = FrmMain.Default;
+			Frm_Sale.Default.WindowState = FormWindowState.Maximized;
+			Frm_Sale.Default.Show();
 		}
 	}
 }

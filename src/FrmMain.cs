@@ -1,0 +1,106 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Microsoft.VisualBasic;
+
+namespace AccountSystem
+{
+    /// <summary>The main window: a menu that opens every screen as a child, and the export group of the open report.</summary>
+    public class FrmMain : Form
+    {
+        private static FrmMain defaultInstance;
+
+        public static FrmMain Default
+        {
+            get
+            {
+                if (defaultInstance == null)
+                {
+                    defaultInstance = new FrmMain();
+                    defaultInstance.FormClosed += (s, e) => defaultInstance = null;
+                }
+                return defaultInstance;
+            }
+        }
+
+        public MenuStrip menu = new MenuStrip();
+        /// <summary>Shown by a report form while it is open; exports or prints MyModule.rpt.</summary>
+        public GroupBox grpExport2 = new GroupBox();
+
+        public FrmMain()
+        {
+            Text = "Account System";
+            IsMdiContainer = true;
+            WindowState = FormWindowState.Maximized;
+            MainMenuStrip = menu;
+
+            ToolStripMenuItem fee = Menu("&Fee");
+//WAIT            Add(fee, "Generate Fee Challan", () => GenrateFee.Default);
+//WAIT            Add(fee, "Fee Receipt", () => FeeRec.Default);
+//WAIT            Add(fee, "Edit Fee Slip", () => Ask("Receipt No") ? FeeRecEdt.Default : null);
+            Add(fee, "Send Notification", () => Send_SMS.Default);
+            ToolStripMenuItem reports = Menu("&Reports");
+//WAIT            Add(reports, "Fee Receipts Analysis", () => FeeClassW_Chart.Default);
+//WAIT            Add(reports, "Fee Receipt Class Wise", () => FeeRptClass2.Default);
+//WAIT            Add(reports, "Defaulter List", () => FeeRptDefaulter.Default);
+//WAIT            Add(reports, "Strength Report", () => StrengthReport.Default);
+            ToolStripMenuItem stock = Menu("&Inventory");
+//WAIT            Add(stock, "Sale", () => Frm_Sale.Default);
+//WAIT            Add(stock, "Sale (second screen)", () => Frm_SaleA.Default);
+//WAIT            Add(stock, "Item Sale", () => frmItemSale.Default);
+//WAIT            Add(stock, "Purchase", () => frm_Purchase.Default);
+            Add(stock, "Purchase Return", () => PurchaseReturn.Default);
+//WAIT            Add(stock, "Products Issuance", () => FrmIssue.Default);
+            ToolStripMenuItem pay = Menu("&Payroll");
+//WAIT            Add(pay, "Pay Slip", () => PayRec.Default);
+//WAIT            Add(pay, "Edit Pay Slip", () => Ask("Pay Slip No") ? PayRecEdt.Default : null);
+            Controls.Add(menu);
+
+            Button export = new Button { Text = "Export", Left = 8, Top = 16, Width = 70 };
+            export.Click += Export_Click;
+            Button print = new Button { Text = "Print", Left = 84, Top = 16, Width = 70 };
+            print.Click += (s, e) => MyModule.rpt.PrintDialog();
+            grpExport2.Controls.Add(export);
+            grpExport2.Controls.Add(print);
+            grpExport2.Text = "Report";
+            grpExport2.Height = 48;
+            grpExport2.Dock = DockStyle.Bottom;
+            grpExport2.Visible = false;
+            Controls.Add(grpExport2);
+        }
+
+        private ToolStripMenuItem Menu(string text)
+        {
+            ToolStripMenuItem item = new ToolStripMenuItem(text);
+            menu.Items.Add(item);
+            return item;
+        }
+
+        private void Add(ToolStripMenuItem parent, string text, Func<Form> open)
+        {
+            parent.DropDownItems.Add(text, null, (s, e) =>
+            {
+                Form f = open();
+                if (f == null) return;
+                f.MdiParent = this;
+                f.Show();
+            });
+        }
+
+        /// <summary>Asks for the slip number that the edit screens open, into MyModule.ParmA.</summary>
+        private bool Ask(string prompt)
+        {
+            string no = Interaction.InputBox(prompt, Text, "", -1, -1);
+            if (no == "") return false;
+            MyModule.ParmA = no;
+            return true;
+        }
+
+        private void Export_Click(object sender, EventArgs e)
+        {
+            using (SaveFileDialog dlg = new SaveFileDialog { Filter = "Text (*.txt)|*.txt", FileName = "report.txt" })
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                    File.WriteAllBytes(dlg.FileName, MyModule.rpt.LocalReport.Render("Text"));
+        }
+    }
+}

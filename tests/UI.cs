@@ -1,0 +1,93 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AccountSystem;
+using Value;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace AccountSystem.Tests
+{
+    /// <summary>
+    /// Runs the program as Program.Main does, on its own UI thread, and lets a test act on its
+    /// windows: Do runs code there, Click presses a button and hands back the text of the
+    /// message box (or input box) it raised after answering it.
+    /// </summary>
+    public static class UI
+    {
+        private static Thread thread;
+
+        public static FrmMain Main
+        {
+            get
+            {
+                if (thread == null)
+                {
+                    ManualResetEvent shown = new ManualResetEvent(false);
+                    thread = new Thread(() =>
+                    {
+                        FrmMain.Default.Shown += (s, e) => shown.Set();
+                        Application.Run(FrmMain.Default);
+                    });
+                    thread.IsBackground = true;
+                    thread.SetApartmentState(ApartmentState.STA);
+                    thread.Start();
+                    Assert.True(shown.WaitOne(30000), "the main window did not open");
+                }
+                return FrmMain.Default;
+            }
+        }
+
+        public static void Do(Action a) { Main.Invoke(a); }
+
+        public static T Do<T>(Func<T> f) { return (T)Main.Invoke(f); }
+
+        /// <summary>Opens a screen from the main menu as a user would: Menu("Fee", "Fee Receipt").</summary>
+        public static void Menu(string menu, string item, string inputBoxAnswer = null)
+        {
+            Action click = () => Item(menu, item).PerformClick();
+            if (inputBoxAnswer == null) Do(click);
+            else Dialog(click, inputBoxAnswer);
+        }
+
+        public static ToolStripMenuItem Item(string menu, string item)
+        {
+            ToolStripMenuItem top = Main.menu.Items.Cast<ToolStripMenuItem>().Single(m => m.Text.Replace("&", "") == menu);
+            return top.DropDownItems.Cast<ToolStripMenuItem>().Single(m => m.Text == item);
+        }
+
+        /// <summary>
+        /// Starts the action on the UI thread and waits for the modal box it shows; answers it
+        /// with the button named by answer (or, in an input box, types answer and presses OK)
+        /// and gives back its message. Null when the action ended without a box.
+        /// </summary>
+        public static string Dialog(Action action, string answer = "OK")
+        {
+            IAsyncResult run = Main.BeginInvoke(action);
+            for (int i = 0; i < 300; i++)
+            {
+                string text = Do(() =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (box == null) return null;
+                    FieldInfo message = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    string said = message != null ? (string)message.GetValue(box) : box.Controls.OfType<Label>().First().Text;
+                    TextBox input = box.Controls.OfType<TextBox>().FirstOrDefault();
+                    if (input != null) { input.Text = answer; answer = "OK"; }
+                    box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == answer).PerformClick();
+                    return said;
+                });
+                if (text != null) { Main.EndInvoke(run); return text; }
+                if (run.IsCompleted) { Main.EndInvoke(run); return null; }
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException("no dialog came up");
+        }
+
+        /// <summary>The database, through the program's own data class.</summary>
+        public static readonly MyDB Db = new MyDB();
+    }
+}
