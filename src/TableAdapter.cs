@@ -11,16 +11,22 @@ namespace AccountSystem
 
         protected TableAdapter() { ClearBeforeFill = true; }
 
-        /// <summary>Runs the query with @p0, @p1, ... bound to the values, in order.</summary>
         protected int Fill(DataTable table, string sql, params object[] values)
+        {
+            if (ClearBeforeFill) table.Clear();
+            return Query(table, sql, values).Rows.Count;
+        }
+
+        /// <summary>Adds the query's rows to the table, with @p0, @p1, ... bound to the values in order.</summary>
+        internal static DataTable Query(DataTable table, string sql, params object[] values)
         {
             using (SqlConnection cn = Value.MyDB.Open())
             {
                 SqlCommand cmd = new SqlCommand(sql, cn);
                 for (int i = 0; i < values.Length; i++)
                     cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                if (ClearBeforeFill) table.Clear();
-                return new SqlDataAdapter(cmd).Fill(table);
+                new SqlDataAdapter(cmd).Fill(table);
+                return table;
             }
         }
     }
