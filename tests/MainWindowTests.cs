@@ -9,7 +9,7 @@ namespace AccountSystem.Tests
         [Fact]
         public void MainWindowOpensWithAMenuEntryForEachScreen()
         {
-            string[] entries = UI.Do(() => UI.Main.menu.Items.Cast<ToolStripMenuItem>()
+            string[] entries = UI.Do(() => UI.Main.menu.Items.OfType<ToolStripMenuItem>().Where(m => m.Text != null)
                 .SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Select(i => i.Text).ToArray());
             Assert.True(UI.Do(() => UI.Main.IsMdiContainer && UI.Main.Visible));
             Assert.Equal(16, entries.Length);

@@ -55,8 +55,8 @@ namespace AccountSystem.Tests
 
         public static ToolStripMenuItem Item(string menu, string item)
         {
-            ToolStripMenuItem top = Main.menu.Items.Cast<ToolStripMenuItem>().Single(m => m.Text.Replace("&", "") == menu);
-            return top.DropDownItems.Cast<ToolStripMenuItem>().Single(m => m.Text == item);
+            ToolStripMenuItem top = Main.menu.Items.OfType<ToolStripMenuItem>().Single(m => (m.Text ?? "").Replace("&", "") == menu);
+            return top.DropDownItems.OfType<ToolStripMenuItem>().Single(m => m.Text == item);
         }
 
         /// <summary>
