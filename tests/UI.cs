@@ -61,7 +61,7 @@ namespace AccountSystem.Tests
 
         /// <summary>
         /// Starts the action on the UI thread and waits for the modal box it shows; answers it
-        /// with the button named by answer (or, in an input box, types answer and presses OK)
+        /// with the button named by answer (or, in an input box or a file dialog, types answer and presses OK or Save)
         /// and gives back its message. Null when the action ended without a box.
         /// </summary>
         public static string Dialog(Action action, string answer = "OK")
@@ -75,9 +75,12 @@ namespace AccountSystem.Tests
                     if (box == null) return null;
                     FieldInfo message = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     string said = message != null ? (string)message.GetValue(box) : box.Controls.OfType<Label>().First().Text;
-                    TextBox input = box.Controls.OfType<TextBox>().FirstOrDefault();
-                    if (input != null) { input.Text = answer; answer = "OK"; }
-                    box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == answer).PerformClick();
+                    // An input box's text box, or a file dialog's file name box.
+                    Control input = (Control)box.Controls.OfType<TextBox>().FirstOrDefault() ?? box.Controls.OfType<ComboBox>().LastOrDefault(c => c.GetType() == typeof(ComboBox));
+                    if (input != null) input.Text = answer;
+                    IButtonControl press = input != null && box.AcceptButton != null ? box.AcceptButton
+                        : box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == (input != null ? "OK" : answer));
+                    press.PerformClick();
                     return said;
                 });
                 if (text != null) { Main.EndInvoke(run); return text; }
