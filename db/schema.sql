@@ -20,7 +20,7 @@ CREATE TABLE tblClassDetail (Class_det_ID int IDENTITY(1,1) PRIMARY KEY, Class_I
 CREATE TABLE tblCategory (Category_ID int NOT NULL PRIMARY KEY);
 
 -- Adm_No is numeric: compared unquoted (FeeRec.Designer.cs:1179).
-CREATE TABLE tblStudentRecord (Std_ID int IDENTITY(1,1) PRIMARY KEY, Adm_No int NULL, Std_Name nvarchar(100) NOT NULL, Father_Name nvarchar(100) NULL, Std_Sex nvarchar(10) NULL, Tel_Cell nvarchar(50) NULL, S_Status nvarchar(20) NULL, Category_ID int NULL);
+CREATE TABLE tblStudentRecord (Std_ID int IDENTITY(1,1) PRIMARY KEY, Adm_No int NULL, Std_Name nvarchar(100) NOT NULL, Father_Name nvarchar(100) NULL, Std_Sex nvarchar(10) NULL, Tel_Cell nvarchar(50) NULL, S_Status nvarchar(20) NULL, Category_ID int NULL, Boarder bit NOT NULL DEFAULT 0, Food bit NOT NULL DEFAULT 0, Transport bit NOT NULL DEFAULT 0);
 
 CREATE TABLE tblClassStudent (Std_ID int NOT NULL, Class_det_ID int NOT NULL, Session_ID int NOT NULL);
 
