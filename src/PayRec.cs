@@ -72,9 +72,9 @@ namespace AccountSystem
 
                 temp1 = fn.GetRecords("SELECT Pay_ID, PaySlipNo, Emp_ID, Fee_Month, Payment, Remarks, DOP FROM tblPay WHERE (PaySlipNo = '" + SqlText(txt_sale_billno.Text) + "')" );
                 txt_sale_billno.Tag = temp1[0];
-                cbo_customer.SelectedValue = temp1[2].ToString();
-                datetime_sale.Text = temp1[6].ToString();
-                dateTimePicker1.Text = temp1[3].ToString();
+                cbo_customer.SelectedValue = temp1[2];
+                datetime_sale.Value = temp1[6] is DateTime ? (DateTime)temp1[6] : DateTime.Now;
+                dateTimePicker1.Value = (DateTime)temp1[3];
                 textBox4.Text = temp1[4].ToString();
                 datetime_sale.Tag = 1;
                 DataSet dset = new DataSet();
@@ -101,13 +101,14 @@ namespace AccountSystem
                     }
                 }
                 optCash.Checked = true;
-                cboAccCash.SelectedValue = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'Fee/" + SqlText(txt_sale_billno.Text) + "'))) AND (AccEntryID <>(SELECT Fee FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))" )[0];
+                groupBox2.Tag = 0;
+                cboAccCash.SelectedValue = fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'Pay/" + SqlText(txt_sale_billno.Text) + "'))) AND (AccEntryID <>(SELECT Salary FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))" )[0];
                 if ((cboAccCash.SelectedValue == null))
                 {
                     optCheque.Checked = true;
-                    cboAccCash.SelectedValue = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'Fee/" + SqlText(txt_sale_billno.Text) + "'))) AND (AccEntryID <>(SELECT Fee FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))" )[0];
+                    cboAccCash.SelectedValue = fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'Pay/" + SqlText(txt_sale_billno.Text) + "'))) AND (AccEntryID <>(SELECT Salary FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))" )[0];
                 }
-                groupBox2.Tag = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'Fee/" + SqlText(txt_sale_billno.Text) + "'))) AND (AccEntryID <>(SELECT Fee FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))" )[1];
+                groupBox2.Tag = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'Pay/" + SqlText(txt_sale_billno.Text) + "'))) AND (AccEntryID <>(SELECT Salary FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))" )[1];
                 textBox4.Focus();
             }
             catch
@@ -161,7 +162,7 @@ namespace AccountSystem
         {
             if (e.KeyChar == (char)13)
             {
-                if (!Fn.RecordChk("SELECT MAX(Fee_Month) AS Expr1 FROM tblPay WHERE (Emp_ID =(SELECT Emp_ID FROM tblPay AS tblPay_1 WHERE (PaySlipNo = '" + SqlText(txt_sale_billno.Text) + "')))HAVING (MAX(Fee_Month) > (SELECT Fee_Month FROM tblPay WHERE (PaySlipNo = '" + SqlText(txt_sale_billno.Text) + "')))"))
+                if (Fn.RecordChk("SELECT MAX(Fee_Month) AS Expr1 FROM tblPay WHERE (Emp_ID =(SELECT Emp_ID FROM tblPay AS tblPay_1 WHERE (PaySlipNo = '" + SqlText(txt_sale_billno.Text) + "')))HAVING (MAX(Fee_Month) > (SELECT Fee_Month FROM tblPay WHERE (PaySlipNo = '" + SqlText(txt_sale_billno.Text) + "')))"))
                 {
                     if (Fn.RecordChk("SELECT PaySlipNo, Payment FROM tblPay WHERE (Payment > 0) AND (PaySlipNo = '" + SqlText(txt_sale_billno.Text) + "')"))
                     {
@@ -439,7 +440,7 @@ namespace AccountSystem
                     {
                         newid = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,CheqNo,Created,Modified,Repli,DrawingDate,CompanyID) values('Pay/" + SqlText(txt_sale_billno.Text) + "','" + datetime_sale.Text + "','" + SqlText(!txtCheque.Text.Equals(null) ? txtCheque.Text : "0") + "','" + MyModule.UserName + "|" + System.DateTime.Now + "|" + MyModule.PCInfo + "','" + MyModule.UserName + "|" + System.DateTime.Now + "|" + MyModule.PCInfo + "',0,'" + datetime_sale.Text + "'," + MyModule.CompID + ") SELECT @@IDENTITY").ToString();
                         Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + newid + ",'" + cboAccCash.SelectedValue + "','Pay Slip No:" + SqlText(txt_sale_billno.Text) + "',0," + SqlNumber(textBox4.Text) + ",0)");
-                        Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + newid + ",'" + Fn.GetRecords("SELECT Salary FROM tblMonthCloseing where CompID=" + MyModule.CompID)[0] + "','Pay Slip No:" + SqlText(txt_sale_billno.Text) + "',0,0," + SqlNumber(textBox4.Text) + ")");
+                        Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + newid + ",'" + Fn.GetRecords("SELECT Salary FROM tblMonthCloseing where CompID=" + MyModule.CompID)[0] + "','Pay Slip No:" + SqlText(txt_sale_billno.Text) + "'," + SqlNumber(textBox4.Text) + ",0,0)");
                     }
                 }
                 else

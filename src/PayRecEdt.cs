@@ -114,9 +114,9 @@ namespace AccountSystem
             // it must be set before either runs.
             txt_sale_billno.Tag = temp1[0];
 
-            cbo_customer.SelectedValue = temp1[2].ToString();
+            cbo_customer.SelectedValue = temp1[2];
             txt_sale_billno.Text = temp1[1].ToString();
-            dateTimePicker1.Text = temp1[3].ToString();
+            dateTimePicker1.Value = (DateTime)temp1[3];
             textBox2.Text = temp1[5].ToString();
             datetime_sale.Tag = 1;
             DataSet dset = new DataSet();

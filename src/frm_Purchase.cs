@@ -107,8 +107,8 @@ namespace AccountSystem {
         public void fillrecord() {
           
                 txt_prchse_billno.Tag = temp1[0];
-                cbo_vendor.SelectedValue = temp1[1].ToString();
-                datetime_purchse.Text = temp1[2].ToString();
+                cbo_vendor.SelectedValue = temp1[1];
+                datetime_purchse.Value = (DateTime)temp1[2];
                 txt_prchse_billno.Text = temp1[3].ToString();
                 datetime_purchse.Tag = temp1[4].ToString();
 
@@ -140,12 +140,12 @@ namespace AccountSystem {
                 if (datetime_purchse.Tag.ToString() == "1") {
                     this.xtraTabControl1.SelectedTabPage = this.tabCash;
                     this.optCash.Checked = true;
-                    this.cboAccCash.SelectedValue = this.Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'PO/" + this.txt_prchse_billno.Text + "'))) AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
+                    this.cboAccCash.SelectedValue = this.fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'PO/" + this.txt_prchse_billno.Text + "'))) AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
                     this.groupBox2.Tag = this.Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'PO/" + this.txt_prchse_billno.Text + "'))) AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[1];
                 } else if (datetime_purchse.Tag.ToString() == "2") {
                     this.xtraTabControl1.SelectedTabPage = this.tabCash;
                     this.optCheque.Checked = true;
-                    this.cboAccCash.SelectedValue = this.Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'PO/" + this.txt_prchse_billno.Text + "'))) AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
+                    this.cboAccCash.SelectedValue = this.fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'PO/" + this.txt_prchse_billno.Text + "'))) AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
                     this.groupBox2.Tag = this.Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'PO/" + this.txt_prchse_billno.Text + "'))) AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[1];
                     this.txtCheque.Text = this.Fn.GetRecords("SELECT CheqNo FROM TblVoucherHDR WHERE (VoucherID =" + this.groupBox2.Tag + ")")[0];
                 } else {
@@ -304,7 +304,7 @@ namespace AccountSystem {
                                         cmd.Parameters.AddWithValue("@prod_id", this.dataGridView1.Rows[i].Cells["gdv_prod_name"].Value.ToString());
                                         cmd.Parameters.AddWithValue("@qty", this.dataGridView1.Rows[i].Cells["Prchse_prod_qty"].Value.ToString());
                                         cmd.Parameters.AddWithValue("@rate", this.dataGridView1.Rows[i].Cells["prchse_prod_rate"].Value.ToString());
-                                        cmd.Parameters.AddWithValue("@exp_date", this.dataGridView1.Rows[i].Cells["dgv_expdate"].Value);
+                                        cmd.Parameters.AddWithValue("@exp_date", this.dataGridView1.Rows[i].Cells["dgv_expdate"].Value == null ? DBNull.Value : this.dataGridView1.Rows[i].Cells["dgv_expdate"].Value);
                                         cmd.Parameters.AddWithValue("@pakgid", this.dataGridView1.Rows[i].Cells["Prchse_prod_paking"].Value == null ? DBNull.Value : this.dataGridView1.Rows[i].Cells["Prchse_prod_paking"].Value);
                                         cmd.Parameters.AddWithValue("@str_id", this.dataGridView1.Rows[i].Cells["Prchse_prod_store"].Value == null ? DBNull.Value : this.dataGridView1.Rows[i].Cells["Prchse_prod_store"].Value);
                                         cmd.Parameters.AddWithValue("@repli", 0);
@@ -386,7 +386,7 @@ namespace AccountSystem {
                     cmd.Parameters.AddWithValue("@prod_id", dataGridView1.Rows[i].Cells["gdv_prod_name"].Value.ToString());
                     cmd.Parameters.AddWithValue("@qty", dataGridView1.Rows[i].Cells["Prchse_prod_qty"].Value.ToString());
                     cmd.Parameters.AddWithValue("@rate", dataGridView1.Rows[i].Cells["prchse_prod_rate"].Value.ToString());
-                    cmd.Parameters.AddWithValue("@exp_date", dataGridView1.Rows[i].Cells["dgv_expdate"].Value == null ? (object)string.Empty : dataGridView1.Rows[i].Cells["dgv_expdate"].Value);
+                    cmd.Parameters.AddWithValue("@exp_date", dataGridView1.Rows[i].Cells["dgv_expdate"].Value == null ? DBNull.Value : dataGridView1.Rows[i].Cells["dgv_expdate"].Value);
                     cmd.Parameters.AddWithValue("@pakgid", dataGridView1.Rows[i].Cells["Prchse_prod_paking"].Value == null ? DBNull.Value : dataGridView1.Rows[i].Cells["Prchse_prod_paking"].Value);
                     cmd.Parameters.AddWithValue("@str_id", dataGridView1.Rows[i].Cells["Prchse_prod_store"].Value == null ? DBNull.Value : dataGridView1.Rows[i].Cells["Prchse_prod_store"].Value);
                     cmd.Parameters.AddWithValue("@repli", 0);
@@ -399,7 +399,7 @@ namespace AccountSystem {
                     cmd.Parameters.AddWithValue("@prod_id", dataGridView1.Rows[i].Cells["gdv_prod_name"].Value.ToString());
                     cmd.Parameters.AddWithValue("@qty", dataGridView1.Rows[i].Cells["Prchse_prod_qty"].Value.ToString());
                     cmd.Parameters.AddWithValue("@rate", dataGridView1.Rows[i].Cells["prchse_prod_rate"].Value.ToString());
-                    cmd.Parameters.AddWithValue("@exp_date", dataGridView1.Rows[i].Cells["dgv_expdate"].Value);
+                    cmd.Parameters.AddWithValue("@exp_date", dataGridView1.Rows[i].Cells["dgv_expdate"].Value == null ? DBNull.Value : dataGridView1.Rows[i].Cells["dgv_expdate"].Value);
                     cmd.Parameters.AddWithValue("@pakgid", dataGridView1.Rows[i].Cells["Prchse_prod_paking"].Value == null ? DBNull.Value : dataGridView1.Rows[i].Cells["Prchse_prod_paking"].Value);
                     cmd.Parameters.AddWithValue("@str_id", dataGridView1.Rows[i].Cells["Prchse_prod_store"].Value == null ? DBNull.Value : dataGridView1.Rows[i].Cells["Prchse_prod_store"].Value);
                     fn.CmdExe(cmd);
@@ -582,7 +582,7 @@ namespace AccountSystem {
             try
             {
                 this.txtOpening.Clear();
-                this.Fn.GetNum(this.txtOpening, "SELECT ISNULL(CONVERT(Varchar, SUM(TblVoucherDTL.AmountDeb-TblVoucherDTL.AmountCre)), '0') AS OpenBalance,   TblAccHead.AccHeadName + N' ->' + TblAccSubHead.AccSubName + N' ->' + TblAccEntry.EntryAccName AS Expr1 FROM TblAccSubHead INNER JOIN  TblAccEntry ON TblAccSubHead.AccSubID = TblAccEntry.AccSubID INNER JOIN  TblAccHead ON TblAccSubHead.AccHeadID = TblAccHead.AccHeadID LEFT OUTER JOIN  TblVoucherDTL ON TblAccEntry.EntryAccID = TblVoucherDTL.AccEntryID WHERE (TblAccEntry.EntryAccID = " + this.cboAccVendors.SelectedValue + ") GROUP BY TblAccHead.AccHeadName + N' ->' + TblAccSubHead.AccSubName + N' ->' + TblAccEntry.EntryAccName, TblAccSubHead.AccSubName, TblAccEntry.EntryAccName");
+                this.txtOpening.Text = this.Fn.GetRecords("SELECT ISNULL(CONVERT(Varchar, SUM(TblVoucherDTL.AmountDeb-TblVoucherDTL.AmountCre)), '0') AS OpenBalance,   TblAccHead.AccHeadName + N' ->' + TblAccSubHead.AccSubName + N' ->' + TblAccEntry.EntryAccName AS Expr1 FROM TblAccSubHead INNER JOIN  TblAccEntry ON TblAccSubHead.AccSubID = TblAccEntry.AccSubID INNER JOIN  TblAccHead ON TblAccSubHead.AccHeadID = TblAccHead.AccHeadID LEFT OUTER JOIN  TblVoucherDTL ON TblAccEntry.EntryAccID = TblVoucherDTL.AccEntryID WHERE (TblAccEntry.EntryAccID = " + this.cboAccVendors.SelectedValue + ") GROUP BY TblAccHead.AccHeadName + N' ->' + TblAccSubHead.AccSubName + N' ->' + TblAccEntry.EntryAccName, TblAccSubHead.AccSubName, TblAccEntry.EntryAccName")[0];
                 if (this.txt_total.Text != "")
                         this.txtBalance.Text = (((System.Convert.ToDouble(this.txtOpening.Text) * -1) + System.Convert.ToDouble(this.txt_total.Text))).ToString();
             }catch {
@@ -738,7 +738,7 @@ namespace AccountSystem {
 
         private void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            if ((dataGridView1.Rows[e.RowIndex].Cells["prchse_prod_rate"].Value == null)) {
+            if (dataGridView1.Rows[e.RowIndex].Cells["prchse_prod_rate"].Value == null && Convert.ToString(dataGridView1.Rows[e.RowIndex].Cells["gdv_prod_name"].Value) != "") {
                 dataGridView1.Rows[e.RowIndex].Cells["prchse_prod_rate"].Value = fn.GetRecords("SELECT P_Price FROM tbl_Product WHERE (Prod_id = '" + dataGridView1.Rows[e.RowIndex].Cells["gdv_prod_name"].Value + "')")[0];
             }
         }

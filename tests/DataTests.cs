@@ -65,7 +65,11 @@ namespace AccountSystem.Tests
             DataGridView grid = Find<DataGridView>(f, "dgv_PurchaseReturn");
             TextBox qty = Find<TextBox>(f, "txt_qty");
             Button add = Find<Button>(f, "btn_Add");
-            UI.Do(() => Find<ComboBox>(f, "cbo_Billno").SelectedValue = bill);
+            UI.Do(() =>
+            {
+                Find<ComboBox>(f, "cbo_Billno").SelectedValue = bill;
+                Find<ComboBox>(f, "cboPacking").SelectedValue = pack;
+            });
             Assert.Equal("DT Vendor", UI.Do(() => Find<Label>(f, "lbl_vendorname").Text));
             Assert.Equal("Must Enter the Quantity", UI.Dialog(() => add.PerformClick()));
             UI.Do(() => qty.Text = "7");
@@ -94,9 +98,9 @@ namespace AccountSystem.Tests
         [Fact]
         public void InsertThenIdentityAndBitWrittenAsZero()
         {
-            string id = UI.Db.ExenID("INSERT INTO tblFee (FeeRecNo, Std_ID, Fee_Month, Repli) VALUES ('DT-9', 1, 'Jan 2012', 0) Select @@Identity").ToString();
-            Assert.Equal("DT-9|False|0|01/01/2012 00:00:00", string.Join("|", new MyModule().GetRecords("SELECT FeeRecNo, Repli, Payment, Fee_Month FROM tblFee WHERE Fee_ID = " + id)));
-            Assert.Equal(2, UI.Db.Exec("UPDATE tblFee SET Remarks = 'x' WHERE Fee_ID = " + id + "; UPDATE tblFee SET Repli = 'false' WHERE Fee_ID = " + id));
+            string id = UI.Db.ExenID("INSERT INTO tblPay (PaySlipNo, Emp_ID, Fee_Month, Repli) VALUES ('DT-9', -1, 'Jan 2012', 0) Select @@Identity").ToString();
+            Assert.Equal("DT-9|False|0|01/01/2012 00:00:00", string.Join("|", new MyModule().GetRecords("SELECT PaySlipNo, Repli, Payment, Fee_Month FROM tblPay WHERE Pay_ID = " + id)));
+            Assert.Equal(2, UI.Db.Exec("UPDATE tblPay SET Remarks = 'x' WHERE Pay_ID = " + id + "; UPDATE tblPay SET Repli = 'false' WHERE Pay_ID = " + id));
         }
     }
 }
