@@ -753,11 +753,11 @@ namespace AccountSystem
 				temp1 = fn.GetRecords("SELECT Fee_ID, FeeRecNo, Std_ID, Fee_Month, Payment, Due_Date, Remarks, DOP FROM tblFee WHERE (FeeRecNo = '" + SqlText(this.txt_sale_billno.Text) + "')");
 				txt_sale_billno.Tag = temp1[0];
 				
-				cbo_customer.SelectedValue = temp1[2].ToString();
-				datetime_sale.Text = temp1[7].ToString();
-				dateTimePicker1.Text = temp1[3].ToString();
+				cbo_customer.SelectedValue = temp1[2];
+				datetime_sale.Value = temp1[7] is DateTime ? (DateTime)temp1[7] : DateTime.Now;
+				dateTimePicker1.Value = (DateTime)temp1[3];
 				textBox4.Text = temp1[4].ToString();
-				dateTimePicker2.Text = temp1[5].ToString();
+				dateTimePicker2.Value = (DateTime)temp1[5];
 				datetime_sale.Tag = 1;
 				DataSet TmpDS = new DataSet();
 				TmpDS = fn.FillDSet("SELECT Feetype_ID AS [Fee Type], Fee,ID FROM tblFee_DTL WHERE (Fee_ID =" + txt_sale_billno.Tag + ")");
@@ -780,11 +780,12 @@ namespace AccountSystem
 				}
 				
 				optCash.Checked = true;
-                cboAccCash.SelectedValue = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'Fee/" + SqlText(txt_sale_billno.Text) + "'))) AND (AccEntryID <>(SELECT Fee FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
+				groupBox2.Tag = 0;
+                cboAccCash.SelectedValue = fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'Fee/" + SqlText(txt_sale_billno.Text) + "'))) AND (AccEntryID <>(SELECT Fee FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
                 if (cboAccCash.SelectedValue == null)
                 {
                     optCheque.Checked = true;
-                    cboAccCash.SelectedValue = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'Fee/" + SqlText(txt_sale_billno.Text) + "'))) AND (AccEntryID <>(SELECT Fee FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
+                    cboAccCash.SelectedValue = fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'Fee/" + SqlText(txt_sale_billno.Text) + "'))) AND (AccEntryID <>(SELECT Fee FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
                 }
                 groupBox2.Tag = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'Fee/" + SqlText(txt_sale_billno.Text) + "'))) AND (AccEntryID <>(SELECT Fee FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[1];
 

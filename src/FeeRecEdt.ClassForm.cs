@@ -90,12 +90,12 @@ namespace AccountSystem
                         "FROM            tblFee WHERE FeeRecNo='" + SqlText(MyModule.ParmA) + "'"));
 
             this.txt_sale_billno.Tag = ((Array)temp1).GetValue(0);
-            this.cbo_customer.SelectedValue = ((Array)temp1).GetValue(2).ToString();
-            this.datetime_sale.Text = ((Array)temp1).GetValue(7).ToString();
+            this.cbo_customer.SelectedValue = ((Array)temp1).GetValue(2);
+            this.datetime_sale.Value = temp1[7] is DateTime ? (DateTime)temp1[7] : DateTime.Now;
             this.txt_sale_billno.Text = ((Array)temp1).GetValue(1).ToString();
-            this.dateTimePicker1.Text = ((Array)temp1).GetValue(3).ToString();
+            this.dateTimePicker1.Value = (DateTime)temp1[3];
             this.textBox4.Text = ((Array)temp1).GetValue(4).ToString();
-            this.dateTimePicker2.Text = ((Array)temp1).GetValue(5).ToString();
+            this.dateTimePicker2.Value = (DateTime)temp1[5];
             this.textBox2.Text = ((Array)temp1).GetValue(6).ToString();
             this.datetime_sale.Tag = 1;
 

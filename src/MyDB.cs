@@ -58,6 +58,22 @@ namespace Value
             column.ValueMember = t.Columns[0].ColumnName;
             column.DisplayMember = t.Columns[1].ColumnName;
             column.DataSource = t;
+            // Mono hands the list to the column's template cell only, so each row's cell gets it
+            // too, or its drop-down opens empty.
+            DataGridView grid = column.DataGridView;
+            if (grid == null) return;
+            DataGridViewRowsAddedEventHandler give = (s, e) =>
+            {
+                for (int i = e.RowIndex; i < e.RowIndex + e.RowCount; i++)
+                {
+                    DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)grid.Rows[i].Cells[column.Index];
+                    cell.DataSource = column.DataSource;
+                    cell.ValueMember = column.ValueMember;
+                    cell.DisplayMember = column.DisplayMember;
+                }
+            };
+            give(grid, new DataGridViewRowsAddedEventArgs(0, grid.Rows.Count));
+            grid.RowsAdded += give;
         }
 
         public void fillGrid(DataGridView grid, string sql)

@@ -98,9 +98,9 @@ namespace AccountSystem.Tests
         [Fact]
         public void InsertThenIdentityAndBitWrittenAsZero()
         {
-            string id = UI.Db.ExenID("INSERT INTO tblPay (PaySlipNo, Emp_ID, Fee_Month, Repli) VALUES ('DT-9', -1, 'Jan 2012', 0) Select @@Identity").ToString();
-            Assert.Equal("DT-9|False|0|01/01/2012 00:00:00", string.Join("|", new MyModule().GetRecords("SELECT PaySlipNo, Repli, Payment, Fee_Month FROM tblPay WHERE Pay_ID = " + id)));
-            Assert.Equal(2, UI.Db.Exec("UPDATE tblPay SET Remarks = 'x' WHERE Pay_ID = " + id + "; UPDATE tblPay SET Repli = 'false' WHERE Pay_ID = " + id));
+            string id = UI.Db.ExenID("INSERT INTO TblVoucherHDR (VoucherNo, EntryDate, Repli, CompanyID) VALUES ('DT/9', 'Jan 2012', 0, 1) Select @@Identity").ToString();
+            Assert.Equal("DT/9|False|01/01/2012 00:00:00", string.Join("|", new MyModule().GetRecords("SELECT VoucherNo, Repli, EntryDate FROM TblVoucherHDR WHERE VoucherID = " + id)));
+            Assert.Equal(2, UI.Db.Exec("UPDATE TblVoucherHDR SET CheqNo = 'x' WHERE VoucherID = " + id + "; UPDATE TblVoucherHDR SET Repli = 'false' WHERE VoucherID = " + id));
         }
     }
 }

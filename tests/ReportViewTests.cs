@@ -29,7 +29,7 @@ namespace AccountSystem.Tests
             Assert.Contains("Total\t7.50", shown);
             Assert.Contains("RV Pen\t\t3.00\t2.50\t7.50", shown);
             Assert.DoesNotContain("RV Book", shown);
-            Assert.Contains("Test Company", shown);
+            Assert.Contains(new MyModule().GetRecords("SELECT CompName FROM TblCompany WHERE CompID = 1")[0], shown);
             Assert.True(UI.Do(() => UI.Main.grpExport2.Visible));
 
             string file = Path.Combine(Path.GetTempPath(), "rv-export.txt");
