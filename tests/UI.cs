@@ -36,6 +36,12 @@ namespace AccountSystem.Tests
                     thread.SetApartmentState(ApartmentState.STA);
                     thread.Start();
                     Assert.True(shown.WaitOne(30000), "the main window did not open");
+                    // The program ends as a user ends it, before the runner unloads the tests.
+                    AppDomain.CurrentDomain.DomainUnload += (s, e) =>
+                    {
+                        FrmMain.Default.BeginInvoke(new Action(Application.Exit));
+                        thread.Join(10000);
+                    };
                 }
                 return FrmMain.Default;
             }
