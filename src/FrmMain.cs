@@ -31,6 +31,7 @@ namespace AccountSystem
         {
             Text = "Account System";
             IsMdiContainer = true;
+            Size = new System.Drawing.Size(1024, 740);
             WindowState = FormWindowState.Maximized;
             MainMenuStrip = menu;
 
