@@ -88,8 +88,8 @@ namespace AccountSystem
         public void fillrecord()
         {
             txt_sale_billno.Tag = this.temp1[0];
-            cbo_customer.SelectedValue = this.temp1[1].ToString();
-            datetime_sale.Text = this.temp1[2].ToString();
+            cbo_customer.SelectedValue = this.temp1[1];
+            datetime_sale.Value = (DateTime)this.temp1[2];
             this.txt_sale_billno.Text = temp1[3].ToString();
             System.Data.DataSet d = new System.Data.DataSet();
             d = fn.FillDSet("SELECT     prod_id as 'Product Name', prod_qty as Quantity,Issu_DTL_ID FROM TblIssueDTL WHERE(Issue_id = " + txt_sale_billno.Tag + ")");
@@ -144,6 +144,7 @@ namespace AccountSystem
         #region "form events"
         private void Frm_Sale_Load(object sender, System.EventArgs e)
         {
+            dgv_Sale_detail.Rows.Clear(); // Mono makes the empty new line a real one as the window is created
             txt_sale_billno.Enabled = false;
             Fn.GetNum(txt_sale_billno, "SELECT COUNT(Issue_id) AS Expr1 FROM tblIssue WHERE (CompID = " + MyModule.CompID + ")");
             fn.fillCombo(cbo_customer, "SELECT Contact_id, ContactName FROM tbl_Account where CompanyID = " + MyModule.CompID);

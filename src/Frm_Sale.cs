@@ -99,8 +99,8 @@ namespace AccountSystem
         public void fillrecord()
         {
             txt_sale_billno.Tag=temp1[0];
-            cbo_customer.SelectedValue=temp1[1].ToString();
-            datetime_sale.Text = temp1[2].ToString();
+            cbo_customer.SelectedValue=temp1[1];
+            datetime_sale.Value = (DateTime)temp1[2];
             txt_sale_billno.Text = temp1[3].ToString();
             datetime_sale.Tag = temp1[4].ToString();
             DataSet ds1 = new DataSet();
@@ -134,14 +134,14 @@ namespace AccountSystem
             {
                 xtraTabControl1.SelectedTabPage = tabCash;
                 optCash.Checked = true;
-                cboAccCash.SelectedValue = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
+                cboAccCash.SelectedValue = fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
                 groupBox2.Tag = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[1];
             }
             else if (datetime_sale.Tag.ToString() == "2")
             {
                 xtraTabControl1.SelectedTabPage = tabCash;
                 optCheque.Checked = true;
-                cboAccCash.SelectedValue = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
+                cboAccCash.SelectedValue = fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
                 groupBox2.Tag = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[1];
                 txtCheque.Text = Fn.GetRecords("SELECT CheqNo FROM TblVoucherHDR WHERE (VoucherID =" + groupBox2.Tag + ")")[0];
             }
@@ -195,6 +195,7 @@ namespace AccountSystem
         #region "Events"
         private void Frm_Sale_Load(object sender, EventArgs e)
         {
+            dgv_Sale_detail.Rows.Clear(); // Mono makes the empty new line a real one as the window is created
             if (MyModule.UserType == 0)
                 btn_purchase_find.Visible = false;
             fillCbo();
@@ -365,7 +366,7 @@ namespace AccountSystem
             {               
                 double qty, rate, amount_line, total_amount=0;
                 int i=0;
-                if ((dgv_Sale_detail.Rows[e.RowIndex].Cells["BarCode"].Value != null))
+                if (Convert.ToString(dgv_Sale_detail.Rows[e.RowIndex].Cells["BarCode"].Value) != "")
                 {
                     try
                     {
@@ -567,7 +568,7 @@ namespace AccountSystem
             try
             {
                 this.txtOpening.Clear();
-                Fn.GetNum(txtOpening, "SELECT ISNULL(CONVERT(Varchar, SUM(TblVoucherDTL.AmountDeb-TblVoucherDTL.AmountCre)), '0') AS OpenBalance,   TblAccHead.AccHeadName + N' ->' + TblAccSubHead.AccSubName + N' ->' + TblAccEntry.EntryAccName AS Expr1 FROM TblAccSubHead INNER JOIN  TblAccEntry ON TblAccSubHead.AccSubID = TblAccEntry.AccSubID INNER JOIN  TblAccHead ON TblAccSubHead.AccHeadID = TblAccHead.AccHeadID LEFT OUTER JOIN  TblVoucherDTL ON TblAccEntry.EntryAccID = TblVoucherDTL.AccEntryID WHERE (TblAccEntry.EntryAccID = " + cboAccVendors.SelectedValue + ") GROUP BY TblAccHead.AccHeadName + N' ->' + TblAccSubHead.AccSubName + N' ->' + TblAccEntry.EntryAccName, TblAccSubHead.AccSubName, TblAccEntry.EntryAccName");
+                txtOpening.Text = Fn.GetRecords("SELECT ISNULL(CONVERT(Varchar, SUM(TblVoucherDTL.AmountDeb-TblVoucherDTL.AmountCre)), '0') AS OpenBalance,   TblAccHead.AccHeadName + N' ->' + TblAccSubHead.AccSubName + N' ->' + TblAccEntry.EntryAccName AS Expr1 FROM TblAccSubHead INNER JOIN  TblAccEntry ON TblAccSubHead.AccSubID = TblAccEntry.AccSubID INNER JOIN  TblAccHead ON TblAccSubHead.AccHeadID = TblAccHead.AccHeadID LEFT OUTER JOIN  TblVoucherDTL ON TblAccEntry.EntryAccID = TblVoucherDTL.AccEntryID WHERE (TblAccEntry.EntryAccID = " + cboAccVendors.SelectedValue + ") GROUP BY TblAccHead.AccHeadName + N' ->' + TblAccSubHead.AccSubName + N' ->' + TblAccEntry.EntryAccName, TblAccSubHead.AccSubName, TblAccEntry.EntryAccName")[0];
                 if ((this.txt_total.Text != ""))
                 {
                     this.txtBalance.Text = (Convert.ToDouble(this.txtOpening.Text) + Convert.ToDouble(this.txt_total.Text)).ToString();

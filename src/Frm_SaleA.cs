@@ -100,8 +100,8 @@ namespace AccountSystem
         public void fillrecord()
         {
             txt_sale_billno.Tag = temp1[0];
-            cbo_customer.SelectedValue = temp1[1].ToString();
-            datetime_sale.Text = temp1[2].ToString();
+            cbo_customer.SelectedValue = temp1[1];
+            datetime_sale.Value = (DateTime)temp1[2];
             txt_sale_billno.Text = temp1[3].ToString();
             datetime_sale.Tag = temp1[4].ToString();
             
@@ -136,7 +136,7 @@ namespace AccountSystem
             {
                 xtraTabControl1.SelectedTabPage = tabCash;
                 optCash.Checked = true;
-                cboAccCash.SelectedValue = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) " +
+                cboAccCash.SelectedValue = fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) " +
                                                          "AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
                 groupBox2.Tag = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) " +
                                               "AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[1];
@@ -145,7 +145,7 @@ namespace AccountSystem
             {
                 xtraTabControl1.SelectedTabPage = tabCash;
                 optCheque.Checked = true;
-                cboAccCash.SelectedValue = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) " +
+                cboAccCash.SelectedValue = fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) " +
                                                          "AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
                 groupBox2.Tag = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) " +
                                               "AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[1];
@@ -194,6 +194,7 @@ namespace AccountSystem
 
         private void Frm_Sale_Load(object sender, EventArgs e)
         {
+            dgv_Sale_detail.Rows.Clear(); // Mono makes the empty new line a real one as the window is created
             fillCbo();
             txt_sale_billno.Enabled = false;
             Fn.GetNum(txt_sale_billno, "SELECT COUNT(Sale_id) AS Expr1 FROM tbl_Sale WHERE (CompID = " + MyModule.CompID + ")");
@@ -577,12 +578,12 @@ namespace AccountSystem
             try
             {
                 txtOpening.Clear();
-                Fn.GetNum(txtOpening,
+                txtOpening.Text = Fn.GetRecords(
                     "SELECT ISNULL(CONVERT(Varchar, SUM(TblVoucherDTL.AmountDeb-TblVoucherDTL.AmountCre)), '0') AS OpenBalance,  " +
                     " TblAccHead.AccHeadName + N' ->' + TblAccSubHead.AccSubName + N' ->' + TblAccEntry.EntryAccName AS Expr1 FROM TblAccSubHead INNER JOIN " +
                     " TblAccEntry ON TblAccSubHead.AccSubID = TblAccEntry.AccSubID INNER JOIN  TblAccHead ON TblAccSubHead.AccHeadID = TblAccHead.AccHeadID LEFT OUTER JOIN " +
                     " TblVoucherDTL ON TblAccEntry.EntryAccID = TblVoucherDTL.AccEntryID WHERE (TblAccEntry.EntryAccID = " + cboAccVendors.SelectedValue +
-                    ") GROUP BY TblAccHead.AccHeadName + N' ->' + TblAccSubHead.AccSubName + N' ->' + TblAccEntry.EntryAccName, TblAccSubHead.AccSubName, TblAccEntry.EntryAccName");
+                    ") GROUP BY TblAccHead.AccHeadName + N' ->' + TblAccSubHead.AccSubName + N' ->' + TblAccEntry.EntryAccName, TblAccSubHead.AccSubName, TblAccEntry.EntryAccName")[0];
                 if (txt_total.Text != "")
                     txtBalance.Text = (Convert.ToDouble(txtOpening.Text) + Convert.ToDouble(txt_total.Text)).ToString();
             }
@@ -682,7 +683,7 @@ namespace AccountSystem
             cmd.Parameters.AddWithValue("@AccEntryID", accEntryId);
             cmd.Parameters.AddWithValue("@Description", "Sale Bill:" + txt_sale_billno.Text);
             cmd.Parameters.AddWithValue("@Amount", txt_total.Text);
-            cmd.Parameters.AddWithValue("@CreditAccID", Fn.GetRecords("SELECT Purchases FROM tblMonthCloseing where CompID=" + MyModule.CompID)[0]);
+            cmd.Parameters.AddWithValue("@CreditAccID", Fn.GetRecords("SELECT Sales FROM tblMonthCloseing where CompID=" + MyModule.CompID)[0]);
             cmd.Parameters.AddWithValue("@CreditDescription", creditDescription);
             fn.CmdExe(cmd);
         }

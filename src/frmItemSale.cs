@@ -321,7 +321,7 @@ namespace AccountSystem
             // later updates and deletes, 1 the bill number, 2 the date, and 3 the detail text.
             txtbillno.Tag = ItemsaleInfo[0].ToString();
             txtbillno.Text = ItemsaleInfo[1].ToString();
-            dateTimePicker.Text = ItemsaleInfo[2].ToString();
+            dateTimePicker.Value = (DateTime)ItemsaleInfo[2];
             txtdetail.Text = ItemsaleInfo[3].ToString();
            
 
