@@ -74,27 +74,6 @@ namespace Value
             };
             give(grid, new DataGridViewRowsAddedEventArgs(0, grid.Rows.Count));
             grid.RowsAdded += give;
-            // Mono also commits the drop-down's text instead of its value, so while a cell of this
-            // column is edited the list's text is the value and the names are drawn.
-            grid.EditingControlShowing += (s, e) =>
-            {
-                ComboBox box = e.Control as ComboBox;
-                if (box == null || grid.CurrentCell.ColumnIndex != column.Index) return;
-                box.DisplayMember = column.ValueMember;
-                box.Tag = column.DisplayMember;
-                box.DrawMode = DrawMode.OwnerDrawFixed;
-                box.DrawItem -= DrawName;
-                box.DrawItem += DrawName;
-            };
-        }
-
-        private static void DrawName(object sender, DrawItemEventArgs e)
-        {
-            ComboBox box = (ComboBox)sender;
-            DataRowView row = e.Index < 0 ? null : box.Items[e.Index] as DataRowView;
-            e.DrawBackground();
-            if (row != null && row.DataView.Table.Columns.Contains(Convert.ToString(box.Tag)))
-                TextRenderer.DrawText(e.Graphics, Convert.ToString(row[(string)box.Tag]), e.Font, e.Bounds, e.ForeColor, TextFormatFlags.Left);
         }
 
         public void fillGrid(DataGridView grid, string sql)
