@@ -35,24 +35,24 @@ namespace AccountSystem
             WindowState = FormWindowState.Maximized;
             MainMenuStrip = menu;
 
-            ToolStripMenuItem fee = Menu("&Fee");
+            ToolStripMenuItem fee = TopMenu("&Fee");
             Add(fee, "Generate Fee Challan", () => GenrateFee.Default);
             Add(fee, "Fee Receipt", () => FeeRec.Default);
             Add(fee, "Edit Fee Slip", () => Ask("Receipt No") ? FeeRecEdt.Default : null);
             Add(fee, "Send Notification", () => Send_SMS.Default);
-            ToolStripMenuItem reports = Menu("&Reports");
+            ToolStripMenuItem reports = TopMenu("&Reports");
             Add(reports, "Fee Receipts Analysis", () => FeeClassW_Chart.Default);
             Add(reports, "Fee Receipt Class Wise", () => FeeRptClass2.Default);
             Add(reports, "Defaulter List", () => FeeRptDefaulter.Default);
             Add(reports, "Strength Report", () => StrengthReport.Default);
-            ToolStripMenuItem stock = Menu("&Inventory");
+            ToolStripMenuItem stock = TopMenu("&Inventory");
             Add(stock, "Sale", () => Frm_Sale.Default);
             Add(stock, "Sale (second screen)", () => Frm_SaleA.Default);
             Add(stock, "Item Sale", () => frmItemSale.Default);
             Add(stock, "Purchase", () => frm_Purchase.Default);
             Add(stock, "Purchase Return", () => PurchaseReturn.Default);
             Add(stock, "Products Issuance", () => FrmIssue.Default);
-            ToolStripMenuItem pay = Menu("&Payroll");
+            ToolStripMenuItem pay = TopMenu("&Payroll");
             Add(pay, "Pay Slip", () => PayRec.Default);
             Add(pay, "Edit Pay Slip", () => Ask("Pay Slip No") ? PayRecEdt.Default : null);
             Controls.Add(menu);
@@ -70,7 +70,7 @@ namespace AccountSystem
             Controls.Add(grpExport2);
         }
 
-        private ToolStripMenuItem Menu(string text)
+        private ToolStripMenuItem TopMenu(string text)
         {
             ToolStripMenuItem item = new ToolStripMenuItem(text);
             menu.Items.Add(item);
