@@ -74,20 +74,6 @@ namespace Value
             };
             give(grid, new DataGridViewRowsAddedEventArgs(0, grid.Rows.Count));
             grid.RowsAdded += give;
-            // Mono also stores the text chosen in the drop-down instead of its value: the value
-            // is put back before the form's own handlers read the cell.
-            grid.CellValueChanged += (s, e) =>
-            {
-                if (e.RowIndex < 0 || e.ColumnIndex != column.Index) return;
-                DataGridViewCell cell = grid.Rows[e.RowIndex].Cells[e.ColumnIndex];
-                if (!(cell.Value is string)) return;
-                foreach (DataRow r in t.Rows)
-                    if (Convert.ToString(r[1]) == (string)cell.Value && !r[0].Equals(cell.Value))
-                    {
-                        cell.Value = r[0];
-                        return;
-                    }
-            };
         }
 
         public void fillGrid(DataGridView grid, string sql)
