@@ -12,7 +12,6 @@ namespace AccountSystem
 	{
 
 		private System.ComponentModel.IContainer components = null;
-		Value.MyDB fn = new Value.MyDB();
 		public frm_FIS()
 		{
 			InitializeComponent();
@@ -139,7 +138,7 @@ namespace AccountSystem
 		/// <summary>The item sales of the picked date; column 0 is ISale_ID.</summary>
 		private void fillItemSales()
 		{
-			fn.fillGrid(dgv_finditemsale_frm, "SELECT tbl_ItemSale.ISale_ID, tbl_ItemSale.ISale_Bill_No as 'Bill No.', tbl_Account.ContactName as 'Contact Name' FROM tbl_ItemSale LEFT OUTER JOIN tbl_Account ON tbl_ItemSale.Contact_id = tbl_Account.Contact_id WHERE (tbl_ItemSale.ISale_Date = convert(datetime,'" + datetimepicker_finditemsale.Value.ToString("yyyy-MM-dd") + "',102))");
+			dgv_finditemsale_frm.DataSource = TableAdapter.Query(new System.Data.DataTable(), "SELECT tbl_ItemSale.ISale_ID, tbl_ItemSale.ISale_Bill_No as 'Bill No.', tbl_Account.ContactName as 'Contact Name' FROM tbl_ItemSale LEFT OUTER JOIN tbl_Account ON tbl_ItemSale.Contact_id = tbl_Account.Contact_id WHERE (tbl_ItemSale.ISale_Date = @p0)", datetimepicker_finditemsale.Value.Date);
 		}
 
 		private void dgv_finditemsale_frm_DoubleClick(object sender, System.EventArgs e)
@@ -149,7 +148,7 @@ namespace AccountSystem
 			// A new window, because the item-sale window that opened this dialog hides itself
 			// when the dialog closes.
 			frmItemSale itemSale = new frmItemSale();
-			itemSale.ItemsaleInfo = fn.GetRecords("SELECT ISale_ID, ISale_Bill_No, ISale_Date, ISale_Detail FROM tbl_ItemSale WHERE (ISale_ID = " + dgv_finditemsale_frm.CurrentRow.Cells[0].Value + ")");
+			itemSale.ItemsaleInfo = TableAdapter.Query(new System.Data.DataTable(), "SELECT ISale_ID, ISale_Bill_No, ISale_Date, ISale_Detail FROM tbl_ItemSale WHERE (ISale_ID = @p0)", dgv_finditemsale_frm.CurrentRow.Cells[0].Value).Rows[0].ItemArray;
 			this.Close();
 			itemSale.MdiParent = FrmMain.Default;
 			itemSale.Show();

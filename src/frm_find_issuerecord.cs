@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Value;
 
 namespace AccountSystem
 {
@@ -10,7 +9,6 @@ namespace AccountSystem
 	{
 
 		private System.ComponentModel.IContainer components = null;
-		Value.MyDB fn = new Value.MyDB();
 		public frm_find_issuerecord()
 		{
 			InitializeComponent();
@@ -167,14 +165,14 @@ namespace AccountSystem
 		/// <summary>This company's issuances on the picked date; column 0 is Issue_id.</summary>
 		private void fillIssues()
 		{
-			fn.fillGrid(dgv_findissue_frm, "SELECT tblIssue.Issue_id, tblIssue.Issued_bill_no as 'Bill No.', tbl_Account.ContactName as 'Contact Name' FROM tblIssue INNER JOIN tbl_Account ON tblIssue.Contact_id = tbl_Account.Contact_id WHERE (tblIssue.CompID = " + MyModule.CompID + ") and (tblIssue.Issue_date = convert(datetime,'" + datetimepicker_findissue.Value.ToString("yyyy-MM-dd") + "',102))");
+			dgv_findissue_frm.DataSource = TableAdapter.Query(new System.Data.DataTable(), "SELECT tblIssue.Issue_id, tblIssue.Issued_bill_no as 'Bill No.', tbl_Account.ContactName as 'Contact Name' FROM tblIssue INNER JOIN tbl_Account ON tblIssue.Contact_id = tbl_Account.Contact_id WHERE (tblIssue.CompID = @p0) and (tblIssue.Issue_date = @p1)", MyModule.CompID, datetimepicker_findissue.Value.Date);
 		}
 
 		private void dgv_findissue_frm_DoubleClick(object sender, System.EventArgs e)
 		{
 			if (dgv_findissue_frm.CurrentRow == null)
 				return;
-			FrmIssue.Default.temp1 = fn.GetRecords("SELECT Issue_id, Contact_id, Issue_date, Issued_bill_no FROM tblIssue WHERE (Issue_id = " + dgv_findissue_frm.CurrentRow.Cells[0].Value + ")");
+			FrmIssue.Default.temp1 = TableAdapter.Query(new System.Data.DataTable(), "SELECT Issue_id, Contact_id, Issue_date, Issued_bill_no FROM tblIssue WHERE (Issue_id = @p0)", dgv_findissue_frm.CurrentRow.Cells[0].Value).Rows[0].ItemArray;
 			this.Close();
 			FrmIssue.Default.MdiParent = FrmMain.Default;
 			FrmIssue.Default.WindowState = FormWindowState.Maximized;
