@@ -74,6 +74,18 @@ namespace Value
             };
             give(grid, new DataGridViewRowsAddedEventArgs(0, grid.Rows.Count));
             grid.RowsAdded += give;
+            // Mono also puts the text chosen in the drop-down into the cell instead of its value,
+            // and without telling: the value is put back whenever a cell is entered.
+            grid.CellEnter += (s, e) =>
+            {
+                foreach (DataGridViewRow row in grid.Rows)
+                {
+                    string shown = row.Cells[column.Index].Value as string;
+                    foreach (DataRow r in t.Rows)
+                        if (shown != null && Convert.ToString(r[1]) == shown && !r[0].Equals(shown))
+                            row.Cells[column.Index].Value = r[0];
+                }
+            };
         }
 
         public void fillGrid(DataGridView grid, string sql)
