@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Value
@@ -74,17 +75,82 @@ namespace Value
             };
             give(grid, new DataGridViewRowsAddedEventArgs(0, grid.Rows.Count));
             grid.RowsAdded += give;
-            // Mono also puts the text chosen in the drop-down into the cell instead of its value,
-            // and without telling: the value is put back whenever a cell is entered.
-            grid.CellEnter += (s, e) =>
+            // Mono puts the name chosen in the drop-down into the cell, reads it back as the type of
+            // the cell's value (an id is no name), commits the drop-down's text even when the user
+            // chose nothing, and shows the cell's value as it is. So the name becomes the id again
+            // before the screen's CellEndEdit, an edited cell keeps its id as text, the drop-down
+            // shows the cell's own choice, and the id shows as its name.
+            Action<ComboBox, object> choose = (box, id) =>
             {
-                foreach (DataGridViewRow row in grid.Rows)
-                {
-                    string shown = row.Cells[column.Index].Value as string;
-                    foreach (DataRow r in t.Rows)
-                        if (shown != null && Convert.ToString(r[1]) == shown && !r[0].Equals(shown))
-                            row.Cells[column.Index].Value = r[0];
-                }
+                box.SelectedIndex = -1;
+                foreach (DataRow r in t.Rows)
+                    if (Convert.ToString(r[0]) == Convert.ToString(id))
+                        box.SelectedValue = r[0];
+            };
+            grid.CellValueChanged += (s, e) =>
+            {
+                if (e.ColumnIndex != column.Index || e.RowIndex < 0) return;
+                DataGridViewCell cell = grid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                foreach (DataRow r in t.Rows)
+                    if (cell.Value is string && Convert.ToString(r[1]) == (string)cell.Value && !r[0].Equals(cell.Value))
+                        cell.Value = r[0];
+                if (!cell.IsInEditMode || !(grid.EditingControl is ComboBox)) return;
+                if (cell.Value != null && !(cell.Value is string))
+                    cell.Value = Convert.ToString(cell.Value);
+                else
+                    choose((ComboBox)grid.EditingControl, cell.Value);
+            };
+            grid.CellFormatting += (s, e) =>
+            {
+                if (e.ColumnIndex != column.Index || e.Value == null) return;
+                foreach (DataRow r in t.Rows)
+                    if (Convert.ToString(r[0]) == Convert.ToString(e.Value))
+                    {
+                        e.Value = r[1];
+                        break;
+                    }
+            };
+            grid.EditingControlShowing += (s, e) =>
+            {
+                if (!(e.Control is ComboBox) || grid.CurrentCell.ColumnIndex != column.Index) return;
+                choose((ComboBox)e.Control, grid.CurrentCell.Value);
+                if (grid.CurrentCell.Value != null && !(grid.CurrentCell.Value is string))
+                    grid.CurrentCell.Value = Convert.ToString(grid.CurrentCell.Value);
+            };
+            NewLineOnChange(grid);
+            // An edit Mono opened as the window was made has an empty drop-down that would be committed.
+            if (grid.IsCurrentCellInEditMode && grid.CurrentCell.ColumnIndex == column.Index)
+                grid.CancelEdit();
+        }
+
+        // Mono keeps the line being filled in as the grid's empty last line until its edit has
+        // ended, and reads that line's cells as empty meanwhile, so the screen's CellEndEdit sees
+        // nothing chosen or typed; as on .NET, the line becomes a real one once something is.
+        static void NewLineOnChange(DataGridView grid)
+        {
+            const BindingFlags inside = BindingFlags.NonPublic | BindingFlags.Instance;
+            FieldInfo editingRow = typeof(DataGridView).GetField("editing_row", inside);
+            if (editingRow == null) return;
+            Control editor = null;
+            EventHandler changed = (s, e) =>
+            {
+                ComboBox box = editor as ComboBox;
+                if ((editor.Text == "" && (box == null || box.SelectedIndex < 0)) || grid.CurrentCell == null || grid.CurrentCell.RowIndex != grid.NewRowIndex) return;
+                editingRow.SetValue(grid, null);
+                typeof(DataGridView).GetField("new_row_editing", inside).SetValue(grid, false);
+                typeof(DataGridView).GetMethod("PrepareEditingRow", inside).Invoke(grid, new object[] { true, false });
+            };
+            grid.CellBeginEdit += (s, e) =>
+            {
+                if (editor == null) return;
+                editor.TextChanged -= changed;
+                if (editor is ComboBox) ((ComboBox)editor).SelectedIndexChanged -= changed;
+            };
+            grid.EditingControlShowing += (s, e) =>
+            {
+                editor = e.Control;
+                editor.TextChanged += changed;
+                if (editor is ComboBox) ((ComboBox)editor).SelectedIndexChanged += changed;
             };
         }
 

@@ -172,6 +172,24 @@ namespace AccountSystem.Tests
             Assert.Equal("Please Enter BillNO !!!", UI.Dialog(() => Button(it, "btnSave").PerformClick()));
         }
 
+        /// <summary>A product chosen in the new line's drop-down, as the user does, reaches the screen's rate and unit lookup.</summary>
+        [Fact]
+        public void ProductChosenInTheDropDownOfANewLineFillsRateAndUnit()
+        {
+            Form s = Open<Frm_Sale>("Sale");
+            Assert.Equal("SI8 Book|25.00|1|" + unit + "|25|2", UI.Do(() =>
+            {
+                DataGridView g = Grid(s);
+                g.CurrentCell = g.Rows[0].Cells["gdv_prod_name"];
+                g.BeginEdit(true);
+                ((ComboBox)g.EditingControl).SelectedValue = book;
+                g.EndEdit();
+                DataGridViewRow line = g.Rows[0];
+                return line.Cells["gdv_prod_name"].FormattedValue + "|" + line.Cells["prchse_prod_rate"].Value + "|" + line.Cells["Prchse_prod_qty"].Value
+                    + "|" + line.Cells["dgv_Prchse_prod_Unit"].Value + "|" + Control<Control>(s, "txt_total").Text + "|" + g.Rows.Count;
+            }));
+        }
+
         [Fact]
         public void DuplicateBillNumberOrProductIsRefused()
         {
