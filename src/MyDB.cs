@@ -146,6 +146,13 @@ namespace Value
                 editor.TextChanged -= changed;
                 if (editor is ComboBox) ((ComboBox)editor).SelectedIndexChanged -= changed;
             };
+            // Mono also raises CellValidated before the cell takes the edited value: again once it has.
+            MethodInfo validated = typeof(DataGridView).GetMethod("OnCellValidated", inside);
+            grid.CellValueChanged += (s, e) =>
+            {
+                if (grid.IsCurrentCellInEditMode && grid.CurrentCell.RowIndex == e.RowIndex && grid.CurrentCell.ColumnIndex == e.ColumnIndex)
+                    validated.Invoke(grid, new object[] { e });
+            };
             grid.EditingControlShowing += (s, e) =>
             {
                 editor = e.Control;
