@@ -813,8 +813,7 @@ namespace AccountSystem
                     cmd2.Parameters.AddWithValue("@Fee_ID", this.txt_sale_billno.Tag.ToString());
                     cmd2.Parameters.AddWithValue("@Feetype_ID", this.dgv_Sale_detail.Rows[i].Cells["gdv_prod_name"].Value.ToString());
                     cmd2.Parameters.AddWithValue("@Fee", this.dgv_Sale_detail.Rows[i].Cells["Prchse_Prod_Amount"].Value.ToString());
-                    fn.CmdExe(cmd2);
-                    this.dgv_Sale_detail.Rows[i].Cells["SaleDet_id"].Value = fn.GetRecords("SELECT MAX(ID) FROM tblFee_DTL WHERE Fee_ID = " + this.txt_sale_billno.Tag)[0];
+                    this.dgv_Sale_detail.Rows[i].Cells["SaleDet_id"].Value = fn.ExenID(cmd2);
                 }
                 else
                 {

@@ -284,7 +284,7 @@ namespace AccountSystem
                     cmdInsert.Parameters.AddWithValue("@sale_id", txt_sale_billno.Tag.ToString());
                     cmdInsert.Parameters.AddWithValue("@prod_id", dgv_Sale_detail.Rows[rows].Cells["gdv_prod_name"].Value.ToString());
                     cmdInsert.Parameters.AddWithValue("@qty", dgv_Sale_detail.Rows[rows].Cells["Prchse_prod_qty"].Value.ToString());
-                    fn.CmdExe(cmdInsert);
+                    dgv_Sale_detail.Rows[rows].Cells["SaleDet_id"].Value = fn.ExenID(cmdInsert);
                 }
                 else
                 {

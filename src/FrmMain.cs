@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 
@@ -34,6 +36,7 @@ namespace AccountSystem
             Size = new System.Drawing.Size(1024, 740);
             WindowState = FormWindowState.Maximized;
             MainMenuStrip = menu;
+            Controls.OfType<MdiClient>().First().ControlAdded += (s, e) => EvenOut(e.Control);
 
             ToolStripMenuItem fee = TopMenu("&Fee");
             Add(fee, "Generate Fee Challan", () => GenrateFee.Default);
@@ -86,6 +89,64 @@ namespace AccountSystem
                 f.MdiParent = this;
                 f.Show();
             });
+        }
+
+        /// <summary>
+        /// Evens out, on each screen that joins the main window, where Mono's controls act unlike
+        /// .NET's: a grid selects the clicked row before CellClick (the screens' delete handlers
+        /// remove SelectedRows), a picker's "MMM" is a month that Up, Down and the spin buttons
+        /// change, and a list given a value it does not hold keeps no choice.
+        /// </summary>
+        private static void EvenOut(Control c)
+        {
+            foreach (Control child in c.Controls) EvenOut(child);
+            if (c is DataGridView)
+            {
+                ((DataGridView)c).CellMouseDown -= SelectClickedRow;
+                ((DataGridView)c).CellMouseDown += SelectClickedRow;
+            }
+            else if (c is ComboBox && ((ComboBox)c).FormattingEnabled)
+            {
+                ((ComboBox)c).SelectedValueChanged -= ChoseNothing;
+                ((ComboBox)c).SelectedValueChanged += ChoseNothing;
+                ((ComboBox)c).SelectedIndexChanged -= KeepNothingChosen;
+                ((ComboBox)c).SelectedIndexChanged += KeepNothingChosen;
+            }
+            else if (c is DateTimePicker)
+            {
+                const BindingFlags inside = BindingFlags.NonPublic | BindingFlags.Instance;
+                FieldInfo parts = typeof(DateTimePicker).GetField("part_data", inside);
+                foreach (object part in parts == null ? new object[0] : (Array)parts.GetValue(c))
+                {
+                    FieldInfo kind = part.GetType().GetField("date_time_part", inside);
+                    if ((string)part.GetType().GetField("value", inside).GetValue(part) == "MMM")
+                        kind.SetValue(part, Enum.Parse(kind.FieldType, "Month"));
+                }
+            }
+        }
+
+        private static void SelectClickedRow(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            DataGridView grid = (DataGridView)sender;
+            if (e.RowIndex < 0 || e.Button != MouseButtons.Left || ModifierKeys != Keys.None || grid.SelectionMode != DataGridViewSelectionMode.FullRowSelect) return;
+            grid.ClearSelection();
+            grid.Rows[e.RowIndex].Selected = true;
+        }
+
+        // Mono moves a list that is set to no choice to its first item, between the
+        // SelectedValueChanged and the SelectedIndexChanged of that change.
+        private static ComboBox choseNothing;
+
+        private static void ChoseNothing(object sender, EventArgs e)
+        {
+            if (((ComboBox)sender).SelectedIndex < 0) choseNothing = (ComboBox)sender;
+        }
+
+        private static void KeepNothingChosen(object sender, EventArgs e)
+        {
+            if (choseNothing != sender) return;
+            choseNothing = null;
+            ((ComboBox)sender).SelectedIndex = -1;
         }
 
         /// <summary>Asks for the slip number that the edit screens open, into MyModule.ParmA.</summary>

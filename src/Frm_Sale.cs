@@ -341,7 +341,7 @@ namespace AccountSystem
                     insertrec.Parameters.AddWithValue("@rate", dgv_Sale_detail.Rows[i].Cells["prchse_prod_rate"].Value.ToString());
                     insertrec.Parameters.AddWithValue("@unit_id", dgv_Sale_detail.Rows[i].Cells["dgv_Prchse_prod_Unit"].Value.ToString());
                     insertrec.Parameters.AddWithValue("@repli", 0);
-                    fn.CmdExe(insertrec);
+                    dgv_Sale_detail.Rows[i].Cells["SaleDet_id"].Value = fn.ExenID(insertrec);
                 }
                 else
                 {

@@ -186,6 +186,17 @@ namespace Value
                 return new SqlCommand(sql, cn).ExecuteNonQuery();
         }
 
+        /// <summary>Runs the command's INSERT and gives back the new id.</summary>
+        public object ExenID(SqlCommand cmd)
+        {
+            cmd.CommandText += " SELECT @@IDENTITY";
+            using (SqlConnection cn = Open())
+            {
+                cmd.Connection = cn;
+                return cmd.ExecuteScalar();
+            }
+        }
+
         public void CmdExe(SqlCommand cmd)
         {
             using (SqlConnection cn = Open())

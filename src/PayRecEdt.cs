@@ -395,7 +395,7 @@ namespace AccountSystem
                     cmd3.Parameters.AddWithValue("@sale_id", txt_sale_billno.Tag.ToString());
                     cmd3.Parameters.AddWithValue("@prod_id", dgv_Sale_detail.Rows[counter].Cells["gdv_prod_name"].Value.ToString());
                     cmd3.Parameters.AddWithValue("@qty", dgv_Sale_detail.Rows[counter].Cells["Prchse_Prod_Amount"].Value.ToString());
-                    fn.CmdExe(cmd3);
+                    dgv_Sale_detail.Rows[counter].Cells["SaleDet_id"].Value = fn.ExenID(cmd3);
                     continue;
                 }
 

@@ -390,7 +390,7 @@ namespace AccountSystem {
                     cmd.Parameters.AddWithValue("@pakgid", dataGridView1.Rows[i].Cells["Prchse_prod_paking"].Value == null ? DBNull.Value : dataGridView1.Rows[i].Cells["Prchse_prod_paking"].Value);
                     cmd.Parameters.AddWithValue("@str_id", dataGridView1.Rows[i].Cells["Prchse_prod_store"].Value == null ? DBNull.Value : dataGridView1.Rows[i].Cells["Prchse_prod_store"].Value);
                     cmd.Parameters.AddWithValue("@repli", 0);
-                    fn.CmdExe(cmd);
+                    dataGridView1.Rows[i].Cells["PurchDet_id"].Value = fn.ExenID(cmd);
                 } else {
                     cmd = new SqlCommand();
                     cmd.CommandText = "UPDATE tbl_Purchase_Detail Set Prod_id=@prod_id, Prod_qty=@qty, Prod_rate=@rate, PurchDet_exp_date=@exp_date, Pakg_id=@pakgid, Str_id=@str_id, Repli=0 Where PurchDet_id=@PurchDet_id And Purch_id=@purch_id";

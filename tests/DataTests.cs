@@ -34,14 +34,16 @@ namespace AccountSystem.Tests
             });
             Assert.Equal(new object[] { "0300111", "0300222", "0300333", null }, UI.Do(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Prchse_Prod_Amount"].Value).ToArray()));
 
-            // The remove button of the second row, as a click on its image cell does it.
+            // The mouse on the remove button of the second row, pressed, with the first row selected.
             UI.Do(() =>
             {
-                grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-                grid.ClearSelection();
-                grid.Rows[1].Selected = true;
-                typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(2, 1) });
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                System.Drawing.Rectangle x = grid.GetCellDisplayRectangle(2, 1, false);
+                MouseEventArgs at = new MouseEventArgs(MouseButtons.Left, 1, x.X + x.Width / 2, x.Y + x.Height / 2, 0);
+                foreach (string on in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
+                    typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { at });
             });
+            Assert.Equal(new object[] { "0300111", "0300333", null }, UI.Do(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Prchse_Prod_Amount"].Value).ToArray()));
             Button send = Find<Button>(f, "simpleButton1");
             Assert.Equal("Please enter message first ...", UI.Dialog(() => send.PerformClick()));
             UI.Do(() => Find<TextBox>(f, "textBox1").Text = "DT fee is due");

@@ -54,6 +54,7 @@ namespace AccountSystem.Tests
                 cash = Id("INSERT INTO TblAccEntry (AccSubID, EntryAccCode, EntryAccName) VALUES (" + sub + ", 1, 'FeeSlip Cash')");
                 bank = Id("INSERT INTO TblAccEntry (AccSubID, EntryAccCode, EntryAccName) VALUES (" + sub + ", 2, 'FeeSlip bank')");
                 feeAcc = Id("INSERT INTO TblAccEntry (AccSubID, EntryAccCode, EntryAccName) VALUES (" + sub + ", 3, 'FeeSlip Fee Income')");
+                Id("INSERT INTO TblAccEntry (AccSubID, EntryAccCode, EntryAccName) VALUES (" + sub + ", 4, 'FeeSlip Petty Cash')");
             }
             Exec("UPDATE tblMonthCloseing SET Fee = " + feeAcc + " WHERE CompID = 1");
         }
@@ -178,6 +179,26 @@ namespace AccountSystem.Tests
             finally { CloseAll(); }
         }
 
+        [Fact]
+        public void ForMonthChangesItsMonthByTheKeysOnTheMonth()
+        {
+            UI.Menu("Fee", "Generate Fee Challan");
+            DateTimePicker month = UI.Do(() => Ctl<DateTimePicker>(GenrateFee.Default, "forMonth"));
+            try
+            {
+                UI.Do(() =>
+                {
+                    month.Value = new DateTime(2030, 1, 1);
+                    month.Refresh();
+                    Raise(month, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, month.Height / 2, 0));
+                    Raise(month, "OnKeyDown", new KeyEventArgs(Keys.Up));
+                    Raise(month, "OnKeyDown", new KeyEventArgs(Keys.Up));
+                });
+                Assert.Equal("Mar 2030", UI.Do(() => month.Text));
+            }
+            finally { CloseAll(); }
+        }
+
         /// <summary>Opens Fee Receipt and enters the receipt number (or, with byAdmission, the admission number).</summary>
         static FeeRec Receipt(string no, bool byAdmission = false)
         {
@@ -237,6 +258,11 @@ namespace AccountSystem.Tests
                 Assert.Null(Click(f, "btn_sale_save"));
                 Assert.Equal(",1," + cash + ",1800.00,0.00,Fee Reciept No:" + may + "; ,1," + feeAcc + ",0.00,1800.00,Fee Reciept No:" + may, Voucher(may));
                 Assert.Equal("1800", Cell("SELECT Payment FROM tblFee WHERE FeeRecNo = '" + may + "'"));
+
+                // A slip paid by cheque reopens as such, whatever cash account was chosen before (the second of two).
+                UI.Do(() => Ctl<ComboBox>(f, "cboAccCash").SelectedIndex = 1);
+                f = Receipt(june);
+                Assert.Equal("True/" + bank, UI.Do(() => Ctl<RadioButton>(f, "optCheque").Checked + "/" + Ctl<ComboBox>(f, "cboAccCash").SelectedValue));
             }
             finally { CloseAll(); }
         }

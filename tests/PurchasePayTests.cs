@@ -202,13 +202,13 @@ namespace AccountSystem.Tests
             string id = Row("SELECT Pay_ID FROM tblPay WHERE PaySlipNo = '" + no + "'"), basicLine = Row("SELECT ID FROM tblPay_DTL WHERE Pay_ID = " + id + " AND Salarytype_ID = " + basic);
             Form f = Open<PayRecEdt>("Payroll", "Edit Pay Slip", no);
             Assert.Equal(no + "|" + emp + "|23000|" + basic + "=20000;" + allowance + "=3000", UI.Do(() => Text(f, "txt_sale_billno") + "|" + Combo(f, "cbo_customer").SelectedValue + "|" + Text(f, "txt_total") + "|" + PayLines(f)));
+            UI.Do(() => PayLine(f, 2, "gdv_prod_name", bonus)); // the amount comes from the salary type
             Assert.Equal("Are You Want to Delete ?", DeleteLine(f, 0, 2, "dgv_Sale_detail_CellClick"));
             Assert.Equal("1", Row("SELECT COUNT(*) FROM TblDelLog WHERE Sql = 'DELETE FROM tblPay_DTL WHERE (id =" + basicLine + ")'"));
-            Assert.Equal(allowance + "|3000", Rows("SELECT Salarytype_ID, Pay FROM tblPay_DTL WHERE Pay_ID = " + id));
+            Assert.Equal(allowance + "|3000;" + bonus + "|1200", Rows("SELECT Salarytype_ID, Pay FROM tblPay_DTL WHERE Pay_ID = " + id + " ORDER BY ID"));
             UI.Do(() =>
             {
                 PayLine(f, 0, "Prchse_Prod_Amount", 3500);
-                PayLine(f, 1, "gdv_prod_name", bonus); // the amount comes from the salary type
                 Control<TextBox>(f, "textBox2").Text = "PP7 edited";
             });
             Assert.Equal("4700", Text(f, "txt_total"));
