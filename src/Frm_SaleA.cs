@@ -350,7 +350,7 @@ namespace AccountSystem
                     cmd.Parameters.AddWithValue("@qty", dgv_Sale_detail.Rows[index].Cells["Prchse_prod_qty"].Value.ToString());
                     cmd.Parameters.AddWithValue("@rate", dgv_Sale_detail.Rows[index].Cells["prchse_prod_rate"].Value.ToString());
                     cmd.Parameters.AddWithValue("@unit_id", dgv_Sale_detail.Rows[index].Cells["dgv_Prchse_prod_Unit"].Value);
-                    dgv_Sale_detail.Rows[index].Cells["SaleDet_id"].Value = fn.ExenID(cmd);
+                    fn.CmdExe(cmd);
                 }
                 else
                 {
