@@ -1130,7 +1130,7 @@ namespace AccountSystem
 						}
 					}
 					
-					this.dgv_Sale_detail_CellEndEdit(dgv_Sale_detail, e);
+					this.dgv_Sale_detail_CellEndEdit(dgv_Sale_detail, new DataGridViewCellEventArgs(e.ColumnIndex, 0));
 					
 				}
 			}

@@ -1065,7 +1065,7 @@ namespace AccountSystem
                             }
                         }
                     }
-                    this.dgv_Sale_detail_CellEndEdit(this.dgv_Sale_detail, e);
+                    this.dgv_Sale_detail_CellEndEdit(this.dgv_Sale_detail, new DataGridViewCellEventArgs(e.ColumnIndex, 0));
 
                 }
             }

@@ -694,7 +694,7 @@ namespace AccountSystem
                             catch { }
                         }
                     }                   
-                    dgv_Sale_detail_CellEndEdit(dgv_Sale_detail, e);
+                    dgv_Sale_detail_CellEndEdit(dgv_Sale_detail, new DataGridViewCellEventArgs(e.ColumnIndex, 0));
                 }
 
             }

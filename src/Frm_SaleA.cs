@@ -782,7 +782,7 @@ namespace AccountSystem
                             }
                         }
                     }
-                    dgv_Sale_detail_CellEndEdit(dgv_Sale_detail, e);
+                    dgv_Sale_detail_CellEndEdit(dgv_Sale_detail, new DataGridViewCellEventArgs(e.ColumnIndex, 0));
                 }
             }
         }

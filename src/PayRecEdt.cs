@@ -674,7 +674,7 @@ namespace AccountSystem
 
                     // Calling the end-edit handler again recomputes the total without the removed
                     // line.
-                    dgv_Sale_detail_CellEndEdit(dgv_Sale_detail, e);
+                    dgv_Sale_detail_CellEndEdit(dgv_Sale_detail, new DataGridViewCellEventArgs(e.ColumnIndex, 0));
                 }
             }
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -38,10 +37,7 @@ namespace AccountSystem.Tests
             UI.Do(() =>
             {
                 grid.CurrentCell = grid.Rows[0].Cells[1];
-                System.Drawing.Rectangle x = grid.GetCellDisplayRectangle(2, 1, false);
-                MouseEventArgs at = new MouseEventArgs(MouseButtons.Left, 1, x.X + x.Width / 2, x.Y + x.Height / 2, 0);
-                foreach (string on in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
-                    typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { at });
+                UI.Click(grid, 2, 1);
             });
             Assert.Equal(new object[] { "0300111", "0300333", null }, UI.Do(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Prchse_Prod_Amount"].Value).ToArray()));
             Button send = Find<Button>(f, "simpleButton1");

@@ -190,6 +190,22 @@ namespace AccountSystem.Tests
             }));
         }
 
+        /// <summary>The x of a new bill's last line, clicked, leaves the total of the line that stands.</summary>
+        [Fact]
+        public void DeletingTheLastLineTotalsTheLinesLeft()
+        {
+            Form s = Open<Frm_Sale>("Sale");
+            UI.Do(() =>
+            {
+                Line(s, 0, "gdv_prod_name", pen);
+                Line(s, 0, "Prchse_prod_qty", "3");
+                Line(s, 1, "Barcode", bookCode);
+            });
+            Assert.Equal("55", Text(s, "txt_total"));
+            Assert.Equal("Are You Want to Delete ?", UI.Dialog(() => UI.Click(Grid(s), 6, 1), "Yes"));
+            Assert.Equal("30|2", UI.Do(() => Text(s, "txt_total") + "|" + Grid(s).Rows.Count));
+        }
+
         [Fact]
         public void DuplicateBillNumberOrProductIsRefused()
         {

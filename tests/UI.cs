@@ -96,6 +96,15 @@ namespace AccountSystem.Tests
             throw new TimeoutException("no dialog came up");
         }
 
+        /// <summary>Moves the mouse onto a grid cell and clicks it, through the grid's own mouse handling.</summary>
+        public static void Click(DataGridView grid, int column, int row)
+        {
+            System.Drawing.Rectangle x = grid.GetCellDisplayRectangle(column, row, false);
+            MouseEventArgs at = new MouseEventArgs(MouseButtons.Left, 1, x.X + x.Width / 2, x.Y + x.Height / 2, 0);
+            foreach (string on in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { at });
+        }
+
         /// <summary>The database, through the program's own data class.</summary>
         public static readonly MyDB Db = new MyDB();
     }
