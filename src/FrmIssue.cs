@@ -82,6 +82,12 @@ namespace AccountSystem
                     _Result = false;
                     break;
                 }
+                else if (!double.TryParse(this.dgv_Sale_detail.Rows[i].Cells["Prchse_prod_qty"].Value.ToString(), out _))
+                {
+                    MessageBox.Show("please enter numeric values in Quantity and price fields");
+                    _Result = false;
+                    break;
+                }
             }
             return _Result;
         }
@@ -119,7 +125,7 @@ namespace AccountSystem
 
             }
 
-            else if (cbo_customer.Text == "")
+            else if (cbo_customer.Text == "" || cbo_customer.SelectedValue == null)
             {
                 MessageBox.Show("choose the vendor");
                 cbo_customer.Focus();
@@ -127,7 +133,7 @@ namespace AccountSystem
 
             }
 
-            else if (fn.RecordChk("SELECT Issued_bill_no FROM tblIssue WHERE (Issued_bill_no = '" + txt_sale_billno.Text.Replace("'", "''") + "')") == false & btn_sale_save.Text == "&Save")
+            else if (TableAdapter.Query(new System.Data.DataTable(), "SELECT Issued_bill_no FROM tblIssue WHERE (Issued_bill_no = '" + txt_sale_billno.Text.Replace("'", "''") + "') AND (CompID = @p0)", MyModule.CompID).Rows.Count > 0 & btn_sale_save.Text == "&Save")
             {
                 MessageBox.Show("bill number allready in use .... please enter another no.");
                 txt_sale_billno.Focus();
@@ -303,7 +309,7 @@ namespace AccountSystem
         private void dgv_Sale_detail_CellEndEdit(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
             double qty_val;
-            if (e.RowIndex >= 0 || e.RowIndex + 1 < dgv_Sale_detail.Rows.Count)
+            if (e.RowIndex >= 0 && e.RowIndex + 1 < dgv_Sale_detail.Rows.Count)
             {
                 if (dgv_Sale_detail.Rows[e.RowIndex].Cells["Prchse_prod_qty"].Value != null)
                 {
@@ -424,15 +430,18 @@ namespace AccountSystem
                         if (dgv_Sale_detail.Rows.Count - 1 > 1)
                         {
                             object dtlId = this.dgv_Sale_detail.Rows[e.RowIndex].Cells[3].Value;
-                            string q = "DELETE FROM TblIssueDTL WHERE (Issu_DTL_ID =" + dtlId + ")";
-                            SqlCommand cmdLog = new SqlCommand();
-                            cmdLog.CommandText = "INSERT INTO TblDelLog (Sql) VALUES (@sql)";
-                            cmdLog.Parameters.AddWithValue("@sql", q);
-                            fn.CmdExe(cmdLog);
-                            SqlCommand cmdDelete = new SqlCommand();
-                            cmdDelete.CommandText = "DELETE FROM TblIssueDTL WHERE (Issu_DTL_ID = @dtl_id)";
-                            cmdDelete.Parameters.AddWithValue("@dtl_id", dtlId);
-                            fn.CmdExe(cmdDelete);
+                            if (dtlId != null) // a line added since the load is not stored yet
+                            {
+                                string q = "DELETE FROM TblIssueDTL WHERE (Issu_DTL_ID =" + dtlId + ")";
+                                SqlCommand cmdLog = new SqlCommand();
+                                cmdLog.CommandText = "INSERT INTO TblDelLog (Sql) VALUES (@sql)";
+                                cmdLog.Parameters.AddWithValue("@sql", q);
+                                fn.CmdExe(cmdLog);
+                                SqlCommand cmdDelete = new SqlCommand();
+                                cmdDelete.CommandText = "DELETE FROM TblIssueDTL WHERE (Issu_DTL_ID = @dtl_id)";
+                                cmdDelete.Parameters.AddWithValue("@dtl_id", dtlId);
+                                fn.CmdExe(cmdDelete);
+                            }
                             foreach (DataGridViewRow row in dgv_Sale_detail.SelectedRows)
                             {
                                 try

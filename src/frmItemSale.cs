@@ -66,7 +66,7 @@ namespace AccountSystem
                 txtbillno.Focus();
                 r = false;
             }
-            else if (cobCustomer_Name.Text == "")
+            else if (cobCustomer_Name.Text == "" || cobCustomer_Name.SelectedValue == null)
             {
                 MessageBox.Show("Please select the Customer");
                 cobCustomer_Name.Focus();
@@ -79,7 +79,7 @@ namespace AccountSystem
             bool r = true;
 
             // Stops at the first row with a null item, rate or quantity, checked in that order,
-            // and reports only that one problem.
+            // or with a rate or quantity that is not a number, and reports only that one problem.
             for (int i = 0; i < dgvItemSale.Rows.Count - 1; i++)
             {
 
@@ -100,6 +100,12 @@ namespace AccountSystem
                     MessageBox.Show("Insert value in Field Item Quantity");
                     r = false;
                     break; ;
+                }
+                else if (!double.TryParse(dgvItemSale.Rows[i].Cells["dgv_itemQty"].Value.ToString(), out _) || !double.TryParse(dgvItemSale.Rows[i].Cells["gdv_Item_Rate"].Value.ToString(), out _))
+                {
+                    MessageBox.Show("please enter numeric values in Quantity and price fields");
+                    r = false;
+                    break;
                 }
             }
             return r;

@@ -232,12 +232,19 @@ namespace AccountSystem.Tests
             UI.Do(() =>
             {
                 Button(f, "btnSave").PerformClick(); // Add New
-                Combo(f, "cobCustomer_Name").SelectedValue = customer;
+                Type(Combo(f, "cobCustomer_Name"), "SI8 Nobody");
                 Control<TextBox>(f, "txtbillno").Text = no;
                 Control<TextBox>(f, "txtdetail").Text = "SI8 order";
-                ItemLine(f, 0, tea, "5", "2");
-                ItemLine(f, 1, coffee, "7", "1");
             });
+            // A customer typed who is not in the list, then a quantity that is not a number on a line
+            // followed by a good line, are refused.
+            Assert.Equal("please enter numeric values in Quantity and price fields", UI.Dialog(() => ItemLine(f, 0, tea, "5", "2q")));
+            UI.Do(() => ItemLine(f, 1, coffee, "7", "1"));
+            Assert.Equal("Please select the Customer", UI.Dialog(() => Button(f, "btnSave").PerformClick()));
+            UI.Do(() => Combo(f, "cobCustomer_Name").SelectedValue = customer);
+            Assert.Equal("please enter numeric values in Quantity and price fields", UI.Dialog(() => Button(f, "btnSave").PerformClick()));
+            Assert.Equal("0", Row("SELECT COUNT(*) FROM tbl_ItemSale WHERE ISale_Bill_No = '" + no + "'"));
+            UI.Do(() => ItemLine(f, 0, tea, "5", "2"));
             Assert.Equal("10", UI.Do(() => Grid(f).Rows[0].Cells["Item_TotalAmount"].Value.ToString()));
             Assert.Null(UI.Dialog(() => Button(f, "btnSave").PerformClick()));
             string id = Row("SELECT ISale_ID FROM tbl_ItemSale WHERE ISale_Bill_No = '" + no + "'");
@@ -263,15 +270,39 @@ namespace AccountSystem.Tests
         [Fact]
         public void IssuanceWithPrintFindDeleteAndUpdate()
         {
+            // Another company's issuance already holds the number this company's next one gets.
+            string next = (Convert.ToInt32(Row("SELECT COUNT(Issue_id) FROM tblIssue WHERE CompID = 1")) + 1).ToString();
+            int other = Id("INSERT INTO tblIssue (Contact_id, Issue_date, Issued_bill_no, CompID) VALUES (" + customer + ", '2001-01-01', '" + next + "', 2) SELECT @@IDENTITY");
             Form f = Open<FrmIssue>("Products Issuance");
+            UI.Do(() => { Type(Combo(f, "cbo_customer"), "SI8 Nobody"); Line(f, 0, "gdv_prod_name", pen); });
+            Assert.Equal("please enter numeric values in Quantity and price fields", UI.Dialog(() => Line(f, 0, "Prchse_prod_qty", "2x")));
             UI.Do(() =>
             {
-                Combo(f, "cbo_customer").SelectedValue = customer;
-                Line(f, 0, "gdv_prod_name", pen); Line(f, 0, "Prchse_prod_qty", "2");
                 Line(f, 1, "gdv_prod_name", book); Line(f, 1, "Prchse_prod_qty", "1");
+                Line(f, 2, "gdv_prod_name", pen); Line(f, 2, "Prchse_prod_qty", "1");
+                Line(f, 3, "gdv_prod_name", book); Line(f, 3, "Prchse_prod_qty", "1");
             });
+            // Two lines selected and deleted together through the icon of the later one.
+            DataGridView grid = UI.Do(() => Grid(f));
+            Assert.Equal("Are You Want to Delete ?", UI.Dialog(() =>
+            {
+                grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+                grid.CurrentCell = grid.Rows[3].Cells[2];
+                grid.Rows[2].Selected = true;
+                grid.Rows[3].Selected = true;
+                Call(f, "dgv_Sale_detail_CellClick", grid, new DataGridViewCellEventArgs(2, 3));
+            }, "Yes"));
+            Assert.Equal(3, UI.Do(() => grid.Rows.Count));
+            // A person typed who is not in the list, then the quantity that is not a number, are refused.
+            Assert.Equal("choose the vendor", UI.Dialog(() => Button(f, "btn_sale_save").PerformClick()));
+            UI.Do(() => Combo(f, "cbo_customer").SelectedValue = customer);
+            Assert.Equal("please enter numeric values in Quantity and price fields", UI.Dialog(() => Button(f, "btn_sale_save").PerformClick()));
+            Assert.Equal("0", Row("SELECT COUNT(*) FROM tblIssue WHERE CompID = 1 AND Issued_bill_no = '" + next + "'"));
+            UI.Do(() => Line(f, 0, "Prchse_prod_qty", "2"));
             Assert.Null(UI.Dialog(() => Button(f, "btn_sale_save").PerformClick()));
+            UI.Db.Exec("DELETE FROM tblIssue WHERE Issue_id = " + other);
             string no = Text(f, "txt_sale_billno"), id = Row("SELECT Issue_id FROM tblIssue WHERE Issued_bill_no = '" + no + "' AND CompID = 1");
+            Assert.Equal(next, no);
             Assert.Equal(customer.ToString(), Row("SELECT Contact_id FROM tblIssue WHERE Issue_id = " + id));
             Assert.Equal(DateTime.Today, Day("SELECT Issue_date FROM tblIssue WHERE Issue_id = " + id));
             Assert.Equal(pen + "|2.00;" + book + "|1.00", Rows("SELECT prod_id, prod_qty FROM TblIssueDTL WHERE Issue_id = " + id + " ORDER BY Issu_DTL_ID"));
@@ -285,6 +316,11 @@ namespace AccountSystem.Tests
             string penLine = Row("SELECT Issu_DTL_ID FROM TblIssueDTL WHERE Issue_id = " + id + " AND prod_id = " + pen);
             Assert.Equal("Are You Want to Delete ?", DeleteLine(f, 0, 2));
             Assert.Equal("1", Row("SELECT COUNT(*) FROM TblDelLog WHERE Sql = 'DELETE FROM TblIssueDTL WHERE (Issu_DTL_ID =" + penLine + ")'"));
+            // A line added since the load and deleted again is only taken off the screen.
+            UI.Do(() => { Line(f, 1, "gdv_prod_name", pen); Line(f, 1, "Prchse_prod_qty", "4"); });
+            Assert.Equal("Are You Want to Delete ?", DeleteLine(f, 1, 2));
+            Assert.Equal("2|" + book + "|1.00", UI.Do(() => Grid(f).Rows.Count + "|" + Rows("SELECT prod_id, prod_qty FROM TblIssueDTL WHERE Issue_id = " + id)));
+            Assert.Equal("0", Row("SELECT COUNT(*) FROM TblDelLog WHERE Sql = 'DELETE FROM TblIssueDTL WHERE (Issu_DTL_ID =)'"));
             UI.Do(() => Line(f, 0, "Prchse_prod_qty", "5"));
             Assert.Null(UI.Dialog(() => Button(f, "btn_sale_save").PerformClick()));
             Assert.Equal(book + "|5.00", Rows("SELECT prod_id, prod_qty FROM TblIssueDTL WHERE Issue_id = " + id));
@@ -395,6 +431,14 @@ namespace AccountSystem.Tests
                 Call(d, gridName + "_DoubleClick", g, EventArgs.Empty);
             });
             UI.Main.EndInvoke(run);
+        }
+
+        /// <summary>Types a text into a list's box as the keyboard does: a key pressed there leaves no item chosen.</summary>
+        static void Type(ComboBox c, string text)
+        {
+            object box = typeof(ComboBox).GetField("textbox_ctrl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
+            typeof(ComboBox).GetMethod("OnTextKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { box, new KeyPressEventArgs(text[0]) });
+            c.Text = text;
         }
     }
 }
