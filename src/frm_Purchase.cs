@@ -187,11 +187,11 @@ namespace AccountSystem {
                 MessageBox.Show("Enter the bill nunmber");
                 txt_prchse_billno.Focus();
                 chek = false;
-            } else if (cbo_vendor.Text == "") {
+            } else if (cbo_vendor.Text == "" || cbo_vendor.SelectedValue == null) {
                 MessageBox.Show("choose the vendor");
                 cbo_vendor.Focus();
                 chek = false;
-            } else if (fn.RecordChk("SELECT Purch_bill_no FROM tbl_Purchase WHERE (Purch_bill_no = '" + txt_prchse_billno.Text + "')") == false && btn_prchse_save.Text == "&Save") {
+            } else if (TableAdapter.Query(new DataTable(), "SELECT Purch_bill_no FROM tbl_Purchase WHERE (Purch_bill_no = '" + txt_prchse_billno.Text + "') AND (CompID = @p0)", MyModule.CompID).Rows.Count > 0 && btn_prchse_save.Text == "&Save") {
                 MessageBox.Show("bill number allready in use .... please enter another no.");
                 txt_prchse_billno.Focus();
                 chek = false;
@@ -219,6 +219,11 @@ namespace AccountSystem {
                 }
                 if ((dataGridView1.Rows[i].Cells["Prchse_prod_qty"].Value == null)) {
                     MessageBox.Show("Insert value in Field Product Quantity");
+                    chk = false;
+                    break;
+                }
+                if (!double.TryParse(dataGridView1.Rows[i].Cells["Prchse_prod_qty"].Value.ToString(), out _) || !double.TryParse(dataGridView1.Rows[i].Cells["prchse_prod_rate"].Value.ToString(), out _)) {
+                    MessageBox.Show("please enter numeric values in Quantity and price fields");
                     chk = false;
                     break;
                 }
@@ -415,7 +420,7 @@ namespace AccountSystem {
             double b;
             double c = 0;
             double t = 0;
-            if (e.RowIndex >= 0 || e.RowIndex + 1 < dataGridView1.Rows.Count) {
+            if (e.RowIndex >= 0 && e.RowIndex + 1 < dataGridView1.Rows.Count) {
                 if (dataGridView1.Rows[e.RowIndex].Cells["prchse_prod_rate"].Value != null && dataGridView1.Rows[e.RowIndex].Cells["Prchse_prod_qty"].Value != null) {
                     try {
                         a = double.Parse(dataGridView1.Rows[e.RowIndex].Cells["Prchse_prod_qty"].Value.ToString());
@@ -687,7 +692,7 @@ namespace AccountSystem {
         private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             DialogResult dr;
-            if (e.ColumnIndex == 8)
+            if (e.ColumnIndex == 8 && e.RowIndex >= 0)
             {
                 dr = DialogResult.None;
                 dr = MessageBox.Show("Are You Want to Delete ?", "Deleting Record", MessageBoxButtons.YesNo);
@@ -697,10 +702,12 @@ namespace AccountSystem {
                     {
                         if ((dataGridView1.Rows.Count - 1) > 1)
                         {
-                            string delitem = "DELETE FROM tbl_Purchase_Detail WHERE (PurchDet_id =" + dataGridView1.Rows[e.RowIndex].Cells[7].Value + ")";
-                            string delitemLog = "INSERT INTO TblDelLog (Sql) VALUES (N'" + delitem + "')";
-                            fn.Exec(delitemLog);
-                            fn.Exec(delitem);
+                            if (dataGridView1.Rows[e.RowIndex].Cells[7].Value != null) { // a line added since the load is not stored yet
+                                string delitem = "DELETE FROM tbl_Purchase_Detail WHERE (PurchDet_id =" + dataGridView1.Rows[e.RowIndex].Cells[7].Value + ")";
+                                string delitemLog = "INSERT INTO TblDelLog (Sql) VALUES (N'" + delitem + "')";
+                                fn.Exec(delitemLog);
+                                fn.Exec(delitem);
+                            }
                             foreach (DataGridViewRow row in dataGridView1.SelectedRows) {
                                 try {
                                     dataGridView1.Rows.Remove(row);
