@@ -330,8 +330,8 @@ namespace AccountSystem
         {
              this.txt_qty.Text = "";
              ds = fn.FillDSet("SELECT tbl_Account.ContactName, tbl_Purchase.Contact_id, tbl_Purchase.Purch_date, tbl_Purchase.Purch_bill_no, tbl_Purchase_Detail.Prod_id,tbl_Purchase_Detail.Prod_qty, tbl_Purchase_Detail.Prod_rate, tbl_Purchase_Detail.Pakg_id, tbl_Purchase_Detail.Str_id FROM tbl_Purchase INNER JOIN tbl_Purchase_Detail ON tbl_Purchase.Purch_id = tbl_Purchase_Detail.Purch_id INNER JOIN tbl_Account ON tbl_Purchase.Contact_id = tbl_Account.Contact_id WHERE(tbl_Purchase.Purch_id = '" + cbo_Billno.SelectedValue + "')");
-             lbl_vendorname.Text = ds.Tables[0].Rows[0][0].ToString();
-             lbl_date.Text = ds.Tables[0].Rows[0][2].ToString();
+             lbl_vendorname.Text = ds.Tables[0].Rows.Count > 0 ? ds.Tables[0].Rows[0][0].ToString() : "";
+             lbl_date.Text = ds.Tables[0].Rows.Count > 0 ? ds.Tables[0].Rows[0][2].ToString() : "";
              fn.fillCombo(this.cbo_Productname, "SELECT tbl_Product.Prod_id,tbl_Product.Prod_name  FROM tbl_Product INNER JOIN tbl_Purchase_Detail ON tbl_Product.Prod_id = tbl_Purchase_Detail.Prod_id INNER JOIN tbl_Purchase ON tbl_Purchase_Detail.Purch_id = tbl_Purchase.Purch_id WHERE(tbl_Purchase.Purch_id =  '" + cbo_Billno.SelectedValue + "')");
              fn.fillGrid(this.dgv_PurchaseReturn, "SELECT     tbl_Product.Prod_name, tbl_Purchase_Detail.Prod_rate, tbl_Paking.Pakg_name, tbl_Store.Str_name, tbl_Purchase_Detail.Prod_qty AS [Product Quantity],SUM(tbl_Purchase_Return_Detail.Prod_qty) AS 'Return Quantity' FROM         tbl_Paking INNER JOIN                      tbl_Purchase_Detail ON tbl_Paking.Pakg_id = tbl_Purchase_Detail.Pakg_id INNER JOIN                      tbl_Purchase ON tbl_Purchase_Detail.Purch_id = tbl_Purchase.Purch_id INNER JOIN                      tbl_Product ON tbl_Purchase_Detail.Prod_id = tbl_Product.Prod_id INNER JOIN                      tbl_Store ON tbl_Purchase_Detail.Str_id = tbl_Store.Str_id LEFT OUTER JOIN                      tbl_Purchase_Return INNER JOIN                      tbl_Purchase_Return_Detail ON tbl_Purchase_Return.Purch_retn_id = tbl_Purchase_Return_Detail.Purch_retn_id ON                       tbl_Purchase_Detail.Prod_id = tbl_Purchase_Return_Detail.Prod_id AND tbl_Purchase.Purch_id = tbl_Purchase_Return.Purch_id WHERE     (tbl_Purchase.Purch_id ='" + cbo_Billno.SelectedValue + "' ) GROUP BY tbl_Product.Prod_name, tbl_Purchase_Detail.Prod_rate, tbl_Paking.Pakg_name, tbl_Store.Str_name, tbl_Purchase_Detail.Prod_qty ");
              fn.fillCombo(this.cboPacking, "SELECT Pakg_id, Pakg_name FROM tbl_Paking");
@@ -343,6 +343,11 @@ namespace AccountSystem
             int qty = 0;
 
             this.ds1 = this.fn.FillDSet("SELECT  tbl_Product.Prod_name, tbl_Purchase_Detail.Prod_rate, tbl_Paking.Pakg_name, tbl_Store.Str_name, tbl_Purchase_Detail.Prod_qty AS [Product Quantity],SUM(tbl_Purchase_Return_Detail.Prod_qty) AS 'Return Quantity' FROM         tbl_Paking INNER JOIN                      tbl_Purchase_Detail ON tbl_Paking.Pakg_id = tbl_Purchase_Detail.Pakg_id INNER JOIN                      tbl_Purchase ON tbl_Purchase_Detail.Purch_id = tbl_Purchase.Purch_id INNER JOIN                      tbl_Product ON tbl_Purchase_Detail.Prod_id = tbl_Product.Prod_id INNER JOIN                      tbl_Store ON tbl_Purchase_Detail.Str_id = tbl_Store.Str_id LEFT OUTER JOIN                      tbl_Purchase_Return INNER JOIN                      tbl_Purchase_Return_Detail ON tbl_Purchase_Return.Purch_retn_id = tbl_Purchase_Return_Detail.Purch_retn_id ON                       tbl_Purchase_Detail.Prod_id = tbl_Purchase_Return_Detail.Prod_id AND tbl_Purchase.Purch_id = tbl_Purchase_Return.Purch_id WHERE     (tbl_Purchase.Purch_id ='" + this.cbo_Billno.SelectedValue + "' AND tbl_Purchase_Detail.Prod_id= '" + this.cbo_Productname.SelectedValue + "'  ) GROUP BY tbl_Product.Prod_name, tbl_Purchase_Detail.Prod_rate, tbl_Paking.Pakg_name, tbl_Store.Str_name, tbl_Purchase_Detail.Prod_qty ");
+
+            if (this.ds1.Tables[0].Rows.Count == 0) // no bill or product chosen, or the bill has no such line
+            {
+                return false;
+            }
 
             if (!(this.ds1.Tables[0].Rows[0][4] == null))
             {

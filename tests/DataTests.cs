@@ -57,6 +57,10 @@ namespace AccountSystem.Tests
             int store = Id("INSERT INTO tbl_Store (Str_name) VALUES ('DT Store') SELECT @@IDENTITY");
             int bill = Id("INSERT INTO tbl_Purchase (Contact_id, Purch_date, Purch_bill_no, Purch_On, CompID) VALUES (" + vendor + ", '2026-12-01', 'DT-1', 1, 1) SELECT @@IDENTITY");
             UI.Db.Exec("INSERT INTO tbl_Purchase_Detail (Purch_id, Prod_id, Prod_qty, Prod_rate, Pakg_id, Str_id) VALUES (" + bill + ", " + prod + ", 10, 4, " + pack + ", " + store + ")");
+            // A bill with no lines, and one whose line has no store or packing (the remaining quantity is read through both).
+            int empty = Id("INSERT INTO tbl_Purchase (Contact_id, Purch_date, Purch_bill_no, Purch_On, CompID) VALUES (" + vendor + ", '2026-12-02', 'DT-2', 1, 1) SELECT @@IDENTITY");
+            int bare = Id("INSERT INTO tbl_Purchase (Contact_id, Purch_date, Purch_bill_no, Purch_On, CompID) VALUES (" + vendor + ", '2026-12-03', 'DT-3', 1, 1) SELECT @@IDENTITY");
+            UI.Db.Exec("INSERT INTO tbl_Purchase_Detail (Purch_id, Prod_id, Prod_qty, Prod_rate) VALUES (" + bare + ", " + prod + ", 5, 4)");
 
             UI.Menu("Inventory", "Purchase Return");
             Form f = UI.Do(() => (Form)PurchaseReturn.Default);
@@ -77,6 +81,13 @@ namespace AccountSystem.Tests
             Assert.Equal("DT Ink|10.00|7", UI.Do(() => grid.Rows[0].Cells["Prod_name"].Value + "|" + grid.Rows[0].Cells["Product Quantity"].Value + "|" + grid.Rows[0].Cells["Return Quantity"].Value));
             UI.Do(() => qty.Text = "4");
             Assert.Equal("Quantity must me less than the remaining products", UI.Dialog(() => add.PerformClick()));
+
+            UI.Do(() => Find<ComboBox>(f, "cbo_Billno").SelectedValue = empty);
+            Assert.Equal("||0", UI.Do(() => Find<Label>(f, "lbl_vendorname").Text + "|" + Find<Label>(f, "lbl_date").Text + "|" + Find<ComboBox>(f, "cbo_Productname").Items.Count));
+            UI.Do(() => { Find<ComboBox>(f, "cbo_Billno").SelectedValue = bare; qty.Text = "1"; });
+            Assert.Equal(prod, UI.Do(() => Find<ComboBox>(f, "cbo_Productname").SelectedValue));
+            Assert.Equal("Quantity must me less than the remaining products", UI.Dialog(() => add.PerformClick()));
+            Assert.Equal("0", UI.Db.GetRecords("SELECT COUNT(*) FROM tbl_Purchase_Return WHERE Purch_id = " + bare)[0].ToString());
             UI.Do(() => f.Close());
         }
 
