@@ -134,21 +134,21 @@ namespace AccountSystem
             {
                 xtraTabControl1.SelectedTabPage = tabCash;
                 optCash.Checked = true;
-                cboAccCash.SelectedValue = fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
-                groupBox2.Tag = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[1];
+                cboAccCash.SelectedValue = fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) AND (AccEntryID <>(SELECT Sales FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
+                groupBox2.Tag = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) AND (AccEntryID <>(SELECT Sales FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[1];
             }
             else if (datetime_sale.Tag.ToString() == "2")
             {
                 xtraTabControl1.SelectedTabPage = tabCash;
                 optCheque.Checked = true;
-                cboAccCash.SelectedValue = fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
-                groupBox2.Tag = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[1];
+                cboAccCash.SelectedValue = fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) AND (AccEntryID <>(SELECT Sales FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
+                groupBox2.Tag = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) AND (AccEntryID <>(SELECT Sales FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[1];
                 txtCheque.Text = Fn.GetRecords("SELECT CheqNo FROM TblVoucherHDR WHERE (VoucherID =" + groupBox2.Tag + ")")[0];
             }
             else
             {
                 xtraTabControl1.SelectedTabPage = tabCredit;
-                groupBox2.Tag = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[1];
+                groupBox2.Tag = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) AND (AccEntryID <>(SELECT Sales FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[1];
             }
 
 
@@ -583,7 +583,7 @@ namespace AccountSystem
         private void txt_total_TextChanged(object sender, EventArgs e)
         {
             try {  txtBalance.Text = (Convert.ToDouble(this.txtOpening.Text) + Convert.ToDouble(this.txt_total.Text)).ToString(); }
-            catch { }
+            catch { txtBalance.Text = ""; }
         }
 
         private void CreatVoucher()
@@ -595,7 +595,7 @@ namespace AccountSystem
                 if (optCheque.Checked == true)
                 {
                     datetime_sale.Tag = 2;
-                    tempstr = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,CheqNo,Created,Modified,Repli,DrawingDate,CompanyID) values('SL/" + txt_sale_billno.Text + "','" + datetime_sale.Text + "','" + ((!this.txtCheque.Text.Equals(null)) ? txtCheque.Text.Replace("'", "''") : "0") + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "',0,'" + datetime_sale.Text + "'," + MyModule.CompID + ") SELECT @@IDENTITY").ToString();
+                    tempstr = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,CheqNo,Created,Modified,Repli,DrawingDate,CompanyID) values('SL/" + txt_sale_billno.Text + "','" + datetime_sale.Text + "','" + ((this.txtCheque.Text != "") ? txtCheque.Text.Replace("'", "''") : "0") + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "',0,'" + datetime_sale.Text + "'," + MyModule.CompID + ") SELECT @@IDENTITY").ToString();
                     Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + tempstr + ",'" + cboAccCash.SelectedValue + "','Sale Bill:" + txt_sale_billno.Text + "'," + txt_total.Text + ",0,0)");
                     Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + tempstr + ",'" + Fn.GetRecords("SELECT Sales FROM tblMonthCloseing where CompID=" + MyModule.CompID + "")[0] + "','Sale Bill:" + txt_sale_billno.Text + "',0," + txt_total.Text + ",0)");
                 }
@@ -671,13 +671,17 @@ namespace AccountSystem
                         {
                                 string sqlstr = "DELETE FROM tbl_SaleDetail WHERE (SaleDet_id =" + dgv_Sale_detail.Rows[e.RowIndex].Cells[7].Value + ")";
                                 string sqlstr1 = "INSERT INTO TblDelLog (Sql) VALUES (N'" + sqlstr + "')";
-                                fn.Exec(sqlstr1);
-                                fn.Exec(sqlstr);
+                                if (dgv_Sale_detail.Rows[e.RowIndex].Cells[7].Value != null) // a line added since the bill was loaded is not in the table yet
+                                {
+                                    fn.Exec(sqlstr1);
+                                    fn.Exec(sqlstr);
+                                }
                                 foreach (DataGridViewRow row in dgv_Sale_detail.SelectedRows)
                                 {
                                     try { dgv_Sale_detail.Rows.Remove(row); }
                                     catch { }
                                 }                           
+                            dgv_Sale_detail_CellEndEdit(dgv_Sale_detail, new DataGridViewCellEventArgs(e.ColumnIndex, 0)); // the voucher takes the total of the lines left
                             UpdateBill();
                             UptadeVoucher();    
                         }

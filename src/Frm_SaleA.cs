@@ -137,25 +137,25 @@ namespace AccountSystem
                 xtraTabControl1.SelectedTabPage = tabCash;
                 optCash.Checked = true;
                 cboAccCash.SelectedValue = fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) " +
-                                                         "AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
+                                                         "AND (AccEntryID <>(SELECT Sales FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
                 groupBox2.Tag = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) " +
-                                              "AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[1];
+                                              "AND (AccEntryID <>(SELECT Sales FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[1];
             }
             else if(datetime_sale.Tag.ToString() == "2")
             {
                 xtraTabControl1.SelectedTabPage = tabCash;
                 optCheque.Checked = true;
                 cboAccCash.SelectedValue = fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) " +
-                                                         "AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
+                                                         "AND (AccEntryID <>(SELECT Sales FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[0];
                 groupBox2.Tag = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) " +
-                                              "AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[1];
+                                              "AND (AccEntryID <>(SELECT Sales FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[1];
                 txtCheque.Text = Fn.GetRecords("SELECT CheqNo FROM TblVoucherHDR WHERE (VoucherID =" + groupBox2.Tag +")")[0];
             }
             else
             {
                 xtraTabControl1.SelectedTabPage = tabCredit;
                 groupBox2.Tag = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'SL/" + txt_sale_billno.Text + "'))) " +
-                                              "AND (AccEntryID <>(SELECT Purchases FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[1];
+                                              "AND (AccEntryID <>(SELECT Sales FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))")[1];
             }
 
         }
@@ -601,7 +601,7 @@ namespace AccountSystem
             }
             catch
             {
-                // ignored
+                txtBalance.Text = "";
             }
         }
 
@@ -615,7 +615,7 @@ namespace AccountSystem
                     datetime_sale.Tag = 2;
                     str = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,CheqNo,Created,Modified,Repli,DrawingDate,CompanyID) values('SL/" +
                                     txt_sale_billno.Text.Replace("'", "''") + "','" + datetime_sale.Text + "','" +
-                                    (!txtCheque.Text.Equals(null)
+                                    (txtCheque.Text != ""
                                         ? txtCheque.Text.Replace("'", "''")
                                         : "0") + "','" +
                                     MyModule.UserName + "|" +
@@ -751,8 +751,11 @@ namespace AccountSystem
                         {
                             var strSql = "DELETE FROM tbl_SaleDetail WHERE (SaleDet_id =" + dgv_Sale_detail.Rows[e.RowIndex].Cells[6].Value + ")";
                             var strSql1 = "INSERT INTO TblDelLog (Sql) VALUES (N'" + strSql + "')";
-                            fn.Exec(strSql1);
-                            fn.Exec(strSql);
+                            if (dgv_Sale_detail.Rows[e.RowIndex].Cells[6].Value != null) // a line added since the bill was loaded is not in the table yet
+                            {
+                                fn.Exec(strSql1);
+                                fn.Exec(strSql);
+                            }
                             foreach (DataGridViewRow current in dgv_Sale_detail.SelectedRows)
                             {
                                 try
@@ -763,6 +766,7 @@ namespace AccountSystem
                                 {
                                 }
                             }
+                            dgv_Sale_detail_CellEndEdit(dgv_Sale_detail, new DataGridViewCellEventArgs(e.ColumnIndex, 0)); // the voucher takes the total of the lines left
                             UpdateBill();
                             UptadeVoucher();
                         }

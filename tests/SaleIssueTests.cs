@@ -76,6 +76,7 @@ namespace AccountSystem.Tests
             string penLine = Row("SELECT SaleDet_id FROM tbl_SaleDetail WHERE Sale_id = " + id + " AND prod_id = " + pen);
             Assert.Equal("Are You Want to Delete ?", DeleteLine(s, 0, 6));
             Assert.Equal("1", Row("SELECT COUNT(*) FROM TblDelLog WHERE Sql = 'DELETE FROM tbl_SaleDetail WHERE (SaleDet_id =" + penLine + ")'"));
+            Assert.Equal(Voucher(cash, 25), Rows(VoucherSql(no)));
             UI.Do(() => Line(s, 0, "Prchse_prod_qty", "2"));
             Assert.Null(UI.Dialog(() => Button(s, "btn_sale_save").PerformClick()));
             Assert.Equal(book + "|2.00", Rows("SELECT prod_id, prod_qty FROM tbl_SaleDetail WHERE Sale_id = " + id));
