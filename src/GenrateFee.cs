@@ -99,7 +99,16 @@ namespace AccountSystem
             DataSet dsCount = new DataSet();
             DataSet fee = new DataSet();
 
-
+            // Each extra fee line needs a fee type and an amount before any slip is made, or every
+            // student's slip would stop partway, after its master row.
+            for (int j = 0; checkBox1.Checked == true && j < dgv_Sale_detail.Rows.Count - 1; j++)
+            {
+                if (dgv_Sale_detail.Rows[j].Cells["gdv_prod_name"].Value == null || dgv_Sale_detail.Rows[j].Cells["Prchse_Prod_Amount"].Value == null)
+                {
+                    MessageBox.Show(dgv_Sale_detail.Rows[j].Cells["gdv_prod_name"].Value == null ? "Choose fee type" : "Insert value in amount");
+                    return;
+                }
+            }
 
             if (radioButton1.Checked == true)
             {
@@ -109,9 +118,8 @@ namespace AccountSystem
             }
             else
             {
-                // A student must be selected in single mode, because SelectedValue.ToString() is
-                // called without a null check.
-                MyModule.Parm1 = cbo_student.SelectedValue.ToString();
+                // With no student chosen in single mode this is empty, which matches no student.
+                MyModule.Parm1 = Convert.ToString(cbo_student.SelectedValue);
             }
             // The month text follows the picker format "MMM yyyy", such as "Jan 2012". It is
             // stored as given and also used to build the due date.
@@ -124,12 +132,19 @@ namespace AccountSystem
             while (i <= fee.Tables[0].Rows.Count - 1)
             {
                 // A slip is made only for students where RecordChk returns false for this
-                // tblStudent_Fee query. All other students are skipped and are not counted.
-                if (Fn.RecordChk("SELECT Stud_ID FROM tblStudent_Fee WHERE (Stud_ID = " + fee.Tables[0].Rows[i][1] + ")") == false)
+                // tblStudent_Fee query (students with standard fees) and who have no slip for
+                // this month yet. All other students are skipped and are not counted.
+                System.Data.SqlClient.SqlCommand cmd_Month = new System.Data.SqlClient.SqlCommand("SELECT COUNT(*) FROM tblFee WHERE (Std_ID = @Std_ID) AND (Fee_Month = @Fee_Month)");
+                cmd_Month.Parameters.AddWithValue("@Std_ID", fee.Tables[0].Rows[i][1]);
+                cmd_Month.Parameters.AddWithValue("@Fee_Month", new DateTime(forMonth.Value.Year, forMonth.Value.Month, 1));
+                int slips;
+                using (cmd_Month.Connection = Value.MyDB.Open())
+                    slips = System.Convert.ToInt32(cmd_Month.ExecuteScalar());
+                if (Fn.RecordChk("SELECT Stud_ID FROM tblStudent_Fee WHERE (Stud_ID = " + fee.Tables[0].Rows[i][1] + ")") == false && slips == 0)
                 {
-                    // Any failure ends the work for this student and moves on to the next one. A
-                    // master row that was already inserted stays, along with any detail lines
-                    // added before the error.
+                    // Any other failure (the grid is checked above) ends the work for this student
+                    // and moves on to the next one. A master row that was already inserted stays,
+                    // along with any detail lines added before the error.
                     try
                     {
                         //========== GEN FEE ID ==========
@@ -173,8 +188,7 @@ namespace AccountSystem
                         {
 
                             // Count - 1 leaves out the grid's blank new-row placeholder. Every
-                            // other row must have both a fee type and an amount, or the whole
-                            // student is abandoned.
+                            // other row has both a fee type and an amount (checked above).
                             for (int j = 0; j < dgv_Sale_detail.Rows.Count - 1; j++)
                             {
                                 System.Data.SqlClient.SqlCommand cmd_Pur_dtl = new System.Data.SqlClient.SqlCommand();
@@ -281,7 +295,7 @@ namespace AccountSystem
             else
             {
                 // The preview sets the same filters as generation but inserts nothing.
-                MyModule.Parm1 = cbo_student.SelectedValue.ToString();
+                MyModule.Parm1 = Convert.ToString(cbo_student.SelectedValue);
             }
             MyModule.Parm2 = forMonth.Text;
             MyModule.ParmC = System.Convert.ToInt32(Class_IDComboBox.SelectedValue);
