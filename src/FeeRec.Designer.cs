@@ -751,6 +751,11 @@ namespace AccountSystem
 			try {
 				
 				temp1 = fn.GetRecords("SELECT Fee_ID, FeeRecNo, Std_ID, Fee_Month, Payment, Due_Date, Remarks, DOP FROM tblFee WHERE (FeeRecNo = '" + SqlText(this.txt_sale_billno.Text) + "')");
+				// A number with no slip clears the screen, so nothing of the slip shown before is saved under it.
+				if (temp1.Length == 0) {
+					Refreshform();
+					return;
+				}
 				txt_sale_billno.Tag = temp1[0];
 				
 				cbo_customer.SelectedValue = temp1[2];
@@ -883,7 +888,7 @@ namespace AccountSystem
 								if (this.validateproductduplication()) {
 									
 									CreatVoucher();
-                                    txt_sale_billno.Tag = fn.ExenID("INSERT INTO tblFee (Std_ID, DOP, FeeRecNo, Class_ID, Fee_Month, Repli,Payment,Due_Date)" + "VALUES (" + this.cbo_customer.SelectedValue + ", Convert(Datetime,'" + datetime_sale.Value.ToString("yyyy-MM-dd") + "'),'" + SqlText(txt_sale_billno.Text) + "','1',Convert(Datetime,'" + dateTimePicker1.Value.ToString("yyyy-MM-dd") + "'),0," + AmountSql() + ",Convert(Datetime,'" + dateTimePicker1.Value.ToString("yyyy-MM-dd") + "')) Select @@Identity").ToString();
+                                    txt_sale_billno.Tag = fn.ExenID("INSERT INTO tblFee (Std_ID, DOP, FeeRecNo, Class_ID, Fee_Month, Repli,Payment,Due_Date)" + "VALUES (" + this.cbo_customer.SelectedValue + ", Convert(Datetime,'" + datetime_sale.Value.ToString("yyyy-MM-dd") + "'),'" + SqlText(txt_sale_billno.Text) + "','1',Convert(Datetime,'" + dateTimePicker1.Value.ToString("yyyy-MM-dd") + "'),0," + AmountSql() + ",Convert(Datetime,'" + dateTimePicker2.Value.ToString("yyyy-MM-dd") + "')) Select @@Identity").ToString();
 									
 									for (int j = 0; j <= dgv_Sale_detail.Rows.Count - 2; j++) {
 										oCmd = new SqlCommand();
@@ -1159,11 +1164,16 @@ namespace AccountSystem
 		}
 
 		private void txt_total_TextChanged(object sender, EventArgs e) {
-			textBox5.Text = Convert.ToString(Convert.ToDouble(((txt_total.Text == "")? "0":txt_total.Text)) - Convert.ToDouble((((object)textBox4.Text == null || textBox4.Text == "")? "0":textBox4.Text)));
+			double paid;
+			double.TryParse(textBox4.Text, out paid);
+			textBox5.Text = Convert.ToString(Convert.ToDouble(((txt_total.Text == "")? "0":txt_total.Text)) - paid);
 		}
 		
 		private void textBox4_TextChanged(object sender, EventArgs e) {
-			textBox5.Text = Convert.ToString(Convert.ToDouble(((txt_total.Text == "")? "0":txt_total.Text)) - Convert.ToDouble((((object)textBox4.Text == null || textBox4.Text == "")? "0":textBox4.Text)));
+			// A pasted amount that is not a number counts as 0 here; saving asks for a valid one.
+			double paid;
+			double.TryParse(textBox4.Text, out paid);
+			textBox5.Text = Convert.ToString(Convert.ToDouble(((txt_total.Text == "")? "0":txt_total.Text)) - paid);
 		}
 		
 		private void textBox4_KeyPress(object sender, KeyPressEventArgs e) {
