@@ -88,6 +88,12 @@ namespace AccountSystem
         {
             this.temp1 = fn.GetRecords(("SELECT        Fee_ID, FeeRecNo, Std_ID, Fee_Month, Payment,  Due_Date, Remarks,DOP " +
                         "FROM            tblFee WHERE FeeRecNo='" + SqlText(MyModule.ParmA) + "'"));
+            // A number with no slip opens the screen empty instead of failing halfway through it.
+            if (temp1.Length == 0)
+            {
+                this.Refreshform();
+                return;
+            }
 
             this.txt_sale_billno.Tag = ((Array)temp1).GetValue(0);
             this.cbo_customer.SelectedValue = ((Array)temp1).GetValue(2);

@@ -667,6 +667,7 @@ namespace AccountSystem
         public bool validateSale()
         {
             bool returnVal = true;
+            double amount;
 
             if ((this.txt_sale_billno.Text == ""))
             {
@@ -685,6 +686,12 @@ namespace AccountSystem
             {
                 MessageBox.Show("bill number allready in use .... please enter another no.");
                 this.txt_sale_billno.Focus();
+                returnVal = false;
+            }
+            else if (this.btn_sale_save.Text == "&Save" && !double.TryParse(this.textBox4.Text, out amount))
+            {
+                MessageBox.Show("Enter a valid amount");
+                this.textBox4.Focus();
                 returnVal = false;
             }
             return returnVal;
@@ -729,7 +736,10 @@ namespace AccountSystem
                                 if ((this.validateproductduplication() == true))
                                 {
                                     string payment = System.Convert.ToDouble(this.textBox4.Text).ToString(System.Globalization.CultureInfo.InvariantCulture);
-                                    this.txt_sale_billno.Tag = fn.ExenID(("INSERT INTO  tblFee (Std_ID, DOP, FeeRecNo, Class_ID, Fee_Month, Repli,Payment,Due_Date)" + "VALUES (" + cbo_customer.SelectedValue + ", Convert(Datetime,'" + this.datetime_sale.Value.ToString("yyyy-MM-dd") + "'),'" + SqlText(this.txt_sale_billno.Text) + "','1',Convert(Datetime,'" + dateTimePicker1.Value.ToString("yyyy-MM-dd") + "'),0," + payment + ",Convert(Datetime,'" + dateTimePicker1.Value.ToString("yyyy-MM-dd") + "')) Select @@Identity")).ToString();
+                                    System.Data.SqlClient.SqlCommand cmdFee = new System.Data.SqlClient.SqlCommand();
+                                    cmdFee.CommandText = "INSERT INTO  tblFee (Std_ID, DOP, FeeRecNo, Class_ID, Fee_Month, Repli,Payment,Due_Date,Remarks)" + "VALUES (" + cbo_customer.SelectedValue + ", Convert(Datetime,'" + this.datetime_sale.Value.ToString("yyyy-MM-dd") + "'),'" + SqlText(this.txt_sale_billno.Text) + "','1',Convert(Datetime,'" + dateTimePicker1.Value.ToString("yyyy-MM-dd") + "'),0," + payment + ",Convert(Datetime,'" + dateTimePicker2.Value.ToString("yyyy-MM-dd") + "'),@remarks)";
+                                    cmdFee.Parameters.AddWithValue("@remarks", this.textBox2.Text);
+                                    this.txt_sale_billno.Tag = fn.ExenID(cmdFee).ToString();
                                     for (i = 0; (i <= (this.dgv_Sale_detail.Rows.Count - 2)); i++)
                                     {
                                         System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand();
@@ -1099,12 +1109,17 @@ namespace AccountSystem
 
         private void txt_total_TextChanged(object sender, EventArgs e)
         {
-            textBox5.Text = (System.Convert.ToDouble(this.txt_total.Text == "" ? "0" : this.txt_total.Text) - System.Convert.ToDouble(string.IsNullOrEmpty(this.textBox4.Text) ? "0" : this.textBox4.Text)).ToString();
+            double paid;
+            double.TryParse(this.textBox4.Text, out paid);
+            textBox5.Text = (System.Convert.ToDouble(this.txt_total.Text == "" ? "0" : this.txt_total.Text) - paid).ToString();
         }
 
         private void textBox4_TextChanged(object sender, EventArgs e)
         {
-            textBox5.Text = (System.Convert.ToDouble(this.txt_total.Text == "" ? "0" : this.txt_total.Text) - System.Convert.ToDouble(string.IsNullOrEmpty(this.textBox4.Text) ? "0" : this.textBox4.Text)).ToString();
+            // A received amount that is empty or not (yet) a number, such as a lone "-", counts as 0.
+            double paid;
+            double.TryParse(this.textBox4.Text, out paid);
+            textBox5.Text = (System.Convert.ToDouble(this.txt_total.Text == "" ? "0" : this.txt_total.Text) - paid).ToString();
         }
     }
 }
