@@ -283,6 +283,25 @@ namespace AccountSystem.Tests
                 School none = Make(new int[0]);
                 Assert.StartsWith("Nothing to gentrate ....", Click(Generator(none, new DateTime(2030, 8, 1), ""), "simpleButton1"));
                 Assert.Equal("0", Cell("SELECT COUNT(*) FROM tblFee WHERE Class_ID = " + none.DetId));
+                CloseAll();
+
+                // Generating the same month again makes no second slip (which would carry the first as arrears).
+                Assert.StartsWith("Nothing to gentrate ....", Click(Generator(s, new DateTime(2030, 8, 1), ""), "simpleButton1"));
+                Assert.Equal(3, Lines(s, "2030-08-01").Rows.Count);
+                CloseAll();
+
+                // An extra fee line without an amount makes no slip at all, rather than slips without it.
+                GenrateFee g = Generator(s, new DateTime(2030, 9, 1), "", Trip, 700);
+                UI.Do(() => Ctl<DataGridView>(g, "dgv_Sale_detail").Rows[0].Cells["Prchse_Prod_Amount"].Value = null);
+                Assert.Equal("Insert value in amount", Click(g, "simpleButton1"));
+                Assert.Equal("0", Cell("SELECT COUNT(*) FROM tblFee WHERE Class_ID = " + s.DetId + " AND Fee_Month = '2030-09-01'"));
+                CloseAll();
+
+                // Single student with none to choose (a section with no pupils) says there is nothing to generate.
+                School empty = Make();
+                g = Generator(empty, new DateTime(2030, 8, 1), "");
+                UI.Do(() => Ctl<RadioButton>(g, "radioButton2").Checked = true);
+                Assert.StartsWith("Nothing to gentrate ....", Click(g, "simpleButton1"));
             }
             finally { CloseAll(); }
         }
@@ -311,6 +330,14 @@ namespace AccountSystem.Tests
                 }
                 Assert.Equal("0,", Text(Rows("SELECT Payment, DOP FROM tblFee WHERE FeeRecNo = '" + latest + "'")));
                 Assert.Equal("", Voucher(latest));
+
+                // A number with no slip leaves nothing of the slip shown before, to be paid under that number.
+                Assert.Equal(latest + "/1500", open(latest));
+                Assert.Equal("/", open("0" + latest));
+                UI.Do(() => Ctl<TextBox>(r, "textBox4").Text = "500");
+                Assert.Equal("Enter the Fee nunmber", Click(r, "btn_sale_save"));
+                Assert.Equal("0,", Text(Rows("SELECT Payment, DOP FROM tblFee WHERE FeeRecNo = '" + latest + "'")));
+                Assert.Equal("", Voucher("0" + latest));
             }
             finally { MyModule.UserType = userType; CloseAll(); }
         }
@@ -327,6 +354,8 @@ namespace AccountSystem.Tests
                 FeeRecEdt f = UI.Do(() => FeeRecEdt.Default);
                 DataGridView grid = f.dgv_Sale_detail;
                 Assert.Equal(no + "/2500/3", UI.Do(() => f.txt_sale_billno.Text + "/" + Ctl<Label>(f, "txt_total").Text + "/" + (grid.Rows.Count - 1)));
+                // A lone minus sign in the received amount counts as nothing received yet.
+                Assert.Equal("2500", UI.Do(() => { f.textBox4.Text = "-"; return f.textBox5.Text; }));
 
                 UI.Do(() =>
                 {
@@ -348,6 +377,12 @@ namespace AccountSystem.Tests
                 Assert.Null(Click(f, "btn_sale_save"));
                 Assert.Equal("FeeSlip edited,2030-12-15", Text(Rows("SELECT Remarks, Due_Date FROM tblFee WHERE FeeRecNo = '" + no + "'")));
                 Assert.Equal(Tuition + ",1600; " + Trip + ",700; " + Exam + ",450", Text(Rows("SELECT Feetype_ID, Fee FROM tblFee_DTL WHERE Fee_ID = (SELECT Fee_ID FROM tblFee WHERE FeeRecNo = '" + no + "') ORDER BY ID")));
+                CloseAll();
+
+                // A number with no slip opens the screen empty.
+                UI.Menu("Fee", "Edit Fee Slip", "0" + no);
+                f = UI.Do(() => FeeRecEdt.Default);
+                Assert.Equal("True//", UI.Do(() => f.Visible + "/" + f.txt_sale_billno.Text + "/" + Ctl<Label>(f, "txt_total").Text));
             }
             finally { CloseAll(); }
         }
