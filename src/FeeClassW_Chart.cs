@@ -8,6 +8,7 @@ namespace AccountSystem
     using System.ComponentModel;
     using System.Data;
     using System.Drawing;
+    using System.Globalization;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using Value;
@@ -45,11 +46,12 @@ namespace AccountSystem
         public FeeClassW_Chart()
         {
             this.InitializeComponent();
-            // A form built with new, not through Default, also becomes the shared instance, but it
-            // does not get the FormClosed handler that clears the field.
+            // A form built with new, not through Default, also becomes the shared instance, and
+            // gets the FormClosed handler that clears the field.
             if (defaultInstance == null)
             {
                 defaultInstance = this;
+                base.FormClosed += new FormClosedEventHandler(AccountSystem.FeeClassW_Chart.defaultInstance_FormClosed);
             }
         }
 
@@ -69,7 +71,9 @@ namespace AccountSystem
             // language have to spell month names the same way or no rows return.
             string[] values = new string[] { "SELECT tblClassDetail.Class_det_ID, tblClass.Paid, tblClass_1.FeeName, tblClass_1.Expr1 AS FeAmount, tblClass_2.Class_Name, tblClassDetail.Section_ID FROM tblClassDetail INNER JOIN  (SELECT Class_ID, SUM(Payment) AS Paid, { fn MONTHNAME(Fee_Month) } + ' ' + CONVERT(varchar, YEAR(Fee_Month)) AS Expr1  FROM tblFee  GROUP BY Class_ID, { fn MONTHNAME(Fee_Month) } + ' ' + CONVERT(varchar, YEAR(Fee_Month))  HAVING ({ fn MONTHNAME(Fee_Month) } + ' ' + CONVERT(varchar, YEAR(Fee_Month)) = '", this.dateTimePicker1.Text, "')) AS tblClass ON   tblClassDetail.Class_det_ID = tblClass.Class_ID INNER JOIN  (SELECT tblFeeType.FeeName, SUM(tblFee_DTL.Fee) AS Expr1, tblFee_1.Class_ID, { fn MONTHNAME(tblFee_1.Fee_Month) } + ' ' + CONVERT(varchar,   YEAR(tblFee_1.Fee_Month)) AS Expr2  FROM tblFee AS tblFee_1 INNER JOIN  tblFee_DTL ON tblFee_1.Fee_ID = tblFee_DTL.Fee_ID INNER JOIN  tblFeeType ON tblFee_DTL.Feetype_ID = tblFeeType.Feetype_ID  GROUP BY tblFeeType.FeeName, tblFee_1.Class_ID, { fn MONTHNAME(tblFee_1.Fee_Month) } + ' ' + CONVERT(varchar, YEAR(tblFee_1.Fee_Month))  HAVING ({ fn MONTHNAME(tblFee_1.Fee_Month) } + ' ' + CONVERT(varchar, YEAR(tblFee_1.Fee_Month)) = '", this.dateTimePicker1.Text, "')) AS tblClass_1 ON   tblClassDetail.Class_det_ID = tblClass_1.Class_ID INNER JOIN  tblClass AS tblClass_2 ON tblClassDetail.Class_ID = tblClass_2.Class_ID WHERE (tblClass_2.Class_Name LIKE N'", SqlText(this.comboBox1.SelectedValue), "')" };
             ReportDataSource dataSource = new ReportDataSource("DataSet1", this.Fn.FillDSet(string.Concat(values)).Tables[0]);
-            this.reportViewer1.LocalReport.DataSources.Add(dataSource);
+            // Takes the place of the empty DataSet1 that InitializeComponent added first, so the
+            // report reads these rows.
+            this.reportViewer1.LocalReport.DataSources[0] = dataSource;
             // The company header table is filled here once; both refresh buttons later rebind its
             // first table as DataSet2 after clearing the data sources.
             this.TblCompanyTableAdapter.Fill(this.CompanyLogo.TblCompany, MyModule.CompID);
@@ -404,16 +408,19 @@ namespace AccountSystem
             this.reportViewer1.LocalReport.DataSources.Clear();
             // Payment dates are filtered with BETWEEN on DOP, with dateTimePicker3 as the start
             // and dateTimePicker2 as the end; if the start is later than the end, no rows match.
-            string[] values = new string[] { "SELECT tblClassDetail.Class_det_ID, tblClass.Paid, tblClass_1.FeeName, tblClass_1.Expr1 AS FeAmount, tblClass_2.Class_Name, tblClassDetail.Section_ID FROM tblClassDetail INNER JOIN  (SELECT Class_ID, SUM(Payment) AS Paid  FROM tblFee  WHERE (DOP BETWEEN CONVERT(DATETIME, '", this.dateTimePicker3.Text, "', 102) AND CONVERT(DATETIME, '", this.dateTimePicker2.Text, "', 102))  GROUP BY Class_ID) AS tblClass ON tblClassDetail.Class_det_ID = tblClass.Class_ID INNER JOIN  (SELECT tblFeeType.FeeName, SUM(tblFee_DTL.Fee) AS Expr1, tblFee_1.Class_ID  FROM tblFee AS tblFee_1 INNER JOIN  tblFee_DTL ON tblFee_1.Fee_ID = tblFee_DTL.Fee_ID INNER JOIN  tblFeeType ON tblFee_DTL.Feetype_ID = tblFeeType.Feetype_ID  WHERE (tblFee_1.DOP BETWEEN CONVERT(DATETIME, '", this.dateTimePicker3.Text, "', 102) AND CONVERT(DATETIME, '", this.dateTimePicker2.Text, "', 102))  GROUP BY tblFeeType.FeeName, tblFee_1.Class_ID) AS tblClass_1 ON tblClassDetail.Class_det_ID = tblClass_1.Class_ID INNER JOIN  tblClass AS tblClass_2 ON tblClassDetail.Class_ID = tblClass_2.Class_ID WHERE (tblClass_2.Class_Name LIKE N'", SqlText(this.comboBox2.SelectedValue), "')" };
+            // The yyyy.MM.dd text in the invariant culture is what style 102 reads, so the rows
+            // cover the same dates on any machine culture.
+            string fromDate = this.dateTimePicker3.Value.Date.ToString("yyyy.MM.dd", CultureInfo.InvariantCulture);
+            string toDate = this.dateTimePicker2.Value.Date.ToString("yyyy.MM.dd", CultureInfo.InvariantCulture);
+            string[] values = new string[] { "SELECT tblClassDetail.Class_det_ID, tblClass.Paid, tblClass_1.FeeName, tblClass_1.Expr1 AS FeAmount, tblClass_2.Class_Name, tblClassDetail.Section_ID FROM tblClassDetail INNER JOIN  (SELECT Class_ID, SUM(Payment) AS Paid  FROM tblFee  WHERE (DOP BETWEEN CONVERT(DATETIME, '", fromDate, "', 102) AND CONVERT(DATETIME, '", toDate, "', 102))  GROUP BY Class_ID) AS tblClass ON tblClassDetail.Class_det_ID = tblClass.Class_ID INNER JOIN  (SELECT tblFeeType.FeeName, SUM(tblFee_DTL.Fee) AS Expr1, tblFee_1.Class_ID  FROM tblFee AS tblFee_1 INNER JOIN  tblFee_DTL ON tblFee_1.Fee_ID = tblFee_DTL.Fee_ID INNER JOIN  tblFeeType ON tblFee_DTL.Feetype_ID = tblFeeType.Feetype_ID  WHERE (tblFee_1.DOP BETWEEN CONVERT(DATETIME, '", fromDate, "', 102) AND CONVERT(DATETIME, '", toDate, "', 102))  GROUP BY tblFeeType.FeeName, tblFee_1.Class_ID) AS tblClass_1 ON tblClassDetail.Class_det_ID = tblClass_1.Class_ID INNER JOIN  tblClass AS tblClass_2 ON tblClassDetail.Class_ID = tblClass_2.Class_ID WHERE (tblClass_2.Class_Name LIKE N'", SqlText(this.comboBox2.SelectedValue), "')" };
             ReportDataSource dataSource = new ReportDataSource("DataSet1", this.Fn.FillDSet(string.Concat(values)).Tables[0]);
             this.reportViewer1.LocalReport.DataSources.Add(dataSource);
-            // The total uses Value.ToShortDateString, so its date text follows the machine's short
-            // date culture, while the row query uses the picker's "dd MMMM yyyy" text with style
-            // 102; the two can read the same range differently.
+            // The total takes the same dates as yyyyMMdd text, which the server reads alike
+            // whatever its date format, so it covers the same range as the rows.
             object[] objArray2 = new object[] { "SELECT SUM(tblFee_1.Payment) AS Paym FROM tblFee AS tblFee_1 INNER JOIN  tblClassDetail ON tblFee_1.Class_ID = tblClassDetail.Class_det_ID INNER JOIN  tblClass ON tblClassDetail.Class_ID = tblClass.Class_ID WHERE (tblFee_1.DOP BETWEEN '", null, null, null, null, null, null };
-            objArray2[1] = this.dateTimePicker3.Value.ToShortDateString();
+            objArray2[1] = this.dateTimePicker3.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
             objArray2[2] = "' AND '";
-            objArray2[3] = this.dateTimePicker2.Value.ToShortDateString();
+            objArray2[3] = this.dateTimePicker2.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
             objArray2[4] = "') AND   (tblClass.Class_Name LIKE N'";
             objArray2[5] = SqlText(this.comboBox2.SelectedValue);
             objArray2[6] = "')";

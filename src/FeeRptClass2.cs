@@ -13,9 +13,13 @@ namespace AccountSystem
         public FeeRptClass2()
         {
             InitializeComponent();
-            // A form created directly becomes the shared instance when none exists yet.
+            // A form created directly becomes the shared instance when none exists yet, and is
+            // cleared from it on close like one that Default creates.
             if (defaultInstance == null)
+            {
                 defaultInstance = this;
+                FormClosed += new FormClosedEventHandler(defaultInstance_FormClosed);
+            }
         }
         static FeeRptClass2 defaultInstance;
         public static FeeRptClass2 Default

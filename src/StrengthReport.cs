@@ -404,9 +404,12 @@ namespace AccountSystem
             InitializeComponent();
 
             // The first instance constructed becomes the default, even when it was created with
-            // new.
+            // new, and is cleared from it on close like one that Default creates.
             if (defaultInstance == null)
+            {
                 defaultInstance = this;
+                this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(defaultInstance_FormClosed);
+            }
         }
 
         /// <summary>
@@ -467,7 +470,9 @@ namespace AccountSystem
         /// </summary>
         private void simpleButton1_Click(object sender, EventArgs e)
         {
-            this.DataTable1TableAdapter.Fill(this.StrthRptDS.DataTable1, comboBox1.SelectedValue.ToString(), dateTimePicker1.Value);
+            // A typed class name that is not in the list leaves no selected value; it then passes
+            // as an empty name, which matches no class.
+            this.DataTable1TableAdapter.Fill(this.StrthRptDS.DataTable1, Convert.ToString(comboBox1.SelectedValue), dateTimePicker1.Value);
             ShowHide();
         }
         private void ShowHide()

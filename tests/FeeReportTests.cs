@@ -331,5 +331,83 @@ namespace AccountSystem.Tests
             }
             UI.Main.EndInvoke(run);
         }
+
+        [Fact]
+        public void FeeReceiptsAnalysisShowsTheMonthsRowsOnOpening()
+        {
+            Form f = Open("Fee Receipts Analysis");
+            Assert.Equal(1, UI.Do(() => Viewer(f).LocalReport.DataSources.Count(s => s.Name == "DataSet1")));
+            List<string[]> opened = Table(f, "Fee Amount");
+            UI.Do(() => Click(f, "simpleButton1"));
+            Assert.Equal(Table(f, "Fee Amount"), opened);
+            UI.Do(() => f.Close());
+        }
+
+        [Fact]
+        public void FeeReceiptsAnalysisTotalsThePaymentDatesOnADayFirstMachine()
+        {
+            Room a = Make("Adil,Male,Active,0,0,0", "Huma,Female,Active,0,0,0");
+            Slip(a, 0, "1997-03-01", 700, "1997-03-10", Tuition, 1000);
+            Slip(a, 1, "1997-03-01", 1000, "1997-03-25", Tuition, 1000);
+            Form f = Open("Fee Receipts Analysis");
+            System.Globalization.CultureInfo machine = UI.Do(() => System.Threading.Thread.CurrentThread.CurrentCulture);
+            try
+            {
+                UI.Do(() =>
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
+                    Ctl<TabControl>(f, "xtraTabControl1").SelectedIndex = 1;
+                    Ctl<DateTimePicker>(f, "dateTimePicker3").Value = new DateTime(1997, 3, 1);
+                    Ctl<DateTimePicker>(f, "dateTimePicker2").Value = new DateTime(1997, 4, 1);
+                    Ctl<ComboBox>(f, "comboBox2").SelectedValue = a.Name;
+                    Click(f, "simpleButton3");
+                });
+            }
+            finally
+            {
+                UI.Do(() => System.Threading.Thread.CurrentThread.CurrentCulture = machine);
+            }
+            Assert.Equal("1700", Param(f, "ReportParameter1"));
+            Assert.Equal(new[] { "1700" }, Table(f, "Fee Amount").Skip(1).Select(r => r[4]).ToArray());
+            UI.Do(() => f.Close());
+        }
+
+        [Fact]
+        public void StrengthReportOfATypedClassNotListedIsEmpty()
+        {
+            Make("Nadia,Female,Active,0,0,0");
+            Form f = Open("Strength Report");
+            UI.Do(() =>
+            {
+                ComboBox cls = Ctl<ComboBox>(f, "comboBox1");
+                cls.SelectedIndex = -1;
+                cls.Text = "FeeReport No Such Class";
+                Click(f, "simpleButton1");
+            });
+            Assert.Empty(Table(f, "Class").Skip(1));
+            UI.Do(() => Tick(f, "Totals", true));
+            Assert.Empty(Table(f, "Class").Skip(1));
+            UI.Do(() => f.Close());
+        }
+
+        [Fact]
+        public void ReportFormsMadeWithNewAreNotHandedOutOnceClosed()
+        {
+            NotHandedOutOnceClosed(() => new FeeClassW_Chart(), () => FeeClassW_Chart.Default);
+            NotHandedOutOnceClosed(() => new FeeRptClass2(), () => FeeRptClass2.Default);
+            NotHandedOutOnceClosed(() => new StrengthReport(), () => StrengthReport.Default);
+        }
+
+        /// <summary>Shows and closes a form made with new; the shared form given afterwards is another one, and it shows.</summary>
+        internal static void NotHandedOutOnceClosed(Func<Form> make, Func<Form> shared)
+        {
+            Form made = UI.Do(() => { Form x = make(); x.MdiParent = UI.Main; x.Show(); return x; });
+            UI.Do(() => made.Close());
+            Form again = UI.Do(shared);
+            Assert.NotSame(made, again);
+            UI.Do(() => { again.MdiParent = UI.Main; again.Show(); });
+            Assert.True(UI.Do(() => again.Visible));
+            UI.Do(() => again.Close());
+        }
     }
 }
