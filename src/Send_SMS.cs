@@ -18,10 +18,11 @@ namespace AccountSystem
             InitializeComponent();
 
             // The first form built becomes the shared one, even when it is made with new instead
-            // of Default.
+            // of Default, and is cleared from it on close.
             if ((defaultInstance == null))
             {
                 defaultInstance = this;
+                FormClosed += defaultInstance_FormClosed;
             }
         }
 
@@ -88,9 +89,10 @@ namespace AccountSystem
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                
+                // The grid is left as it was, so the user is told that the list was not refreshed.
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -158,11 +160,11 @@ namespace AccountSystem
                 MessageBox.Show("Please enter message first ...");
             else
             {
+                // Counts only the rows actually queued, and feeds both the log line and the
+                // message box, also when sending stops partway.
+                int c = 0;
                 try
                 {
-                    // Counts only the rows actually queued, and feeds both the log line and the
-                    // message box.
-                    int c = 0;
                     // The bound stops one short of the row count because the last grid row is the
                     // blank row left by FillStudents, or the new-row line the grid can show
                     // itself.
@@ -187,9 +189,12 @@ namespace AccountSystem
                     textBox2.Text = textBox2.Text + Environment.NewLine + "Messages sent to class " + Class_IDComboBox.Text + " " + comboBox1.Text + " section.Total " + c + " Messages Sent ...";
                     MessageBox.Show("Total " + c + " Messages Sent ...");
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    // A failed insert or a row without a number stops the sending; the messages
+                    // queued before it stay, so they are logged and counted with the error.
+                    textBox2.Text = textBox2.Text + Environment.NewLine + "Messages sent to class " + Class_IDComboBox.Text + " " + comboBox1.Text + " section.Total " + c + " Messages Sent, then sending failed: " + ex.Message;
+                    MessageBox.Show("Total " + c + " Messages Sent, then sending failed: " + ex.Message);
                 }
             }
         }

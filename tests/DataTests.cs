@@ -100,5 +100,27 @@ namespace AccountSystem.Tests
             Assert.Equal("DT/9|False|01/01/2012 00:00:00", string.Join("|", new MyModule().GetRecords("SELECT VoucherNo, Repli, EntryDate FROM TblVoucherHDR WHERE VoucherID = " + id)));
             Assert.Equal(2, UI.Db.Exec("UPDATE TblVoucherHDR SET CheqNo = 'x' WHERE VoucherID = " + id + "; UPDATE TblVoucherHDR SET Repli = 'false' WHERE VoucherID = " + id));
         }
+
+        [Fact]
+        public void SendSmsTellsWhenSendingStops()
+        {
+            int cls = Id("INSERT INTO tblClass (Class_Name) VALUES ('DT Empty Class') SELECT @@IDENTITY");
+            UI.Db.Exec("INSERT INTO tblSections (Section_ID) VALUES ('DE')");
+            UI.Db.Exec("INSERT INTO tblClassDetail (Class_ID, Section_ID, Session_ID) VALUES (" + cls + ", 'DE', 1)");
+            UI.Menu("Fee", "Send Notification");
+            Form f = UI.Do(() => (Form)Send_SMS.Default);
+            UI.Do(() =>
+            {
+                Find<ComboBox>(f, "Class_IDComboBox").SelectedValue = cls;
+                Find<ComboBox>(f, "comboBox1").SelectedValue = "DE";
+                Find<TextBox>(f, "textBox1").Text = "DT nobody to send to";
+            });
+            string said = UI.Dialog(() => Find<Button>(f, "simpleButton1").PerformClick());
+            Assert.StartsWith("Total 0 Messages Sent, then sending failed", said);
+            Assert.Contains("Total 0 Messages Sent, then sending failed", UI.Do(() => Find<TextBox>(f, "textBox2").Text));
+            Assert.Equal("0", Convert.ToString(UI.Db.GetRecords("SELECT COUNT(*) FROM SMS_OUT WHERE msg = 'DT nobody to send to'")[0]));
+            UI.Do(() => f.Close());
+            FeeReportTests.NotHandedOutOnceClosed(() => new Send_SMS(), () => Send_SMS.Default);
+        }
     }
 }
