@@ -95,7 +95,9 @@ namespace AccountSystem
         /// Evens out, on each screen that joins the main window, where Mono's controls act unlike
         /// .NET's: a grid selects the clicked row before CellClick (the screens' delete handlers
         /// remove SelectedRows), a picker's "MMM" is a month that Up, Down and the spin buttons
-        /// change, and a list given a value it does not hold keeps no choice.
+        /// change, a list given a value it does not hold keeps no choice, and a grid that edits on
+        /// enter opens no edit while its window is made (Mono would end that edit on the new line
+        /// and keep the line as an empty one).
         /// </summary>
         private static void EvenOut(Control c)
         {
@@ -104,6 +106,8 @@ namespace AccountSystem
             {
                 ((DataGridView)c).CellMouseDown -= SelectClickedRow;
                 ((DataGridView)c).CellMouseDown += SelectClickedRow;
+                ((DataGridView)c).HandleCreated -= NoEditWhileMade;
+                ((DataGridView)c).HandleCreated += NoEditWhileMade;
             }
             else if (c is ComboBox && ((ComboBox)c).FormattingEnabled)
             {
@@ -131,6 +135,14 @@ namespace AccountSystem
             if (e.RowIndex < 0 || e.Button != MouseButtons.Left || ModifierKeys != Keys.None || grid.SelectionMode != DataGridViewSelectionMode.FullRowSelect) return;
             grid.ClearSelection();
             grid.Rows[e.RowIndex].Selected = true;
+        }
+
+        private static void NoEditWhileMade(object sender, EventArgs e)
+        {
+            DataGridView grid = (DataGridView)sender;
+            DataGridViewCellCancelEventHandler noEdit = (s, a) => a.Cancel = true;
+            grid.CellBeginEdit += noEdit;
+            grid.BeginInvoke(new Action(() => grid.CellBeginEdit -= noEdit));
         }
 
         // Mono moves a list that is set to no choice to its first item, between the

@@ -351,5 +351,20 @@ namespace AccountSystem.Tests
             }
             finally { CloseAll(); }
         }
+
+        [Fact]
+        public void EditFeeSlipOfOneLineOpensWithNoEmptyLineAndSaves()
+        {
+            School s = Make(new[] { Tuition, 1500 });
+            string no = Slip(s, s.Std[0], "2030-12-01", 0, Tuition, 1500);
+            try
+            {
+                UI.Menu("Fee", "Edit Fee Slip", no);
+                FeeRecEdt f = UI.Do(() => FeeRecEdt.Default);
+                Assert.Equal(2, UI.Do(() => f.dgv_Sale_detail.Rows.Count));
+                Assert.Null(Click(f, "btn_sale_save"));
+            }
+            finally { CloseAll(); }
+        }
     }
 }
