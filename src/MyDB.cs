@@ -118,9 +118,6 @@ namespace Value
                     grid.CurrentCell.Value = Convert.ToString(grid.CurrentCell.Value);
             };
             NewLineOnChange(grid);
-            // An edit Mono opened as the window was made has an empty drop-down that would be committed.
-            if (grid.IsCurrentCellInEditMode && grid.CurrentCell.ColumnIndex == column.Index)
-                grid.CancelEdit();
         }
 
         // Mono keeps the line being filled in as the grid's empty last line until its edit has
