@@ -97,22 +97,26 @@ namespace AccountSystem
                     if ((dgv_Sale_detail.Rows[c].Cells["Prchse_Prod_Amount"].Value != null))
                     {
                         tot = tot + Convert.ToInt32(dgv_Sale_detail.Rows[c].Cells["Prchse_Prod_Amount"].Value);
-                        txt_total.Text = tot.ToString();
                     }
                 }
+                txt_total.Text = tot.ToString();
                 optCash.Checked = true;
                 groupBox2.Tag = 0;
-                cboAccCash.SelectedValue = fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'Pay/" + SqlText(txt_sale_billno.Text) + "'))) AND (AccEntryID <>(SELECT Salary FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))" )[0];
-                if ((cboAccCash.SelectedValue == null))
+                if (!fn.RecordChk("SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'Pay/" + SqlText(txt_sale_billno.Text) + "')"))
                 {
-                    optCheque.Checked = true;
                     cboAccCash.SelectedValue = fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'Pay/" + SqlText(txt_sale_billno.Text) + "'))) AND (AccEntryID <>(SELECT Salary FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))" )[0];
+                    if ((cboAccCash.SelectedValue == null))
+                    {
+                        optCheque.Checked = true;
+                        cboAccCash.SelectedValue = fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'Pay/" + SqlText(txt_sale_billno.Text) + "'))) AND (AccEntryID <>(SELECT Salary FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))" )[0];
+                    }
+                    groupBox2.Tag = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'Pay/" + SqlText(txt_sale_billno.Text) + "'))) AND (AccEntryID <>(SELECT Salary FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))" )[1];
                 }
-                groupBox2.Tag = Fn.GetRecords("SELECT AccEntryID,VoucherID FROM TblVoucherDTL WHERE (VoucherID =(SELECT VoucherID FROM TblVoucherHDR WHERE (VoucherNo = N'Pay/" + SqlText(txt_sale_billno.Text) + "'))) AND (AccEntryID <>(SELECT Salary FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")))" )[1];
                 textBox4.Focus();
             }
             catch
             {
+                Refreshform();
             }
         }
         public void Refreshform()
@@ -200,7 +204,11 @@ namespace AccountSystem
             {
                 txt_sale_billno.Enabled = false;
                 Fn.GetNum(txt_sale_billno, "SELECT COUNT(id) AS Expr1 FROM tblPay");
-                if (tr)
+                if (textBox4.Text == "")
+                {
+                    MessageBox.Show("Please Amount !!!!");
+                }
+                else if (tr)
                 {
 
                     if (validateSale())
@@ -213,12 +221,12 @@ namespace AccountSystem
                                 {
                                     SqlCommand cmd;
                                     CreatVoucher();
-                                    txt_sale_billno.Tag = fn.ExenID("INSERT INTO tblFee (Std_ID, DOP, FeeRecNo, Class_ID, Fee_Month, Repli,Payment,Due_Date)VALUES (" + cbo_customer.SelectedValue + ", Convert(Datetime,'" + datetime_sale.Value.ToString("yyyy-MM-dd") + "'),'" + SqlText(txt_sale_billno.Text) + "','1',Convert(Datetime,'" + dateTimePicker1.Value.ToString("yyyy-MM-dd") + "'),0," + SqlNumber(textBox4.Text) + ",Convert(Datetime,'" + dateTimePicker1.Value.ToString("yyyy-MM-dd") + "')) Select @@Identity").ToString();
+                                    txt_sale_billno.Tag = fn.ExenID("INSERT INTO tblPay (Emp_ID, DOP, PaySlipNo, Fee_Month, Repli,Payment)VALUES (" + cbo_customer.SelectedValue + ", Convert(Datetime,'" + datetime_sale.Value.ToString("yyyy-MM-dd") + "'),'" + SqlText(txt_sale_billno.Text) + "',Convert(Datetime,'" + dateTimePicker1.Value.ToString("yyyy-MM-dd") + "'),0," + SqlNumber(textBox4.Text) + ") Select @@Identity").ToString();
 
                                     for (int i = 0; i < dgv_Sale_detail.Rows.Count - 1; i++)
                                     {
                                         cmd = new SqlCommand(
-                                            "INSERT INTO tblFee_DTL(Fee_ID, Feetype_ID, Fee, Repli) VALUES (@Fee_ID,@Feetype_ID,@Fee,  @repli)"
+                                            "INSERT INTO tblPay_DTL(Pay_ID, Salarytype_ID, Pay, Repli) VALUES (@Fee_ID,@Feetype_ID,@Fee,  @repli)"
                                         );
                                         cmd.Parameters.AddWithValue("@Fee_ID", txt_sale_billno.Tag.ToString());
                                         cmd.Parameters.AddWithValue("@Feetype_ID", dgv_Sale_detail.Rows[i].Cells["gdv_prod_name"].Value.ToString());
@@ -293,23 +301,26 @@ namespace AccountSystem
             DataSet dset = new DataSet();
             try
             {
-                dset = fn.FillDSet("SELECT Amount FROM tblSalaryType WHERE (Salarytype_ID = '" + dgv_Sale_detail.Rows[e.RowIndex].Cells["gdv_prod_name"].Value + "')");
-                if (!Convert.IsDBNull(dset.Tables[0].Rows[0][0]))
+                if (dgv_Sale_detail.Rows[e.RowIndex].Cells["gdv_prod_name"].Value != null)
                 {
-                    if ((dgv_Sale_detail.Rows[e.RowIndex].Cells["Prchse_Prod_Amount"].Value == null))
+                    dset = fn.FillDSet("SELECT Amount FROM tblSalaryType WHERE (Salarytype_ID = '" + dgv_Sale_detail.Rows[e.RowIndex].Cells["gdv_prod_name"].Value + "')");
+                    if (!Convert.IsDBNull(dset.Tables[0].Rows[0][0]))
                     {
-                        dgv_Sale_detail.Rows[e.RowIndex].Cells["Prchse_Prod_Amount"].Value = dset.Tables[0].Rows[0][0];
-                    }
-                    double tot = 0;
-                    for (int i = 0; i < dgv_Sale_detail.Rows.Count - 1; i++)
-                    {
-                        if ((dgv_Sale_detail.Rows[i].Cells["Prchse_Prod_Amount"].Value != null))
+                        if ((dgv_Sale_detail.Rows[e.RowIndex].Cells["Prchse_Prod_Amount"].Value == null))
                         {
-                            tot = tot + Convert.ToInt32(dgv_Sale_detail.Rows[i].Cells["Prchse_Prod_Amount"].Value);
-                            txt_total.Text = tot.ToString();
+                            dgv_Sale_detail.Rows[e.RowIndex].Cells["Prchse_Prod_Amount"].Value = dset.Tables[0].Rows[0][0];
                         }
                     }
                 }
+                double tot = 0;
+                for (int i = 0; i < dgv_Sale_detail.Rows.Count - 1; i++)
+                {
+                    if ((dgv_Sale_detail.Rows[i].Cells["Prchse_Prod_Amount"].Value != null))
+                    {
+                        tot = tot + Convert.ToInt32(dgv_Sale_detail.Rows[i].Cells["Prchse_Prod_Amount"].Value);
+                    }
+                }
+                txt_total.Text = tot.ToString();
             }
             catch (Exception)
             {
@@ -414,16 +425,16 @@ namespace AccountSystem
             {
                 if (optCheque.Checked == true)
                 {
-                    datetime_sale.Tag = 2; newid = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,CheqNo,Created,Modified,Repli,DrawingDate,CompanyID) values('Fee/" + SqlText(txt_sale_billno.Text) + "','" + datetime_sale.Text + "','" + SqlText(!txtCheque.Text.Equals(null) ? txtCheque.Text : "0") + "','" + MyModule.UserName + "|" + System.DateTime.Now + "|" + MyModule.PCInfo + "','" + MyModule.UserName + "|" + System.DateTime.Now + "|" + MyModule.PCInfo + "',0,'" + datetime_sale.Text + "'," + MyModule.CompID + ") SELECT @@IDENTITY").ToString();
-                    Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + newid + ",'" + cboAccCash.SelectedValue + "','Fee Reciept No:" + SqlText(txt_sale_billno.Text) + "'," + SqlNumber(textBox4.Text) + ",0,0)");
-                    Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + newid + ",'" + Fn.GetRecords("SELECT Fee FROM tblMonthCloseing where CompID=" + MyModule.CompID)[0] + "','Fee Reciept No:" + SqlText(txt_sale_billno.Text) + "',0," + SqlNumber(textBox4.Text) + ",0)");
+                    datetime_sale.Tag = 2; newid = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,CheqNo,Created,Modified,Repli,DrawingDate,CompanyID) values('Pay/" + SqlText(txt_sale_billno.Text) + "','" + datetime_sale.Text + "','" + SqlText(!txtCheque.Text.Equals(null) ? txtCheque.Text : "0") + "','" + MyModule.UserName + "|" + System.DateTime.Now + "|" + MyModule.PCInfo + "','" + MyModule.UserName + "|" + System.DateTime.Now + "|" + MyModule.PCInfo + "',0,'" + datetime_sale.Text + "'," + MyModule.CompID + ") SELECT @@IDENTITY").ToString();
+                    Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + newid + ",'" + cboAccCash.SelectedValue + "','Pay Slip No:" + SqlText(txt_sale_billno.Text) + "',0," + SqlNumber(textBox4.Text) + ",0)");
+                    Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + newid + ",'" + Fn.GetRecords("SELECT Salary FROM tblMonthCloseing where CompID=" + MyModule.CompID)[0] + "','Pay Slip No:" + SqlText(txt_sale_billno.Text) + "'," + SqlNumber(textBox4.Text) + ",0,0)");
                 }
                 else
                 {
                     datetime_sale.Tag = 1;
-                    newid = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,Created,Modified,Repli,CompanyID) values('Fee/" + SqlText(txt_sale_billno.Text) + "','" + datetime_sale.Text + "','" + MyModule.UserName + "|" + System.DateTime.Now + "|" + MyModule.PCInfo + "','" + MyModule.UserName + "|" + System.DateTime.Now + "|" + MyModule.PCInfo + "',0," + MyModule.CompID + ") SELECT @@IDENTITY").ToString();
-                    Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + newid + ",'" + cboAccCash.SelectedValue + "','Fee Reciept No:" + SqlText(txt_sale_billno.Text) + "'," + SqlNumber(textBox4.Text) + ",0,0)");
-                    Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + newid + ",'" + Fn.GetRecords("SELECT Fee FROM tblMonthCloseing where CompID=" + MyModule.CompID)[0] + "','Fee Reciept No:" + SqlText(txt_sale_billno.Text) + "',0," + SqlNumber(textBox4.Text) + ",0)");
+                    newid = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,Created,Modified,Repli,CompanyID) values('Pay/" + SqlText(txt_sale_billno.Text) + "','" + datetime_sale.Text + "','" + MyModule.UserName + "|" + System.DateTime.Now + "|" + MyModule.PCInfo + "','" + MyModule.UserName + "|" + System.DateTime.Now + "|" + MyModule.PCInfo + "',0," + MyModule.CompID + ") SELECT @@IDENTITY").ToString();
+                    Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + newid + ",'" + cboAccCash.SelectedValue + "','Pay Slip No:" + SqlText(txt_sale_billno.Text) + "',0," + SqlNumber(textBox4.Text) + ",0)");
+                    Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + newid + ",'" + Fn.GetRecords("SELECT Salary FROM tblMonthCloseing where CompID=" + MyModule.CompID)[0] + "','Pay Slip No:" + SqlText(txt_sale_billno.Text) + "'," + SqlNumber(textBox4.Text) + ",0,0)");
                 }
             }
         }

@@ -276,10 +276,10 @@ namespace AccountSystem
                                     // The trailing Select @@Identity returns the new header id,
                                     // which is kept in the Tag. The detail inserts below use it as
                                     // their parent key, so the header must be written first.
-                                    txt_sale_billno.Tag = fn.ExenID("INSERT INTO tblFee (Std_ID, DOP, FeeRecNo, Class_ID, Fee_Month, Repli,Payment,Due_Date)VALUES (" + 
+                                    txt_sale_billno.Tag = fn.ExenID("INSERT INTO tblPay (Emp_ID, DOP, PaySlipNo, Fee_Month, Repli,Payment)VALUES (" + 
                                         cbo_customer.SelectedValue + ", Convert(Datetime,'" + datetime_sale.Value.ToString("yyyy-MM-dd") + "'),'" + 
-                                       txt_sale_billno.Text.Replace("'", "''") + "','1',Convert(Datetime,'" + dateTimePicker1.Value.ToString("yyyy-MM-dd") + "'),0," + payment.ToString(System.Globalization.CultureInfo.InvariantCulture) 
-                                       + ",Convert(Datetime,'" + dateTimePicker1.Value.ToString("yyyy-MM-dd") + "')) Select @@Identity").ToString();
+                                       txt_sale_billno.Text.Replace("'", "''") + "',Convert(Datetime,'" + dateTimePicker1.Value.ToString("yyyy-MM-dd") + "'),0," + payment.ToString(System.Globalization.CultureInfo.InvariantCulture) 
+                                       + ") Select @@Identity").ToString();
 
                                     // Stops before the last grid row, which is the blank entry
                                     // row.
@@ -287,7 +287,7 @@ namespace AccountSystem
                                     {
 
                                         SqlCommand cmd1 = new SqlCommand();
-                                        cmd1.CommandText = "INSERT INTO tblFee_DTL(Fee_ID, Feetype_ID, Fee, Repli) VALUES (@Fee_ID,@Feetype_ID,@Fee,  @repli)";
+                                        cmd1.CommandText = "INSERT INTO tblPay_DTL(Pay_ID, Salarytype_ID, Pay, Repli) VALUES (@Fee_ID,@Feetype_ID,@Fee,  @repli)";
                                         cmd1.Parameters.AddWithValue("@Fee_ID", txt_sale_billno.Tag.ToString());
                                         cmd1.Parameters.AddWithValue("@Feetype_ID", dgv_Sale_detail.Rows[counter].Cells["gdv_prod_name"].Value.ToString());
                                         cmd1.Parameters.AddWithValue("@Fee", dgv_Sale_detail.Rows[counter].Cells["Prchse_Prod_Amount"].Value.ToString());
@@ -363,6 +363,7 @@ namespace AccountSystem
                         btn_sale_save.Text = "&Save";
                         btn_purchase_find.Text = "&Search";
                         dgv_Sale_detail.Rows.Clear();
+                        dgv_Sale_detail.Enabled = true;
                         txt_total.Text = "";
                     }
                 }
@@ -429,8 +430,8 @@ namespace AccountSystem
 
         /// <summary>
         /// When a salary type is chosen, its default Amount fills the amount cell only if that cell
-        /// is still empty, so a value the user typed is kept. The total is recalculated only when
-        /// the type has a non-null default amount.
+        /// is still empty, so a value the user typed is kept. The total is recalculated every time,
+        /// also for a line with no type yet or a type without a default amount.
         /// </summary>
         private void dgv_Sale_detail_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
@@ -440,25 +441,27 @@ namespace AccountSystem
                 
                 DataSet dset1 = new DataSet();
                 
-                dset1 = fn.FillDSet("SELECT Amount FROM tblSalaryType WHERE (Salarytype_ID = '" + dgv_Sale_detail.Rows[e.RowIndex].Cells["gdv_prod_name"].Value + "')");
-                if (System.Convert.IsDBNull(dset1.Tables[0].Rows[0][0]) == false)
+                if (dgv_Sale_detail.Rows[e.RowIndex].Cells["gdv_prod_name"].Value != null)
                 {
-                    if (dgv_Sale_detail.Rows[e.RowIndex].Cells["Prchse_Prod_Amount"].Value == null)
+                    dset1 = fn.FillDSet("SELECT Amount FROM tblSalaryType WHERE (Salarytype_ID = '" + dgv_Sale_detail.Rows[e.RowIndex].Cells["gdv_prod_name"].Value + "')");
+                    if (System.Convert.IsDBNull(dset1.Tables[0].Rows[0][0]) == false)
                     {
-                        dgv_Sale_detail.Rows[e.RowIndex].Cells["Prchse_Prod_Amount"].Value = dset1.Tables[0].Rows[0][0];
-                    }
-
-
-                double ttl = 0;
-                    for (int mycount = 0; mycount < dgv_Sale_detail.Rows.Count - 1; mycount++)
-                    {
-                        if (dgv_Sale_detail.Rows[mycount].Cells["Prchse_Prod_Amount"].Value != null)
+                        if (dgv_Sale_detail.Rows[e.RowIndex].Cells["Prchse_Prod_Amount"].Value == null)
                         {
-                            ttl = ttl + Convert.ToInt32(dgv_Sale_detail.Rows[mycount].Cells["Prchse_Prod_Amount"].Value);
-                            txt_total.Text = ttl  .ToString();
+                            dgv_Sale_detail.Rows[e.RowIndex].Cells["Prchse_Prod_Amount"].Value = dset1.Tables[0].Rows[0][0];
                         }
                     }
                 }
+
+                double ttl = 0;
+                for (int mycount = 0; mycount < dgv_Sale_detail.Rows.Count - 1; mycount++)
+                {
+                    if (dgv_Sale_detail.Rows[mycount].Cells["Prchse_Prod_Amount"].Value != null)
+                    {
+                        ttl = ttl + Convert.ToInt32(dgv_Sale_detail.Rows[mycount].Cells["Prchse_Prod_Amount"].Value);
+                    }
+                }
+                txt_total.Text = ttl.ToString();
 
             }
             catch (Exception)
@@ -631,12 +634,16 @@ namespace AccountSystem
                         else
                         {
 
-                            // Cells[3] is the hidden SaleDet_id column. The delete text is written
-                            // to TblDelLog before it runs, so every deleted line has a log entry.
+                            // Cells[3] is the hidden SaleDet_id column; a line without it was never
+                            // stored, so it only leaves the grid. The delete text is written to
+                            // TblDelLog before it runs, so every deleted stored line has a log entry.
                             string ss = "DELETE FROM tblPay_DTL WHERE (id =" + dgv_Sale_detail.Rows[e.RowIndex].Cells[3].Value + ")";
                             string aa = "INSERT INTO TblDelLog (Sql) VALUES (N'" + ss + "')"; 
-                            fn.Exec(aa );
-                            fn.Exec(ss);
+                            if (dgv_Sale_detail.Rows[e.RowIndex].Cells[3].Value != null)
+                            {
+                                fn.Exec(aa );
+                                fn.Exec(ss);
+                            }
                             foreach (DataGridViewRow row in dgv_Sale_detail.SelectedRows)
                             {
                                 try
@@ -711,12 +718,16 @@ namespace AccountSystem
 
         private void txt_total_TextChanged(object sender, EventArgs e)
         {
-            textBox5.Text = (Convert.ToDouble(txt_total.Text != "" ? txt_total.Text : "0") - Convert.ToDouble(textBox4.Text != "" ? textBox4.Text : "0")).ToString();
+            double payment;
+            double.TryParse(textBox4.Text, out payment);
+            textBox5.Text = (Convert.ToDouble(txt_total.Text != "" ? txt_total.Text : "0") - payment).ToString();
         }
 
         private void textBox4_TextChanged(object sender, EventArgs e)
         {
-            textBox5.Text = (Convert.ToDouble(txt_total.Text != "" ? txt_total.Text : "0") - Convert.ToDouble(textBox4.Text != "" ? textBox4.Text : "0")).ToString();
+            double payment;
+            double.TryParse(textBox4.Text, out payment);
+            textBox5.Text = (Convert.ToDouble(txt_total.Text != "" ? txt_total.Text : "0") - payment).ToString();
         }
 
         #endregion

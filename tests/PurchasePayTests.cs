@@ -363,5 +363,75 @@ namespace AccountSystem.Tests
             });
             UI.Main.EndInvoke(run);
         }
+
+        [Fact]
+        public void PaySlipSavedAsANewSlipGoesToThePayTablesWithAPayVoucherAndAsksForAnAmount()
+        {
+            if (Row("SELECT COUNT(*) FROM tblStudentRecord WHERE Std_ID = 1") == "0") // the notice's number is read from record 1
+                UI.Db.Exec("INSERT INTO tblStudentRecord (Std_Name, Tel_Cell) VALUES ('PP7 Pupil', '03007')");
+            int emp = Employee("PP7 Hina");
+            string no = Slip(emp, "2026-12-01", basic, 20000, allowance, 3000);
+            Form f = Open<PayRec>("Payroll", "Pay Slip");
+            Enter(f, "txt_sale_billno", no);
+            UI.Do(() => { Combo(f, "cboAccCash").SelectedValue = cash; Control<TextBox>(f, "textBox4").Text = ""; Button(f, "btn_sale_save").Text = "&Save"; });
+            Assert.Equal("Please Amount !!!!", UI.Dialog(() => Button(f, "btn_sale_save").PerformClick()));
+            string saved = Text(f, "txt_sale_billno");
+            Assert.Equal("0", Row("SELECT COUNT(*) FROM TblVoucherHDR WHERE VoucherNo IN ('Fee/" + saved + "', 'Pay/" + saved + "')"));
+            UI.Do(() => Control<TextBox>(f, "textBox4").Text = "5000");
+            Assert.Null(UI.Dialog(() => Button(f, "btn_sale_save").PerformClick()));
+            Assert.Equal(emp + "|2026-12-01|5000|" + DateTime.Today.ToString("yyyy-MM-dd"), Rows("SELECT Emp_ID, Fee_Month, Payment, DOP FROM tblPay WHERE PaySlipNo = '" + saved + "'"));
+            Assert.Equal(basic + "|20000;" + allowance + "|3000", Rows("SELECT Salarytype_ID, Pay FROM tblPay_DTL WHERE Pay_ID = (SELECT Pay_ID FROM tblPay WHERE PaySlipNo = '" + saved + "') ORDER BY ID"));
+            Assert.Equal(PayVoucher(cash, 5000), Rows(PayVoucherSql(saved)));
+        }
+
+        [Fact]
+        public void PaySlipNotFoundOrWithoutLinesLeavesNothingOfTheSlipBefore()
+        {
+            int emp = Employee("PP7 Bilal");
+            string no = Slip(emp, "2026-12-01", basic, 20000), empty = Slip(Employee("PP7 Rabia"), "2026-12-01");
+            Form f = Open<PayRec>("Payroll", "Pay Slip");
+            Enter(f, "txt_sale_billno", no);
+            Enter(f, "txt_sale_billno", empty);
+            Assert.Equal(empty + "||0", UI.Do(() => Text(f, "txt_sale_billno") + "|" + PayLines(f) + "|" + Text(f, "txt_total")));
+            Enter(f, "txt_sale_billno", no);
+            Enter(f, "txt_sale_billno", "9" + no); // no such slip
+            Assert.Equal("||", UI.Do(() => Text(f, "txt_sale_billno") + "|" + PayLines(f) + "|" + Text(f, "txt_total")));
+            UI.Do(() => Control<TextBox>(f, "textBox4").Text = "100");
+            Assert.Equal("Enter the Pay slip nunmber", UI.Dialog(() => Button(f, "btn_sale_save").PerformClick()));
+            Assert.Equal("0|", Paid(no));
+            Assert.Equal("0", Row("SELECT COUNT(*) FROM TblVoucherHDR WHERE VoucherNo = 'Pay/9" + no + "'"));
+        }
+
+        [Fact]
+        public void EditPaySlipKeepsAnAmountTypedFirstTotalsAfterDeletesAndSavesANewSlipAfterCancel()
+        {
+            int emp = Employee("PP7 Asad");
+            int overtime = Id("INSERT INTO tblSalaryType (SalaryName, Amount) VALUES ('PP7 Overtime', NULL) SELECT @@IDENTITY");
+            string no = Slip(emp, "2026-12-01", overtime, 700, basic, 20000);
+            string id = Row("SELECT Pay_ID FROM tblPay WHERE PaySlipNo = '" + no + "'");
+            Form f = Open<PayRecEdt>("Payroll", "Edit Pay Slip", no);
+            UI.Do(() => PayLine(f, 2, "Prchse_Prod_Amount", "2500")); // the amount before the type
+            Assert.Equal("2500|23200", UI.Do(() => Grid(f).Rows[2].Cells["Prchse_Prod_Amount"].Value + "|" + Text(f, "txt_total")));
+            UI.Do(() => PayLine(f, 2, "gdv_prod_name", allowance));
+            Assert.Equal(overtime + "=700;" + basic + "=20000;" + allowance + "=2500|23200", UI.Do(() => PayLines(f) + "|" + Text(f, "txt_total")));
+            Assert.Equal("Are You Want to Delete ?", DeleteLine(f, 2, 2, "dgv_Sale_detail_CellClick")); // never stored
+            Assert.Equal("Are You Want to Delete ?", DeleteLine(f, 1, 2, "dgv_Sale_detail_CellClick"));
+            Assert.Equal(overtime + "=700|700", UI.Do(() => PayLines(f) + "|" + Text(f, "txt_total")));
+            Assert.Equal(overtime + "|700", Rows("SELECT Salarytype_ID, Pay FROM tblPay_DTL WHERE Pay_ID = " + id + " ORDER BY ID"));
+            UI.Do(() => Control<TextBox>(f, "textBox4").Text = ".");
+            Assert.Equal("700", Text(f, "textBox5"));
+
+            UI.Do(() =>
+            {
+                Call(f, "btn_purchase_cancel_Click", f, EventArgs.Empty);
+                Button(f, "btn_sale_save").PerformClick(); // Add New
+            });
+            Assert.True(UI.Do(() => Grid(f).Enabled));
+            UI.Do(() => { PayLine(f, 0, "gdv_prod_name", basic); Control<TextBox>(f, "textBox4").Text = "0"; });
+            Assert.Null(UI.Dialog(() => Button(f, "btn_sale_save").PerformClick()));
+            string saved = Text(f, "txt_sale_billno");
+            Assert.Equal(emp + "|2026-12-01", Rows("SELECT Emp_ID, Fee_Month FROM tblPay WHERE PaySlipNo = '" + saved + "'"));
+            Assert.Equal(basic + "|20000", Rows("SELECT Salarytype_ID, Pay FROM tblPay_DTL WHERE Pay_ID = (SELECT Pay_ID FROM tblPay WHERE PaySlipNo = '" + saved + "')"));
+        }
     }
 }
