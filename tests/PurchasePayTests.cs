@@ -441,7 +441,7 @@ namespace AccountSystem.Tests
             string next = (Convert.ToInt32(Row("SELECT COUNT(Purch_id) FROM tbl_Purchase WHERE CompID = 1")) + 1).ToString();
             int other = Id("INSERT INTO tbl_Purchase (Contact_id, Purch_date, Purch_bill_no, Purch_On, CompID) VALUES (" + vendor + ", '2001-01-01', '" + next + "', 1, 2) SELECT @@IDENTITY");
             Form p = Open<frm_Purchase>("Inventory", "Purchase");
-            UI.Do(() => { Type(Combo(p, "cbo_vendor"), "PP7 Nobody"); Combo(p, "cboAccCash").SelectedValue = cash; });
+            UI.Do(() => { UI.Type(Combo(p, "cbo_vendor"), "PP7 Nobody"); Combo(p, "cboAccCash").SelectedValue = cash; });
             Assert.Equal("please enter numeric values in Quantity and price fields", UI.Dialog(() => Buy(p, 0, rice, "2x", store, carton)));
             UI.Do(() => Buy(p, 1, oil, "1", store, carton));
             Assert.Equal("choose the vendor", UI.Dialog(() => Button(p, "btn_prchse_save").PerformClick()));
@@ -455,14 +455,6 @@ namespace AccountSystem.Tests
             string id = Row("SELECT Purch_id FROM tbl_Purchase WHERE Purch_bill_no = '" + next + "' AND CompID = 1");
             Assert.Equal(rice + "|2.00|40.00|" + store + "|" + carton + "|;" + oil + "|1.00|150.00|" + store + "|" + carton + "|", Lines(id));
             Assert.Equal(Voucher(cash, 230), Rows(VoucherSql(next)));
-        }
-
-        /// <summary>Types a text into a list's box as the keyboard does: a key pressed there leaves no item chosen.</summary>
-        static void Type(ComboBox c, string text)
-        {
-            object box = typeof(ComboBox).GetField("textbox_ctrl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
-            typeof(ComboBox).GetMethod("OnTextKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { box, new KeyPressEventArgs(text[0]) });
-            c.Text = text;
         }
     }
 }

@@ -233,7 +233,7 @@ namespace AccountSystem.Tests
             UI.Do(() =>
             {
                 Button(f, "btnSave").PerformClick(); // Add New
-                Type(Combo(f, "cobCustomer_Name"), "SI8 Nobody");
+                UI.Type(Combo(f, "cobCustomer_Name"), "SI8 Nobody");
                 Control<TextBox>(f, "txtbillno").Text = no;
                 Control<TextBox>(f, "txtdetail").Text = "SI8 order";
             });
@@ -275,7 +275,7 @@ namespace AccountSystem.Tests
             string next = (Convert.ToInt32(Row("SELECT COUNT(Issue_id) FROM tblIssue WHERE CompID = 1")) + 1).ToString();
             int other = Id("INSERT INTO tblIssue (Contact_id, Issue_date, Issued_bill_no, CompID) VALUES (" + customer + ", '2001-01-01', '" + next + "', 2) SELECT @@IDENTITY");
             Form f = Open<FrmIssue>("Products Issuance");
-            UI.Do(() => { Type(Combo(f, "cbo_customer"), "SI8 Nobody"); Line(f, 0, "gdv_prod_name", pen); });
+            UI.Do(() => { UI.Type(Combo(f, "cbo_customer"), "SI8 Nobody"); Line(f, 0, "gdv_prod_name", pen); });
             Assert.Equal("please enter numeric values in Quantity and price fields", UI.Dialog(() => Line(f, 0, "Prchse_prod_qty", "2x")));
             UI.Do(() =>
             {
@@ -432,14 +432,6 @@ namespace AccountSystem.Tests
                 Call(d, gridName + "_DoubleClick", g, EventArgs.Empty);
             });
             UI.Main.EndInvoke(run);
-        }
-
-        /// <summary>Types a text into a list's box as the keyboard does: a key pressed there leaves no item chosen.</summary>
-        static void Type(ComboBox c, string text)
-        {
-            object box = typeof(ComboBox).GetField("textbox_ctrl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
-            typeof(ComboBox).GetMethod("OnTextKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { box, new KeyPressEventArgs(text[0]) });
-            c.Text = text;
         }
     }
 }

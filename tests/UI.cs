@@ -105,6 +105,14 @@ namespace AccountSystem.Tests
                 typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { at });
         }
 
+        /// <summary>Types a text into a list's box as the keyboard does: a key pressed there leaves no item chosen.</summary>
+        public static void Type(ComboBox c, string text)
+        {
+            object box = typeof(ComboBox).GetField("textbox_ctrl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
+            typeof(ComboBox).GetMethod("OnTextKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { box, new KeyPressEventArgs(text[0]) });
+            c.Text = text;
+        }
+
         /// <summary>The database, through the program's own data class.</summary>
         public static readonly MyDB Db = new MyDB();
     }
