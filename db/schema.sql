@@ -19,7 +19,7 @@ CREATE TABLE tblClassDetail (Class_det_ID int IDENTITY(1,1) PRIMARY KEY, Class_I
 -- Only joined on (FeeRptDefaulter.cs:66): a student's payments count only if his Category_ID exists here.
 CREATE TABLE tblCategory (Category_ID int NOT NULL PRIMARY KEY);
 
--- Adm_No is numeric: compared unquoted (FeeRec.Designer.cs:1179).
+-- Adm_No is numeric: compared unquoted (FeeRec.cs:1183).
 CREATE TABLE tblStudentRecord (Std_ID int IDENTITY(1,1) PRIMARY KEY, Adm_No int NULL, Std_Name nvarchar(100) NOT NULL, Father_Name nvarchar(100) NULL, Std_Sex nvarchar(10) NULL, Tel_Cell nvarchar(50) NULL, S_Status nvarchar(20) NULL, Category_ID int NULL, Boarder bit NOT NULL DEFAULT 0, Food bit NOT NULL DEFAULT 0, Transport bit NOT NULL DEFAULT 0);
 
 CREATE TABLE tblClassStudent (Std_ID int NOT NULL, Class_det_ID int NOT NULL, Session_ID int NOT NULL);
@@ -34,7 +34,7 @@ CREATE TABLE tblStudent_Fee (Stud_ID int NOT NULL, FeetypeID int NOT NULL, Fee i
 -- Class_ID holds tblClassDetail.Class_det_ID. FeeRecNo is text (compared with '...', read as
 -- MAX(CONVERT(int, FeeRecNo))). Payment defaults to 0 so arrears count unpaid slips; DOP
 -- (date paid) stays NULL until paid. id is never written; COUNT(id) numbers new slips
--- (FeeRec.Designer.cs:875), so it is NOT NULL DEFAULT 0 and counts every row.
+-- (FeeRec.cs:878), so it is NOT NULL DEFAULT 0 and counts every row.
 CREATE TABLE tblFee (Fee_ID int IDENTITY(1,1) PRIMARY KEY, FeeRecNo nvarchar(50) NOT NULL, Std_ID int NOT NULL, Class_ID int NULL, Fee_Month datetime NULL, Due_Date datetime NULL, Payment int NOT NULL DEFAULT 0, DOP datetime NULL, Remarks nvarchar(255) NULL, Repli bit NOT NULL DEFAULT 0, id int NOT NULL DEFAULT 0);
 
 CREATE TABLE tblFee_DTL (ID int IDENTITY(1,1) PRIMARY KEY, Fee_ID int NOT NULL, Feetype_ID int NOT NULL, Fee int NOT NULL DEFAULT 0, Repli bit NOT NULL DEFAULT 0);
