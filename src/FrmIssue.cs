@@ -97,8 +97,7 @@ namespace AccountSystem
             cbo_customer.SelectedValue = this.temp1[1];
             datetime_sale.Value = (DateTime)this.temp1[2];
             this.txt_sale_billno.Text = temp1[3].ToString();
-            System.Data.DataSet d = new System.Data.DataSet();
-            d = fn.FillDSet("SELECT     prod_id as 'Product Name', prod_qty as Quantity,Issu_DTL_ID FROM TblIssueDTL WHERE(Issue_id = " + txt_sale_billno.Tag + ")");
+            System.Data.DataSet d = fn.FillDSet("SELECT     prod_id as 'Product Name', prod_qty as Quantity,Issu_DTL_ID FROM TblIssueDTL WHERE(Issue_id = " + txt_sale_billno.Tag + ")");
             dgv_Sale_detail.Rows.Add();
             for (int i = 0; i <= d.Tables[0].Rows.Count - 1; i++)
             {
@@ -369,8 +368,7 @@ namespace AccountSystem
         {
             if (dgv_Sale_detail.Rows.Count > 1 & this.dgv_Sale_detail.Enabled)
             {
-                DialogResult s = DialogResult.None;
-                s = MessageBox.Show("Are You Want to Save Changes ?", "Save", MessageBoxButtons.YesNoCancel);
+                DialogResult s = MessageBox.Show("Are You Want to Save Changes ?", "Save", MessageBoxButtons.YesNoCancel);
                 if (s == DialogResult.Yes)
                 {
                     e.Cancel = true;
@@ -421,8 +419,7 @@ namespace AccountSystem
 
             if (e.ColumnIndex == 2 && e.RowIndex >= 0)
             {
-                DialogResult s = DialogResult.None;
-                s = MessageBox.Show("Are You Want to Delete ?", "Deleting Record", MessageBoxButtons.YesNo);
+                DialogResult s = MessageBox.Show("Are You Want to Delete ?", "Deleting Record", MessageBoxButtons.YesNo);
                 if (s == DialogResult.Yes)
                 {
                     if (btn_sale_save.Text == "&Update")

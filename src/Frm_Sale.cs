@@ -103,8 +103,7 @@ namespace AccountSystem
             datetime_sale.Value = (DateTime)temp1[2];
             txt_sale_billno.Text = temp1[3].ToString();
             datetime_sale.Tag = temp1[4].ToString();
-            DataSet ds1 = new DataSet();
-            ds1 = fn.FillDSet("SELECT     prod_id as 'Product Name',Prod_rate as Rate, prod_qty as Quantity,Prod_rate*prod_qty as Amount,Unit_id as Unit,SaleDet_id FROM tbl_SaleDetail WHERE(Sale_id = " + this.txt_sale_billno.Tag + ")");
+            DataSet ds1 = fn.FillDSet("SELECT     prod_id as 'Product Name',Prod_rate as Rate, prod_qty as Quantity,Prod_rate*prod_qty as Amount,Unit_id as Unit,SaleDet_id FROM tbl_SaleDetail WHERE(Sale_id = " + this.txt_sale_billno.Tag + ")");
             dgv_Sale_detail.Rows.Add();
             int i = 0 ;
             for (i = 0 ; i <= (ds1.Tables[0].Rows.Count - 1); i++) {
@@ -167,18 +166,18 @@ namespace AccountSystem
 
         public bool validateSale()
         {
-            bool purchaschk = true;
+            bool salechk = true;
             if (txt_sale_billno.Text == "")
             {
                 MessageBox.Show("Enter the bill nunmber");
                 txt_sale_billno.Focus();
-                purchaschk = false;
+                salechk = false;
             }
             else if (cbo_customer.Text == "")
             {
                 MessageBox.Show("choose the vendor");
                 cbo_customer.Focus();
-                purchaschk = false;
+                salechk = false;
             }
            
 
@@ -186,9 +185,9 @@ namespace AccountSystem
             {
                 MessageBox.Show("bill number allready in use .... please enter another no.");
                 txt_sale_billno.Focus();
-                purchaschk = false;
+                salechk = false;
             }
-            return purchaschk;
+            return salechk;
         }
         #endregion
 
@@ -213,8 +212,7 @@ namespace AccountSystem
 
         public bool validateproductduplication()
         {
-            bool salprodchk = true;
-             return salprodchk;
+            return true;
         }
 
         private void lockRec()
@@ -472,8 +470,7 @@ namespace AccountSystem
         {
             if (dgv_Sale_detail.Rows.Count > 1 && dgv_Sale_detail.Enabled == true)
             {
-                DialogResult res = DialogResult.None;
-                res = MessageBox.Show("Are You Want to Save Changes ?", "Save", MessageBoxButtons.YesNoCancel);
+                DialogResult res = MessageBox.Show("Are You Want to Save Changes ?", "Save", MessageBoxButtons.YesNoCancel);
                 if (res == System.Windows.Forms.DialogResult.Yes)
                 {
                     e.Cancel = true;
@@ -517,7 +514,7 @@ namespace AccountSystem
             {
                     lblCheque.Visible = false;
                     txtCheque.Visible = false;
-                    if (true == (Fn.GetRecords("SELECT CodeSt FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")")[0] == "True"))
+                    if (Fn.GetRecords("SELECT CodeSt FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")")[0] == "True")
                     {
                 Fn.fillCombo(cboAccCash, "SELECT TblAccEntry.EntryAccID,right(REPLICATE('0',2) + cast(TblAccHead.AccHeadCode as varchar(2)),2)+ '-' + right(REPLICATE('0',3) + cast(TblAccSubHead.AccSubCode as varchar(3)),3)+ '-' + right(REPLICATE('0',4) + cast(TblAccEntry.EntryAccCode as varchar(4)),4)+' '+TblAccEntry.EntryAccName FROM TblAccHead INNER JOIN TblAccSubHead ON TblAccHead.AccHeadID = TblAccSubHead.AccHeadID INNER JOIN TblAccEntry ON TblAccSubHead.AccSubID = TblAccEntry.AccSubID WHERE (TblAccHead.CompanyID =" + MyModule.CompID + ") AND (TblAccEntry.EntryAccName LIKE N'%Cash%')");
 
@@ -531,7 +528,7 @@ namespace AccountSystem
             {
                 lblCheque.Visible = true;
                 txtCheque.Visible = true;
-                if (true == (Fn.GetRecords("SELECT CodeSt FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")")[0] == "True"))
+                if (Fn.GetRecords("SELECT CodeSt FROM tblMonthCloseing WHERE (CompID =" + MyModule.CompID + ")")[0] == "True")
                 {
                     Fn.fillCombo(cboAccCash, "SELECT TblAccEntry.EntryAccID,right(REPLICATE('0',2) + cast(TblAccHead.AccHeadCode as varchar(2)),2)+ '-' + right(REPLICATE('0',3) + cast(TblAccSubHead.AccSubCode as varchar(3)),3)+ '-' + right(REPLICATE('0',4) + cast(TblAccEntry.EntryAccCode as varchar(4)),4)+' '+TblAccEntry.EntryAccName FROM TblAccHead INNER JOIN TblAccSubHead ON TblAccHead.AccHeadID = TblAccSubHead.AccHeadID INNER JOIN TblAccEntry ON TblAccSubHead.AccSubID = TblAccEntry.AccSubID WHERE (TblAccHead.CompanyID =" + MyModule.CompID + ") AND (TblAccEntry.EntryAccName LIKE N'%bank%') AND (TblAccEntry.EntryAccName NOT LIKE N'%Charges%')");
 
@@ -588,31 +585,31 @@ namespace AccountSystem
 
         private void CreatVoucher()
         {
-            string tempstr;
+            string voucherId;
 
             if (xtraTabControl1.SelectedTabPage.Name == "tabCash")            
             {
                 if (optCheque.Checked == true)
                 {
                     datetime_sale.Tag = 2;
-                    tempstr = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,CheqNo,Created,Modified,Repli,DrawingDate,CompanyID) values('SL/" + txt_sale_billno.Text + "','" + datetime_sale.Text + "','" + ((this.txtCheque.Text != "") ? txtCheque.Text.Replace("'", "''") : "0") + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "',0,'" + datetime_sale.Text + "'," + MyModule.CompID + ") SELECT @@IDENTITY").ToString();
-                    Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + tempstr + ",'" + cboAccCash.SelectedValue + "','Sale Bill:" + txt_sale_billno.Text + "'," + txt_total.Text + ",0,0)");
-                    Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + tempstr + ",'" + Fn.GetRecords("SELECT Sales FROM tblMonthCloseing where CompID=" + MyModule.CompID + "")[0] + "','Sale Bill:" + txt_sale_billno.Text + "',0," + txt_total.Text + ",0)");
+                    voucherId = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,CheqNo,Created,Modified,Repli,DrawingDate,CompanyID) values('SL/" + txt_sale_billno.Text + "','" + datetime_sale.Text + "','" + ((this.txtCheque.Text != "") ? txtCheque.Text.Replace("'", "''") : "0") + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "',0,'" + datetime_sale.Text + "'," + MyModule.CompID + ") SELECT @@IDENTITY").ToString();
+                    Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + voucherId + ",'" + cboAccCash.SelectedValue + "','Sale Bill:" + txt_sale_billno.Text + "'," + txt_total.Text + ",0,0)");
+                    Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + voucherId + ",'" + Fn.GetRecords("SELECT Sales FROM tblMonthCloseing where CompID=" + MyModule.CompID + "")[0] + "','Sale Bill:" + txt_sale_billno.Text + "',0," + txt_total.Text + ",0)");
                 }
                 else
                 {
                     datetime_sale.Tag = 1;
-                    tempstr = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,Created,Modified,Repli,CompanyID) values('SL/" + txt_sale_billno.Text + "','" + datetime_sale.Text + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "',0," + MyModule.CompID + ") SELECT @@IDENTITY").ToString();
-                    Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + tempstr + ",'" + cboAccCash.SelectedValue + "','Sale Bill:" + txt_sale_billno.Text + "'," + txt_total.Text + ",0,0)");
-                    Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + tempstr + ",'" + Fn.GetRecords("SELECT Sales FROM tblMonthCloseing where CompID=" + MyModule.CompID + "")[0] + "','Sale Bill:" + txt_sale_billno.Text + "',0," + txt_total.Text + ",0)");
+                    voucherId = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,Created,Modified,Repli,CompanyID) values('SL/" + txt_sale_billno.Text + "','" + datetime_sale.Text + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "',0," + MyModule.CompID + ") SELECT @@IDENTITY").ToString();
+                    Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + voucherId + ",'" + cboAccCash.SelectedValue + "','Sale Bill:" + txt_sale_billno.Text + "'," + txt_total.Text + ",0,0)");
+                    Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + voucherId + ",'" + Fn.GetRecords("SELECT Sales FROM tblMonthCloseing where CompID=" + MyModule.CompID + "")[0] + "','Sale Bill:" + txt_sale_billno.Text + "',0," + txt_total.Text + ",0)");
                 }            
             }
             else
             {
                 datetime_sale.Tag = 3;
-                tempstr = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,Created,Modified,Repli,CompanyID) values('SL/" + txt_sale_billno.Text + "','" + datetime_sale.Text + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "',0," + MyModule.CompID + ") SELECT @@IDENTITY").ToString();
-                Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + tempstr + ",'" + cboAccVendors.SelectedValue + "','Sale Bill:" + txt_sale_billno.Text + "'," + txt_total.Text + ",0,0)");
-                Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + tempstr + ",'" + Fn.GetRecords("SELECT Sales FROM tblMonthCloseing where CompID=" + MyModule.CompID + "")[0] + "','Sale Bill:" + txt_sale_billno.Text + "',0," + txt_total.Text + ",0)");
+                voucherId = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,Created,Modified,Repli,CompanyID) values('SL/" + txt_sale_billno.Text + "','" + datetime_sale.Text + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "',0," + MyModule.CompID + ") SELECT @@IDENTITY").ToString();
+                Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + voucherId + ",'" + cboAccVendors.SelectedValue + "','Sale Bill:" + txt_sale_billno.Text + "'," + txt_total.Text + ",0,0)");
+                Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + voucherId + ",'" + Fn.GetRecords("SELECT Sales FROM tblMonthCloseing where CompID=" + MyModule.CompID + "")[0] + "','Sale Bill:" + txt_sale_billno.Text + "',0," + txt_total.Text + ",0)");
             }            
 
         }
@@ -661,9 +658,8 @@ namespace AccountSystem
         {
             if (e.ColumnIndex == 6)
             {
-                DialogResult a = DialogResult.None; 
-                a = MessageBox.Show("Are You Want to Delete ?", "Deleting Record", MessageBoxButtons.YesNo);
-                if (a == System.Windows.Forms.DialogResult.Yes)
+                DialogResult answer = MessageBox.Show("Are You Want to Delete ?", "Deleting Record", MessageBoxButtons.YesNo);
+                if (answer == System.Windows.Forms.DialogResult.Yes)
                 {
                     if (btn_sale_save.Text == "&Update")
                     {

@@ -105,8 +105,7 @@ namespace AccountSystem
             txt_sale_billno.Text = temp1[3].ToString();
             datetime_sale.Tag = temp1[4].ToString();
             
-            var ds = new DataSet();
-            ds = fn.FillDSet("SELECT     prod_id as 'Product Name',Prod_rate as Rate, prod_qty as Quantity,Prod_rate*prod_qty as Amount,Unit_id as Unit,SaleDet_id FROM tbl_SaleDetail WHERE(Sale_id = " + txt_sale_billno.Tag + ")");
+            var ds = fn.FillDSet("SELECT     prod_id as 'Product Name',Prod_rate as Rate, prod_qty as Quantity,Prod_rate*prod_qty as Amount,Unit_id as Unit,SaleDet_id FROM tbl_SaleDetail WHERE(Sale_id = " + txt_sale_billno.Tag + ")");
             dgv_Sale_detail.Rows.Add();
             var index1 = 0;
             while (index1 <= ds.Tables[0].Rows.Count-1)
@@ -123,13 +122,13 @@ namespace AccountSystem
                 }
                 index1++;
             }
-            double num1 = 0.0;
+            double total = 0.0;
             for (var index2 = 0; index2 < dgv_Sale_detail.Rows.Count - 1; ++index2)
             {
                 if (dgv_Sale_detail.Rows[index2].Cells["Prchse_Prod_Amount"].Value != null)
                 {
-                    num1 += Convert.ToDouble(dgv_Sale_detail.Rows[index2].Cells["Prchse_Prod_Amount"].Value);
-                    txt_total.Text = num1.ToString();
+                    total += Convert.ToDouble(dgv_Sale_detail.Rows[index2].Cells["Prchse_Prod_Amount"].Value);
+                    txt_total.Text = total.ToString();
                 }
             }
             if (datetime_sale.Tag.ToString() == "1")
@@ -217,9 +216,9 @@ namespace AccountSystem
                 var index2 = index1;
                 while (index2 < dgv_Sale_detail.Rows.Count-2)
                 {
-                    var index1Int = Convert.ToInt32(dgv_Sale_detail.Rows[index1].Cells["gdv_prod_name"].Value);
-                    var index2PlusInt = Convert.ToInt32(dgv_Sale_detail.Rows[index2 + 1].Cells["gdv_prod_name"].Value);
-                    if (index1Int == index2PlusInt)
+                    var productId = Convert.ToInt32(dgv_Sale_detail.Rows[index1].Cells["gdv_prod_name"].Value);
+                    var laterProductId = Convert.ToInt32(dgv_Sale_detail.Rows[index2 + 1].Cells["gdv_prod_name"].Value);
+                    if (productId == laterProductId)
                     {
                         MessageBox.Show("Duplicate Products are not allowed.");
                         flag = false;
@@ -469,8 +468,7 @@ namespace AccountSystem
         {
             if (dgv_Sale_detail.Rows.Count > 1)
             {
-                var dialogResult = DialogResult.None;
-                dialogResult = MessageBox.Show("Are You Want to Save Changes ?", "Save", MessageBoxButtons.YesNoCancel);
+                var dialogResult = MessageBox.Show("Are You Want to Save Changes ?", "Save", MessageBoxButtons.YesNoCancel);
                 if (dialogResult == DialogResult.Yes)
                 {
                     e.Cancel = true;
@@ -607,13 +605,13 @@ namespace AccountSystem
 
         private void CreatVoucher()
         {
-            string str;
+            string voucherId;
             if (xtraTabControl1.SelectedTabPage.Name == "tabCash")
             {
                 if (optCheque.Checked)
                 {
                     datetime_sale.Tag = 2;
-                    str = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,CheqNo,Created,Modified,Repli,DrawingDate,CompanyID) values('SL/" +
+                    voucherId = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,CheqNo,Created,Modified,Repli,DrawingDate,CompanyID) values('SL/" +
                                     txt_sale_billno.Text.Replace("'", "''") + "','" + datetime_sale.Text + "','" +
                                     (txtCheque.Text != ""
                                         ? txtCheque.Text.Replace("'", "''")
@@ -625,13 +623,13 @@ namespace AccountSystem
                                     DateTime.Now + "|" +
                                     MyModule.PCInfo + "',0,'" +
                                     datetime_sale.Text + "'," + MyModule.CompID + ") SELECT @@IDENTITY").ToString();
-                    InsertVoucherDetail(str, cboAccCash.SelectedValue, txt_total.Text, "0");
-                    InsertVoucherDetail(str, Fn.GetRecords("SELECT Sales FROM tblMonthCloseing where CompID=" + MyModule.CompID)[0], "0", txt_total.Text);
+                    InsertVoucherDetail(voucherId, cboAccCash.SelectedValue, txt_total.Text, "0");
+                    InsertVoucherDetail(voucherId, Fn.GetRecords("SELECT Sales FROM tblMonthCloseing where CompID=" + MyModule.CompID)[0], "0", txt_total.Text);
                 }
                 else
                 {
                     datetime_sale.Tag = 1;
-                    str = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,Created,Modified,Repli,CompanyID) values('SL/" + txt_sale_billno.Text.Replace("'", "''") + "','" +
+                    voucherId = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,Created,Modified,Repli,CompanyID) values('SL/" + txt_sale_billno.Text.Replace("'", "''") + "','" +
                                     datetime_sale.Text + "','" +
                                     MyModule.UserName + "|" +
                                     DateTime.Now + "|" +
@@ -640,14 +638,14 @@ namespace AccountSystem
                                     DateTime.Now + "|" +
                                     MyModule.PCInfo + "',0," +
                                     MyModule.CompID + ") SELECT @@IDENTITY").ToString();
-                    InsertVoucherDetail(str, cboAccCash.SelectedValue, txt_total.Text, "0");
-                    InsertVoucherDetail(str, Fn.GetRecords("SELECT Sales FROM tblMonthCloseing where CompID=" + MyModule.CompID)[0], "0", txt_total.Text);
+                    InsertVoucherDetail(voucherId, cboAccCash.SelectedValue, txt_total.Text, "0");
+                    InsertVoucherDetail(voucherId, Fn.GetRecords("SELECT Sales FROM tblMonthCloseing where CompID=" + MyModule.CompID)[0], "0", txt_total.Text);
                 }
             }
             else
             {
                 datetime_sale.Tag = 3;
-                str = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,Created,Modified,Repli,CompanyID) values('SL/" + txt_sale_billno.Text.Replace("'", "''") +
+                voucherId = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,Created,Modified,Repli,CompanyID) values('SL/" + txt_sale_billno.Text.Replace("'", "''") +
                                 "','" + datetime_sale.Text + "','" +
                                 MyModule.UserName + "|" +
                                 DateTime.Now + "|" +
@@ -656,8 +654,8 @@ namespace AccountSystem
                                 DateTime.Now + "|" +
                                 MyModule.PCInfo + "',0," +
                                 MyModule.CompID + ") SELECT @@IDENTITY").ToString();
-                InsertVoucherDetail(str, cboAccVendors.SelectedValue, txt_total.Text, "0");
-                InsertVoucherDetail(str, Fn.GetRecords("SELECT Sales FROM tblMonthCloseing where CompID=" + MyModule.CompID)[0], "0", txt_total.Text);
+                InsertVoucherDetail(voucherId, cboAccVendors.SelectedValue, txt_total.Text, "0");
+                InsertVoucherDetail(voucherId, Fn.GetRecords("SELECT Sales FROM tblMonthCloseing where CompID=" + MyModule.CompID)[0], "0", txt_total.Text);
             }
         }
 
@@ -756,11 +754,11 @@ namespace AccountSystem
                                 fn.Exec(strSql1);
                                 fn.Exec(strSql);
                             }
-                            foreach (DataGridViewRow current in dgv_Sale_detail.SelectedRows)
+                            foreach (DataGridViewRow row in dgv_Sale_detail.SelectedRows)
                             {
                                 try
                                 {
-                                    dgv_Sale_detail.Rows.Remove(current);
+                                    dgv_Sale_detail.Rows.Remove(row);
                                 }
                                 catch
                                 {
@@ -775,11 +773,11 @@ namespace AccountSystem
                     }
                     else
                     {
-                        foreach (DataGridViewRow current in dgv_Sale_detail.SelectedRows)
+                        foreach (DataGridViewRow row in dgv_Sale_detail.SelectedRows)
                         {
                             try
                             {
-                                dgv_Sale_detail.Rows.Remove(current);
+                                dgv_Sale_detail.Rows.Remove(row);
                             }
                             catch
                             {

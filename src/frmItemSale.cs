@@ -93,13 +93,13 @@ namespace AccountSystem
                 {
                     MessageBox.Show("Insert value in Field Item Rate");
                     r = false;
-                    break; ;
+                    break;
                 }
                 else if (dgvItemSale.Rows[i].Cells["dgv_itemQty"].Value == null)
                 {
                     MessageBox.Show("Insert value in Field Item Quantity");
                     r = false;
-                    break; ;
+                    break;
                 }
                 else if (!double.TryParse(dgvItemSale.Rows[i].Cells["dgv_itemQty"].Value.ToString(), out _) || !double.TryParse(dgvItemSale.Rows[i].Cells["gdv_Item_Rate"].Value.ToString(), out _))
                 {
@@ -331,8 +331,7 @@ namespace AccountSystem
             txtdetail.Text = ItemsaleInfo[3].ToString();
            
 
-            System.Data.DataSet dset = new System.Data.DataSet();
-            dset = fn.FillDSet("SELECT     Mitem_ID,Rate,ISale_Det_Qty,Rate*ISale_Det_Qty as Amount FROM tbl_ItemSale_Detail WHERE(ISale_ID = '" + Convert.ToString(txtbillno.Tag).Replace("'", "''") + "')");
+            System.Data.DataSet dset = fn.FillDSet("SELECT     Mitem_ID,Rate,ISale_Det_Qty,Rate*ISale_Det_Qty as Amount FROM tbl_ItemSale_Detail WHERE(ISale_ID = '" + Convert.ToString(txtbillno.Tag).Replace("'", "''") + "')");
             // One row is added first and another after each loaded record, until Count equals
             // records + 1, so each loaded index i exists before it is written. With 3 records,
             // Count goes 1, 2, 3, 4.
@@ -373,8 +372,8 @@ namespace AccountSystem
                 if (!(dgvItemSale.Rows[e.RowIndex].Cells["gdv_Item_Rate"].Value == null || dgvItemSale.Rows[e.RowIndex].Cells["dgv_itemQty"].Value == null))
                 {
 
-                    double txt2;
-                    double txt3;
+                    double qty;
+                    double rate;
                     double tot = 0;
                     try
                     {
@@ -382,9 +381,9 @@ namespace AccountSystem
                         // product, for example 2.5 × 40 = 100. A parse failure sets the flag to
                         // false, which blocks both Save and Update until a later validated cell
                         // parses cleanly.
-                        txt2 = Double.Parse(dgvItemSale.Rows[e.RowIndex].Cells["dgv_itemQty"].Value.ToString());
-                        txt3 = Double.Parse(dgvItemSale.Rows[e.RowIndex].Cells["gdv_Item_Rate"].Value.ToString());
-                        tot = txt2 * txt3;
+                        qty = Double.Parse(dgvItemSale.Rows[e.RowIndex].Cells["dgv_itemQty"].Value.ToString());
+                        rate = Double.Parse(dgvItemSale.Rows[e.RowIndex].Cells["gdv_Item_Rate"].Value.ToString());
+                        tot = qty * rate;
                         validate_Qty_price = true;
                     }
                     catch (Exception)

@@ -189,7 +189,7 @@ namespace AccountSystem
 			Frm_Sale.Default.WindowState = FormWindowState.Maximized;
 			Frm_Sale.Default.Show();
 			Frm_Sale.Default.fillrecord();
-			// Relabels the receipt window's buttons so the loaded bill is saved as an update and
+			// Relabels the sale window's buttons so the loaded bill is saved as an update and
 			// its find button acts as Cancel.
 			Frm_Sale.Default.btn_sale_save.Text = "&Update";
 			Frm_Sale.Default.btn_purchase_find.Text = "&Cancel";
@@ -208,7 +208,7 @@ namespace AccountSystem
 		private void btn_findsale_close_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
-			// Cancelling goes back to the fee receipt window as a maximized child of the main
+			// Cancelling goes back to the sale window as a maximized child of the main
 			// window.
 			Frm_Sale.Default.MdiParent = FrmMain.Default;
 			Frm_Sale.Default.WindowState = FormWindowState.Maximized;
