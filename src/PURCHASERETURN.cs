@@ -27,7 +27,7 @@ namespace AccountSystem
         private System.Windows.Forms.Label lbl_qty;
         private System.Windows.Forms.Button btn_Add;
         private System.Windows.Forms.GroupBox groupBox3;
-        private System.Windows.Forms.Button txt_close;
+        private System.Windows.Forms.Button btn_close;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.ComboBox cboPacking;
 
@@ -71,7 +71,7 @@ namespace AccountSystem
             this.lbl_qty = new System.Windows.Forms.Label();
             this.btn_Add = new System.Windows.Forms.Button();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
-            this.txt_close = new System.Windows.Forms.Button();
+            this.btn_close = new System.Windows.Forms.Button();
             this.cboPacking = new System.Windows.Forms.ComboBox();
             this.label2 = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.dgv_PurchaseReturn)).BeginInit();
@@ -251,15 +251,15 @@ namespace AccountSystem
             this.groupBox3.TabIndex = 15;
             this.groupBox3.TabStop = false;
             // 
-            // txt_close
+            // btn_close
             // 
-            this.txt_close.Location = new System.Drawing.Point(615, 441);
-            this.txt_close.Name = "txt_close";
-            this.txt_close.Size = new System.Drawing.Size(75, 23);
-            this.txt_close.TabIndex = 16;
-            this.txt_close.Text = "Close";
-            this.txt_close.UseVisualStyleBackColor = true;
-            this.txt_close.Click += new System.EventHandler(this.txt_close_Click);
+            this.btn_close.Location = new System.Drawing.Point(615, 441);
+            this.btn_close.Name = "btn_close";
+            this.btn_close.Size = new System.Drawing.Size(75, 23);
+            this.btn_close.TabIndex = 16;
+            this.btn_close.Text = "Close";
+            this.btn_close.UseVisualStyleBackColor = true;
+            this.btn_close.Click += new System.EventHandler(this.btn_close_Click);
             // 
             // cboPacking
             // 
@@ -283,7 +283,7 @@ namespace AccountSystem
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(702, 476);
-            this.Controls.Add(this.txt_close);
+            this.Controls.Add(this.btn_close);
             this.Controls.Add(this.groupBox3);
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.groupBox1);
@@ -339,7 +339,7 @@ namespace AccountSystem
         }
         public bool ValidateQuantity()
         {
-            bool status = true;; int ms=0; int mr = 0;
+            bool status = true; int boughtQty=0; int returnedQty = 0;
             int qty = 0;
 
             this.ds1 = this.fn.FillDSet("SELECT  tbl_Product.Prod_name, tbl_Purchase_Detail.Prod_rate, tbl_Paking.Pakg_name, tbl_Store.Str_name, tbl_Purchase_Detail.Prod_qty AS [Product Quantity],SUM(tbl_Purchase_Return_Detail.Prod_qty) AS 'Return Quantity' FROM         tbl_Paking INNER JOIN                      tbl_Purchase_Detail ON tbl_Paking.Pakg_id = tbl_Purchase_Detail.Pakg_id INNER JOIN                      tbl_Purchase ON tbl_Purchase_Detail.Purch_id = tbl_Purchase.Purch_id INNER JOIN                      tbl_Product ON tbl_Purchase_Detail.Prod_id = tbl_Product.Prod_id INNER JOIN                      tbl_Store ON tbl_Purchase_Detail.Str_id = tbl_Store.Str_id LEFT OUTER JOIN                      tbl_Purchase_Return INNER JOIN                      tbl_Purchase_Return_Detail ON tbl_Purchase_Return.Purch_retn_id = tbl_Purchase_Return_Detail.Purch_retn_id ON                       tbl_Purchase_Detail.Prod_id = tbl_Purchase_Return_Detail.Prod_id AND tbl_Purchase.Purch_id = tbl_Purchase_Return.Purch_id WHERE     (tbl_Purchase.Purch_id ='" + this.cbo_Billno.SelectedValue + "' AND tbl_Purchase_Detail.Prod_id= '" + this.cbo_Productname.SelectedValue + "'  ) GROUP BY tbl_Product.Prod_name, tbl_Purchase_Detail.Prod_rate, tbl_Paking.Pakg_name, tbl_Store.Str_name, tbl_Purchase_Detail.Prod_qty ");
@@ -351,17 +351,17 @@ namespace AccountSystem
 
             if (!(this.ds1.Tables[0].Rows[0][4] == null))
             {
-                ms = Convert.ToInt32(this.ds1.Tables[0].Rows[0][4]);
+                boughtQty = Convert.ToInt32(this.ds1.Tables[0].Rows[0][4]);
             }
 
             if (!(Convert.IsDBNull(this.ds1.Tables[0].Rows[0][5])))
             {
-                mr = Convert.ToInt32(this.ds1.Tables[0].Rows[0][5]);
+                returnedQty = Convert.ToInt32(this.ds1.Tables[0].Rows[0][5]);
             }
 
             qty = Convert.ToInt32(this.txt_qty.Text);
 
-            if (qty > ms - mr)
+            if (qty > boughtQty - returnedQty)
             {
                 status = false;
             }
@@ -418,7 +418,7 @@ namespace AccountSystem
             dgv_PurchaseReturn.RowHeadersVisible = false;
         }
 
-        private void txt_close_Click(object sender, EventArgs e)
+        private void btn_close_Click(object sender, EventArgs e)
         {
             Close();
         }

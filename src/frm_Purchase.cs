@@ -71,7 +71,7 @@ namespace AccountSystem {
         /// </summary>
         private void frm_Purchase_Load(System.Object sender, System.EventArgs e)
         {
-            object[] fnc;
+            object[] invSettings;
             if (MyModule.UserType == 0) {
                 btn_purchase_find.Visible = false;
             }
@@ -83,18 +83,18 @@ namespace AccountSystem {
             WindowState = FormWindowState.Maximized;
             fn.fillCombo(cbo_vendor, "SELECT Contact_id, ContactName FROM tbl_Account where CompanyID = " + MyModule.CompID);
             fn.fillGrdCombo(gdv_prod_name, "SELECT Prod_id, Prod_name FROM tbl_Product where CompID = " + MyModule.CompID);
-            fnc = fn.GetRecords("SELECT Store, P_Pack,Exp_Date FROM tbl_Inv_Set WHERE (ComID = " + MyModule.CompID + ")");
-            if ((bool)fnc[0]){
+            invSettings = fn.GetRecords("SELECT Store, P_Pack,Exp_Date FROM tbl_Inv_Set WHERE (ComID = " + MyModule.CompID + ")");
+            if ((bool)invSettings[0]){
                Prchse_prod_store.Visible = false;
             }else{
  	            fn.fillGrdCombo(Prchse_prod_store, "SELECT Str_id, Str_name FROM tbl_Store");
             }
-            if ((bool)fnc[1]) {
+            if ((bool)invSettings[1]) {
                 Prchse_prod_paking.Visible = false;
             } else {
                 fn.fillGrdCombo(Prchse_prod_paking, "SELECT Pakg_id, Pakg_name FROM tbl_Paking");
             }
-            if ((bool)fnc[2]) {
+            if ((bool)invSettings[2]) {
                 dgv_expdate.Visible = false;
             
             }
@@ -112,8 +112,7 @@ namespace AccountSystem {
                 txt_prchse_billno.Text = temp1[3].ToString();
                 datetime_purchse.Tag = temp1[4].ToString();
 
-                DataSet ds1 = new DataSet();
-                ds1 = fn.FillDSet("SELECT Prod_id as 'Product Name', Prod_rate as Rate, Prod_qty as Quantity,Prod_rate*Prod_qty as Amount, Str_id as 'Store Name', Pakg_id as Paking , PurchDet_exp_date as exp_date, PurchDet_id  FROM tbl_Purchase_Detail WHERE (Purch_id = " + txt_prchse_billno.Tag + ")");
+                DataSet ds1 = fn.FillDSet("SELECT Prod_id as 'Product Name', Prod_rate as Rate, Prod_qty as Quantity,Prod_rate*Prod_qty as Amount, Str_id as 'Store Name', Pakg_id as Paking , PurchDet_exp_date as exp_date, PurchDet_id  FROM tbl_Purchase_Detail WHERE (Purch_id = " + txt_prchse_billno.Tag + ")");
                                 
                 dataGridView1.Rows.Add();
                 for (int i = 0; i <= ds1.Tables[0].Rows.Count - 1; i++) {
@@ -129,11 +128,11 @@ namespace AccountSystem {
                         dataGridView1.Rows.Add();
                     }
                 }
-                double a = 0;
+                double total = 0;
                 for (int t = 0; t < dataGridView1.Rows.Count - 1; t++) {
                     if (dataGridView1.Rows[t].Cells["Prchse_Prod_Amount"].Value != null) {
-                        a = a + System.Convert.ToDouble(dataGridView1.Rows[t].Cells["Prchse_Prod_Amount"].Value);
-                        txt_total.Text = a.ToString();
+                        total = total + System.Convert.ToDouble(dataGridView1.Rows[t].Cells["Prchse_Prod_Amount"].Value);
+                        txt_total.Text = total.ToString();
                     }
                 }
 
@@ -249,10 +248,10 @@ namespace AccountSystem {
             chk = true;
             for (int j = 0; j <= dataGridView1.Rows.Count - 3; j++) {
                 for (int i = j; i <= dataGridView1.Rows.Count - 3; i++) {
-                    int a = System.Convert.ToInt32(dataGridView1.Rows[j].Cells["gdv_prod_name"].Value);
-                    int b = System.Convert.ToInt32(dataGridView1.Rows[i + 1].Cells["gdv_prod_name"].Value);
+                    int productId = System.Convert.ToInt32(dataGridView1.Rows[j].Cells["gdv_prod_name"].Value);
+                    int laterProductId = System.Convert.ToInt32(dataGridView1.Rows[i + 1].Cells["gdv_prod_name"].Value);
 
-                    if ((a == b)) {
+                    if ((productId == laterProductId)) {
                         MessageBox.Show("Duplicate Products are not allowed.");
                         chk = false;
                         break; 
@@ -416,29 +415,29 @@ namespace AccountSystem {
         /// </summary>
         private void dataGridView1_CellValidated(object sender, DataGridViewCellEventArgs e)
         {
-            double a;
-            double b;
-            double c = 0;
-            double t = 0;
+            double qty;
+            double rate;
+            double amount = 0;
+            double total = 0;
             if (e.RowIndex >= 0 && e.RowIndex + 1 < dataGridView1.Rows.Count) {
                 if (dataGridView1.Rows[e.RowIndex].Cells["prchse_prod_rate"].Value != null && dataGridView1.Rows[e.RowIndex].Cells["Prchse_prod_qty"].Value != null) {
                     try {
-                        a = double.Parse(dataGridView1.Rows[e.RowIndex].Cells["Prchse_prod_qty"].Value.ToString());
-                        b = double.Parse(dataGridView1.Rows[e.RowIndex].Cells["prchse_prod_rate"].Value.ToString());
-                        c = a * b;
+                        qty = double.Parse(dataGridView1.Rows[e.RowIndex].Cells["Prchse_prod_qty"].Value.ToString());
+                        rate = double.Parse(dataGridView1.Rows[e.RowIndex].Cells["prchse_prod_rate"].Value.ToString());
+                        amount = qty * rate;
                         validate_Qty_price = true;
                     } catch (Exception) {
                         validate_Qty_price = false;
                         MessageBox.Show("please enter numeric values in Quantity and price fields");
                     }
 
-                    dataGridView1.Rows[e.RowIndex].Cells["Prchse_Prod_Amount"].Value = c;
+                    dataGridView1.Rows[e.RowIndex].Cells["Prchse_Prod_Amount"].Value = amount;
                 }
             }
             for (int i = 0; i <= dataGridView1.Rows.Count - 2; i++) {
                 if (dataGridView1.Rows[i].Cells["Prchse_Prod_Amount"].Value != null) {
-                    t = t + System.Convert.ToDouble(dataGridView1.Rows[i].Cells["Prchse_Prod_Amount"].Value);
-                    txt_total.Text = t.ToString();
+                    total = total + System.Convert.ToDouble(dataGridView1.Rows[i].Cells["Prchse_Prod_Amount"].Value);
+                    txt_total.Text = total.ToString();
                 }
             }
         }
@@ -505,7 +504,6 @@ namespace AccountSystem {
         {
             DialogResult s;
             if (dataGridView1.Rows.Count>1 && dataGridView1.Enabled ) {
-               s = DialogResult.None;
                s =  MessageBox.Show("Are You Want to Save Changes ?", "Save", MessageBoxButtons.YesNoCancel);
                if (s == DialogResult.Yes) {
                    e.Cancel = true;
@@ -694,7 +692,6 @@ namespace AccountSystem {
             DialogResult dr;
             if (e.ColumnIndex == 8 && e.RowIndex >= 0)
             {
-                dr = DialogResult.None;
                 dr = MessageBox.Show("Are You Want to Delete ?", "Deleting Record", MessageBoxButtons.YesNo);
                 if (dr == DialogResult.Yes)
                 {
@@ -713,7 +710,7 @@ namespace AccountSystem {
                                     dataGridView1.Rows.Remove(row);
                                 } catch {
                                 }
-                            };
+                            }
                             UpdateBill();
                         }
                         else
