@@ -764,8 +764,7 @@ namespace AccountSystem
 				textBox4.Text = temp1[4].ToString();
 				dateTimePicker2.Value = (DateTime)temp1[5];
 				datetime_sale.Tag = 1;
-				DataSet TmpDS = new DataSet();
-				TmpDS = fn.FillDSet("SELECT Feetype_ID AS [Fee Type], Fee,ID FROM tblFee_DTL WHERE (Fee_ID =" + txt_sale_billno.Tag + ")");
+				DataSet TmpDS = fn.FillDSet("SELECT Feetype_ID AS [Fee Type], Fee,ID FROM tblFee_DTL WHERE (Fee_ID =" + txt_sale_billno.Tag + ")");
 				dgv_Sale_detail.Rows.Clear();
 				dgv_Sale_detail.Rows.Add();
 				for (int j = 0; j <= TmpDS.Tables[0].Rows.Count - 1; j++) {
@@ -863,8 +862,7 @@ namespace AccountSystem
 		}
 		
 		public bool validateproductduplication() {
-			bool result = true;
-			return result;
+			return true;
 		}
 		
 		private void lockRec() {
@@ -876,12 +874,10 @@ namespace AccountSystem
             if (this.btn_sale_save.Text == "&Save")
             {
                 
-				bool tr = false;
 				this.txt_sale_billno.Enabled = false;
 				Fn.GetNum(txt_sale_billno, "SELECT COUNT(id) AS Expr1 FROM tblFee");
 				
-				tr = this.tr;
-				if (tr) {
+				if (this.tr) {
 					if (this.validateSale()) {
 						if (this.validatesalegridview()) {
 							if (((dgv_Sale_detail.Rows.Count - 1) > 0)) {
@@ -960,12 +956,11 @@ namespace AccountSystem
             fn.CmdExe(oCmd);
         }
         private void dgv_Sale_detail_CellEndEdit(System.Object sender, System.Windows.Forms.DataGridViewCellEventArgs e) {
-            DataSet b = new DataSet();
             try {
-                b = fn.FillDSet("SELECT Fee FROM tblFeeType WHERE (Feetype_ID = '" + dgv_Sale_detail.Rows[e.RowIndex].Cells["gdv_prod_name"].Value + "')");
-                if ((!Convert.IsDBNull(b.Tables[0].Rows[0][0]))) {
+                DataSet ds = fn.FillDSet("SELECT Fee FROM tblFeeType WHERE (Feetype_ID = '" + dgv_Sale_detail.Rows[e.RowIndex].Cells["gdv_prod_name"].Value + "')");
+                if ((!Convert.IsDBNull(ds.Tables[0].Rows[0][0]))) {
                     if (((dgv_Sale_detail.Rows[e.RowIndex].Cells["Prchse_Prod_Amount"].Value == null))) {
-                        dgv_Sale_detail.Rows[e.RowIndex].Cells["Prchse_Prod_Amount"].Value = b.Tables[0].Rows[0][0];
+                        dgv_Sale_detail.Rows[e.RowIndex].Cells["Prchse_Prod_Amount"].Value = ds.Tables[0].Rows[0][0];
                     }
                     double tot = 0;
                     for (int i = 0; i <= dgv_Sale_detail.Rows.Count - 2; i++) {
@@ -1049,7 +1044,7 @@ namespace AccountSystem
 				
 				if (optCheque.Checked) {
 					datetime_sale.Tag = 2;
-					VoucherID = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,CheqNo,Created,Modified,Repli,DrawingDate,CompanyID) values('Fee/" + SqlText(txt_sale_billno.Text) + "','" + datetime_sale.Text + "','" + (((object)txtCheque.Text == null)? "0":SqlText(txtCheque.Text)) + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "',0,'" + datetime_sale.Text + "'," + MyModule.CompID + ") SELECT @@IDENTITY").ToString();
+					VoucherID = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,CheqNo,Created,Modified,Repli,DrawingDate,CompanyID) values('Fee/" + SqlText(txt_sale_billno.Text) + "','" + datetime_sale.Text + "','" + ((txtCheque.Text == null)? "0":SqlText(txtCheque.Text)) + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "',0,'" + datetime_sale.Text + "'," + MyModule.CompID + ") SELECT @@IDENTITY").ToString();
 					Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + VoucherID + ",'" + cboAccCash.SelectedValue + "','Fee Reciept No:" + SqlText(txt_sale_billno.Text) + "'," + AmountSql() + ",0,0)");
 					Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + VoucherID + ",'" + Fn.GetRecords("SELECT Fee FROM tblMonthCloseing where CompID=" + MyModule.CompID)[0] + "','Fee Reciept No:" + SqlText(txt_sale_billno.Text) + "',0," + AmountSql() + ",0)");
 				} else {
@@ -1069,7 +1064,7 @@ namespace AccountSystem
 					datetime_sale.Tag = 2;
                     if (Fn.Exec("UPDATE TblVoucherHDR SET VoucherNo = N'Fee/" + SqlText(txt_sale_billno.Text) + "', CheqNo = N'" + SqlText(txtCheque.Text) + "', EntryDate = Convert(varchar,'" + datetime_sale.Text + "',102), Modified = N'" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "', Repli = 0 WHERE (VoucherID = " + groupBox2.Tag + "); UPDATE TblVoucherDTL SET AccEntryID = " + cboAccCash.SelectedValue + ", Description = N'Fee Reciept No:" + SqlText(txt_sale_billno.Text) + "', AmountDeb =" + AmountSql() + ", AmountCre =0 , Repli = 0 WHERE (VoucherID = " + groupBox2.Tag + " and AmountCre =0); UPDATE TblVoucherDTL SET AccEntryID = " + Fn.GetRecords("SELECT Fee FROM tblMonthCloseing where CompID=" + MyModule.CompID)[0] + ", Description = N'Fee Reciept No:" + SqlText(txt_sale_billno.Text) + "', AmountDeb = 0, AmountCre = " + AmountSql() + ", Repli = 0 WHERE (VoucherID = " + groupBox2.Tag + " and AmountDeb = 0)") == 0)
 					{
-						VoucherID = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,CheqNo,Created,Modified,Repli,DrawingDate,CompanyID) values('Fee/" + SqlText(txt_sale_billno.Text) + "','" + datetime_sale.Text + "','" + (((object)txtCheque.Text == null)? "0":SqlText(txtCheque.Text)) + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "',0,'" + datetime_sale.Text + "'," + MyModule.CompID + ") SELECT @@IDENTITY").ToString();
+						VoucherID = Fn.ExenID("insert into TblVoucherHDR (VoucherNo,EntryDate,CheqNo,Created,Modified,Repli,DrawingDate,CompanyID) values('Fee/" + SqlText(txt_sale_billno.Text) + "','" + datetime_sale.Text + "','" + ((txtCheque.Text == null)? "0":SqlText(txtCheque.Text)) + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "','" + MyModule.UserName + "|" + DateTime.Now + "|" + MyModule.PCInfo + "',0,'" + datetime_sale.Text + "'," + MyModule.CompID + ") SELECT @@IDENTITY").ToString();
 						Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + VoucherID + ",'" + cboAccCash.SelectedValue + "','Fee Reciept No:" + SqlText(txt_sale_billno.Text) + "'," + AmountSql() + ",0,0)");
 						Fn.Exec("insert into TblVoucherDTL (VoucherID,AccEntryID,Description,AmountDeb,AmountCre,Repli) values(" + VoucherID + ",'" + Fn.GetRecords("SELECT Fee FROM tblMonthCloseing where CompID=" + MyModule.CompID)[0] + "','Fee Reciept No:" + SqlText(txt_sale_billno.Text) + "',0," + AmountSql() + ",0)");
 					}
@@ -1099,20 +1094,18 @@ namespace AccountSystem
 		}
 		
 		private void dgv_Sale_detail_CellClick(object sender, DataGridViewCellEventArgs e) {
-			DialogResult ds;
 			string Sql;
 			
 			if (e.ColumnIndex == 2) {
 				//Deleting Grid Detail
-				ds = DialogResult.None;
-				ds = MessageBox.Show("Are You Want to Delete ?", "Deleting Record", MessageBoxButtons.YesNo);
-				if (ds == DialogResult.Yes) {
+				DialogResult answer = MessageBox.Show("Are You Want to Delete ?", "Deleting Record", MessageBoxButtons.YesNo);
+				if (answer == DialogResult.Yes) {
 					if (btn_sale_save.Text == "&Update") {
 						if (this.dgv_Sale_detail.Rows.Count - 1 > 1) {
 							Sql = "DELETE FROM tblFee_DTL WHERE (id =" + dgv_Sale_detail.Rows[e.RowIndex].Cells[3].Value + ")";
-							string oCmd = ("INSERT INTO TblDelLog (Sql) VALUES (N'" + Sql + "')");
+							string logSql = ("INSERT INTO TblDelLog (Sql) VALUES (N'" + Sql + "')");
 							
-							fn.Exec(oCmd);
+							fn.Exec(logSql);
 							fn.Exec(Sql);
 							foreach (DataGridViewRow ro in dgv_Sale_detail.SelectedRows) {
 								try {
@@ -1187,7 +1180,7 @@ namespace AccountSystem
                     this.Refreshform();
                     return;
                 }
-                txt_sale_billno.Text = ((object[])fn.GetRecords("SELECT MAX(convert(int,tblFee.FeeRecNo)) AS Expr1 FROM tblFee INNER JOIN tblStudentRecord ON tblFee.Std_ID = tblStudentRecord.Std_ID WHERE (tblStudentRecord.Adm_No = " + admNo.ToString(CultureInfo.InvariantCulture) + ") AND (isnull(tblFee.Payment, 0) = 0)"))[0].ToString();
+                txt_sale_billno.Text = fn.GetRecords("SELECT MAX(convert(int,tblFee.FeeRecNo)) AS Expr1 FROM tblFee INNER JOIN tblStudentRecord ON tblFee.Std_ID = tblStudentRecord.Std_ID WHERE (tblStudentRecord.Adm_No = " + admNo.ToString(CultureInfo.InvariantCulture) + ") AND (isnull(tblFee.Payment, 0) = 0)")[0].ToString();
 				if (this.txt_sale_billno.Text == "") {
 					this.Refreshform();
 				}

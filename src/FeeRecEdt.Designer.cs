@@ -704,8 +704,7 @@ namespace AccountSystem
 
         public bool validateproductduplication()
         {
-            bool returnVal = true;
-            return returnVal;
+            return true;
         }
         private void lockRec()
         {
@@ -844,10 +843,9 @@ namespace AccountSystem
         private void dgv_Sale_detail_CellEndEdit(System.Object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
 
-            DataSet ds = new DataSet();
             try
             {
-                ds = fn.FillDSet("SELECT Fee FROM tblFeeType WHERE (Feetype_ID = '" + dgv_Sale_detail.Rows[e.RowIndex].Cells["gdv_prod_name"].Value + "')");
+                DataSet ds = fn.FillDSet("SELECT Fee FROM tblFeeType WHERE (Feetype_ID = '" + dgv_Sale_detail.Rows[e.RowIndex].Cells["gdv_prod_name"].Value + "')");
 
                 if ((!System.Convert.IsDBNull(ds.Tables[0].Rows[0][0])))
                 {
@@ -1030,20 +1028,18 @@ namespace AccountSystem
         {
             if (e.ColumnIndex == 2)
             {
-                DialogResult J;
-                J = DialogResult.None;
-                J = MessageBox.Show("Are You Want to Delete ?", "Deleting Record", MessageBoxButtons.YesNo);
-                if ((J == DialogResult.Yes))
+                DialogResult answer = MessageBox.Show("Are You Want to Delete ?", "Deleting Record", MessageBoxButtons.YesNo);
+                if ((answer == DialogResult.Yes))
                 {
                     if (btn_sale_save.Text == "&Update")
                     {
                         if ((this.dgv_Sale_detail.Rows.Count - 1) > 1)
                         {
                             string sql;
-                            string sql1;
+                            string logSql;
                             sql = "DELETE FROM tblFee_DTL WHERE (id =" + this.dgv_Sale_detail.Rows[e.RowIndex].Cells[3].Value + ")";
-                            sql1 = "INSERT INTO TblDelLog (Sql) VALUES (N'" + sql + "')";
-                            fn.Exec(sql1);
+                            logSql = "INSERT INTO TblDelLog (Sql) VALUES (N'" + sql + "')";
+                            fn.Exec(logSql);
                             fn.Exec(sql);
                             foreach (DataGridViewRow r in this.dgv_Sale_detail.SelectedRows)
                             {

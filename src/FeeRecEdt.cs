@@ -95,18 +95,17 @@ namespace AccountSystem
                 return;
             }
 
-            this.txt_sale_billno.Tag = ((Array)temp1).GetValue(0);
-            this.cbo_customer.SelectedValue = ((Array)temp1).GetValue(2);
+            this.txt_sale_billno.Tag = temp1[0];
+            this.cbo_customer.SelectedValue = temp1[2];
             this.datetime_sale.Value = temp1[7] is DateTime ? (DateTime)temp1[7] : DateTime.Now;
-            this.txt_sale_billno.Text = ((Array)temp1).GetValue(1).ToString();
+            this.txt_sale_billno.Text = temp1[1].ToString();
             this.dateTimePicker1.Value = (DateTime)temp1[3];
-            this.textBox4.Text = ((Array)temp1).GetValue(4).ToString();
+            this.textBox4.Text = temp1[4].ToString();
             this.dateTimePicker2.Value = (DateTime)temp1[5];
-            this.textBox2.Text = ((Array)temp1).GetValue(6).ToString();
+            this.textBox2.Text = temp1[6].ToString();
             this.datetime_sale.Tag = 1;
 
-            DataSet ds = new DataSet();
-            ds = fn.FillDSet("SELECT Feetype_ID AS [Fee Type], Fee,ID FROM tblFee_DTL WHERE Fee_ID =" + this.txt_sale_billno.Tag + "");
+            DataSet ds = fn.FillDSet("SELECT Feetype_ID AS [Fee Type], Fee,ID FROM tblFee_DTL WHERE Fee_ID =" + this.txt_sale_billno.Tag + "");
 
             this.dgv_Sale_detail.Rows.Add();
             for (int i = 0; i <= (ds.Tables[0].Rows.Count - 1); i++)

@@ -96,8 +96,8 @@ namespace AccountSystem
 
         private void simpleButton1_Click(object sender, EventArgs e)
         {
-            DataSet dsCount = new DataSet();
-            DataSet fee = new DataSet();
+            DataSet studentFees;
+            DataSet students;
 
             // Each extra fee line needs a fee type and an amount before any slip is made, or every
             // student's slip would stop partway, after its master row.
@@ -127,20 +127,20 @@ namespace AccountSystem
             MyModule.ParmC = System.Convert.ToInt32(Class_IDComboBox.SelectedValue);
             MyModule.Parm3 = comboBox1.SelectedValue.ToString();
             count_Stud = 0;
-            fee = fn.FillDSet("SELECT tblClassStudent.Class_det_ID, tblStudentRecord.Std_ID, tblClassDetail.Class_ID FROM tblStudentRecord INNER JOIN  tblClassStudent ON tblStudentRecord.Std_ID = tblClassStudent.Std_ID INNER JOIN  tblClassDetail ON tblClassStudent.Class_det_ID = tblClassDetail.Class_det_ID WHERE (tblStudentRecord.S_Status = 'Active') AND (tblClassDetail.Class_ID =" + Class_IDComboBox.SelectedValue + ") AND tblClassDetail.Section_ID like '" + Convert.ToString(comboBox1.SelectedValue).Replace("'", "''") + "' and (CONVERT(varchar, tblStudentRecord.Std_ID) LIKE '" + MyModule.Parm1.Replace("'", "''") + "')");
+            students = fn.FillDSet("SELECT tblClassStudent.Class_det_ID, tblStudentRecord.Std_ID, tblClassDetail.Class_ID FROM tblStudentRecord INNER JOIN  tblClassStudent ON tblStudentRecord.Std_ID = tblClassStudent.Std_ID INNER JOIN  tblClassDetail ON tblClassStudent.Class_det_ID = tblClassDetail.Class_det_ID WHERE (tblStudentRecord.S_Status = 'Active') AND (tblClassDetail.Class_ID =" + Class_IDComboBox.SelectedValue + ") AND tblClassDetail.Section_ID like '" + Convert.ToString(comboBox1.SelectedValue).Replace("'", "''") + "' and (CONVERT(varchar, tblStudentRecord.Std_ID) LIKE '" + MyModule.Parm1.Replace("'", "''") + "')");
             int i = 0;
-            while (i <= fee.Tables[0].Rows.Count - 1)
+            while (i <= students.Tables[0].Rows.Count - 1)
             {
                 // A slip is made only for students where RecordChk returns false for this
                 // tblStudent_Fee query (students with standard fees) and who have no slip for
                 // this month yet. All other students are skipped and are not counted.
                 System.Data.SqlClient.SqlCommand cmd_Month = new System.Data.SqlClient.SqlCommand("SELECT COUNT(*) FROM tblFee WHERE (Std_ID = @Std_ID) AND (Fee_Month = @Fee_Month)");
-                cmd_Month.Parameters.AddWithValue("@Std_ID", fee.Tables[0].Rows[i][1]);
+                cmd_Month.Parameters.AddWithValue("@Std_ID", students.Tables[0].Rows[i][1]);
                 cmd_Month.Parameters.AddWithValue("@Fee_Month", new DateTime(forMonth.Value.Year, forMonth.Value.Month, 1));
                 int slips;
                 using (cmd_Month.Connection = Value.MyDB.Open())
                     slips = System.Convert.ToInt32(cmd_Month.ExecuteScalar());
-                if (Fn.RecordChk("SELECT Stud_ID FROM tblStudent_Fee WHERE (Stud_ID = " + fee.Tables[0].Rows[i][1] + ")") == false && slips == 0)
+                if (Fn.RecordChk("SELECT Stud_ID FROM tblStudent_Fee WHERE (Stud_ID = " + students.Tables[0].Rows[i][1] + ")") == false && slips == 0)
                 {
                     // Any other failure (the grid is checked above) ends the work for this student
                     // and moves on to the next one. A master row that was already inserted stays,
@@ -151,14 +151,14 @@ namespace AccountSystem
                         Fn.GetNum(textBox2, "SELECT isnull(MAX(CONVERT(int, FeeRecNo)),0) AS Expr1 FROM tblFee");
 
                         //========== INSERT TO FEE MSTR ==========
-                        this.FID = this.fn.ExenID("insert into tblFee (Std_ID, Class_ID, Fee_Month, FeeRecNo, Due_Date,Remarks ) values (" + fee.Tables[0].Rows[i][1] + "," + fee.Tables[0].Rows[i][0] + ",'" + forMonth.Text.Replace("'", "''") + "' ,'" + textBox2.Text.Replace("'", "''") + "', '10 " + forMonth.Text.Replace("'", "''") + "','" + textBox1.Text.Replace("'", "''") + "') SELECT @@IDENTITY").ToString();
+                        this.FID = this.fn.ExenID("insert into tblFee (Std_ID, Class_ID, Fee_Month, FeeRecNo, Due_Date,Remarks ) values (" + students.Tables[0].Rows[i][1] + "," + students.Tables[0].Rows[i][0] + ",'" + forMonth.Text.Replace("'", "''") + "' ,'" + textBox2.Text.Replace("'", "''") + "', '10 " + forMonth.Text.Replace("'", "''") + "','" + textBox1.Text.Replace("'", "''") + "') SELECT @@IDENTITY").ToString();
                         // This counts only students whose master row was inserted. The report
                         // opens only when this count is above zero.
                         this.count_Stud += 1;
 
                         //ADD ARREARS
 
-                        string arrear = Fn.GetRecords("SELECT isnull(SUM(TblSum.RecFee - tblFee.Payment),0) AS Arears FROM tblFee INNER JOIN  (SELECT Fee_ID, SUM(Fee) AS RecFee  FROM tblFee_DTL  WHERE (Feetype_ID <> 9) GROUP BY Fee_ID) AS TblSum ON tblFee.Fee_ID = TblSum.Fee_ID WHERE (tblFee.Std_ID = " + fee.Tables[0].Rows[i][1] + ")")[0];
+                        string arrear = Fn.GetRecords("SELECT isnull(SUM(TblSum.RecFee - tblFee.Payment),0) AS Arears FROM tblFee INNER JOIN  (SELECT Fee_ID, SUM(Fee) AS RecFee  FROM tblFee_DTL  WHERE (Feetype_ID <> 9) GROUP BY Fee_ID) AS TblSum ON tblFee.Fee_ID = TblSum.Fee_ID WHERE (tblFee.Std_ID = " + students.Tables[0].Rows[i][1] + ")")[0];
                         // This is a text comparison. A result such as "0.00" is not equal to "0"
                         // and would still insert a type 9 line.
                         if (arrear != "0")
@@ -167,16 +167,16 @@ namespace AccountSystem
                         }
 
 
-                        dsCount = fn.FillDSet("SELECT FeetypeID, Fee FROM tblStudent_Fee WHERE (Stud_ID = " + fee.Tables[0].Rows[i][1] + ")");
+                        studentFees = fn.FillDSet("SELECT FeetypeID, Fee FROM tblStudent_Fee WHERE (Stud_ID = " + students.Tables[0].Rows[i][1] + ")");
                         int xi = 0;
-                        while (xi <= dsCount.Tables[0].Rows.Count - 1)
+                        while (xi <= studentFees.Tables[0].Rows.Count - 1)
                         {
                             //========== INSERT TO FEE DETAIL ==========
                             try
                             {
                                 // A failed line is skipped without a message, and the remaining
                                 // standard fees are still inserted.
-                                this.fn.Exec("INSERT INTO tblFee_DTL (Fee_ID, Fee, Feetype_ID) VALUES (" + FID + ", " + dsCount.Tables[0].Rows[xi][1] + ", " + dsCount.Tables[0].Rows[xi][0] + ")");
+                                this.fn.Exec("INSERT INTO tblFee_DTL (Fee_ID, Fee, Feetype_ID) VALUES (" + FID + ", " + studentFees.Tables[0].Rows[xi][1] + ", " + studentFees.Tables[0].Rows[xi][0] + ")");
                             }
                             catch
                             {
@@ -191,11 +191,11 @@ namespace AccountSystem
                             // other row has both a fee type and an amount (checked above).
                             for (int j = 0; j < dgv_Sale_detail.Rows.Count - 1; j++)
                             {
-                                System.Data.SqlClient.SqlCommand cmd_Pur_dtl = new System.Data.SqlClient.SqlCommand();
-                                cmd_Pur_dtl.CommandText = "INSERT INTO tblFee_DTL (Fee_ID, Feetype_ID,Fee ) VALUES (" + FID + ", @FeetypeID, @Fee)";
-                                cmd_Pur_dtl.Parameters.AddWithValue("@FeetypeID", dgv_Sale_detail.Rows[j].Cells["gdv_prod_name"].Value.ToString());
-                                cmd_Pur_dtl.Parameters.AddWithValue("@Fee", dgv_Sale_detail.Rows[j].Cells["Prchse_Prod_Amount"].Value.ToString());
-                                fn.CmdExe(cmd_Pur_dtl);
+                                System.Data.SqlClient.SqlCommand cmdFeeDtl = new System.Data.SqlClient.SqlCommand();
+                                cmdFeeDtl.CommandText = "INSERT INTO tblFee_DTL (Fee_ID, Feetype_ID,Fee ) VALUES (" + FID + ", @FeetypeID, @Fee)";
+                                cmdFeeDtl.Parameters.AddWithValue("@FeetypeID", dgv_Sale_detail.Rows[j].Cells["gdv_prod_name"].Value.ToString());
+                                cmdFeeDtl.Parameters.AddWithValue("@Fee", dgv_Sale_detail.Rows[j].Cells["Prchse_Prod_Amount"].Value.ToString());
+                                fn.CmdExe(cmdFeeDtl);
                             }
                         }
                     }
