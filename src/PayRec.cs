@@ -22,8 +22,7 @@ namespace AccountSystem
         }
         public bool validatesale()
         {
-            bool functionReturnValue = false;
-            functionReturnValue = true;
+            bool functionReturnValue = true;
 
             if ((txt_sale_billno.Text == ""))
             {
@@ -42,8 +41,7 @@ namespace AccountSystem
         }
         public bool validatesalegridview()
         {
-            bool functionReturnValue = false;
-            functionReturnValue = true;
+            bool functionReturnValue = true;
 
             for (int i = 0; i < dgv_Sale_detail.Rows.Count - 1; i++)
             {
@@ -77,8 +75,7 @@ namespace AccountSystem
                 dateTimePicker1.Value = (DateTime)temp1[3];
                 textBox4.Text = temp1[4].ToString();
                 datetime_sale.Tag = 1;
-                DataSet dset = new DataSet();
-                dset = fn.FillDSet("SELECT Salarytype_ID AS [Pay Type], Pay,ID FROM tblPay_DTL WHERE (Pay_ID =" + txt_sale_billno.Tag + ")");
+                DataSet dset = fn.FillDSet("SELECT Salarytype_ID AS [Pay Type], Pay,ID FROM tblPay_DTL WHERE (Pay_ID =" + txt_sale_billno.Tag + ")");
                 dgv_Sale_detail.Rows.Clear();
                 dgv_Sale_detail.Rows.Add();
                 for (int c = 0; c <= dset.Tables[0].Rows.Count - 1; c++)
@@ -130,8 +127,7 @@ namespace AccountSystem
         }
         public bool validateSale()
         {
-            bool functionReturnValue = false;
-            functionReturnValue = true;
+            bool functionReturnValue = true;
 
             if ((txt_sale_billno.Text == ""))
             {
@@ -187,12 +183,7 @@ namespace AccountSystem
         public bool validateproductduplication()
 
         {
-            bool functionReturnValue = false;
-            functionReturnValue = true;
-
-
-
-            return functionReturnValue;
+            return true;
         }
         private void lockRec()
         {
@@ -298,12 +289,11 @@ namespace AccountSystem
         }
         private void dgv_Sale_detail_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            DataSet dset = new DataSet();
             try
             {
                 if (dgv_Sale_detail.Rows[e.RowIndex].Cells["gdv_prod_name"].Value != null)
                 {
-                    dset = fn.FillDSet("SELECT Amount FROM tblSalaryType WHERE (Salarytype_ID = '" + dgv_Sale_detail.Rows[e.RowIndex].Cells["gdv_prod_name"].Value + "')");
+                    DataSet dset = fn.FillDSet("SELECT Amount FROM tblSalaryType WHERE (Salarytype_ID = '" + dgv_Sale_detail.Rows[e.RowIndex].Cells["gdv_prod_name"].Value + "')");
                     if (!Convert.IsDBNull(dset.Tables[0].Rows[0][0]))
                     {
                         if ((dgv_Sale_detail.Rows[e.RowIndex].Cells["Prchse_Prod_Amount"].Value == null))
@@ -491,9 +481,8 @@ namespace AccountSystem
         {
             if (e.ColumnIndex == 2)
             {
-                DialogResult a = default(DialogResult);
-                a = MessageBox.Show("Are You Want to Delete ?", "Deleting Record", MessageBoxButtons.YesNo);
-                if (a == DialogResult.Yes)
+                DialogResult answer = MessageBox.Show("Are You Want to Delete ?", "Deleting Record", MessageBoxButtons.YesNo);
+                if (answer == DialogResult.Yes)
                 {
                     if (btn_sale_save.Text == "&Update")
                     {

@@ -107,7 +107,7 @@ namespace AccountSystem
             // Loads the slip header by number from MyModule.ParmA; single quotes are doubled so a
             // number containing one still forms a valid literal. The temp1 indexes follow this
             // column list: 0 Pay_ID, 1 PaySlipNo, 2 Emp_ID, 3 Fee_Month, 5 Remarks.
-            temp1 = fn.GetRecords("SELECT Pay_ID, PaySlipNo, Emp_ID, Fee_Month, Payment, Remarks, DOP FROM tblPay WHERE (PaySlipNo = '" + Convert.ToString(MyModule.ParmA).Replace("'", "''") + "')");
+            temp1 = fn.GetRecords("SELECT Pay_ID, PaySlipNo, Emp_ID, Fee_Month, Payment, Remarks, DOP FROM tblPay WHERE (PaySlipNo = '" + MyModule.ParmA.Replace("'", "''") + "')");
             
 
             // The Pay_ID kept in the Tag is the key that UpdateBill and the detail query use, so
@@ -119,8 +119,7 @@ namespace AccountSystem
             dateTimePicker1.Value = (DateTime)temp1[3];
             textBox2.Text = temp1[5].ToString();
             datetime_sale.Tag = 1;
-            DataSet dset = new DataSet();
-            dset = fn.FillDSet("SELECT Salarytype_ID AS [Pay Type], Pay,ID FROM tblPay_DTL WHERE (Pay_ID =" + 
+            DataSet dset = fn.FillDSet("SELECT Salarytype_ID AS [Pay Type], Pay,ID FROM tblPay_DTL WHERE (Pay_ID =" + 
              txt_sale_billno.Tag + ")");
             // One row is added up front and then one more per loaded line until the grid holds
             // lines + 1 rows. The last row stays blank for a new entry, which is why every loop
@@ -236,8 +235,7 @@ namespace AccountSystem
 
         public bool validateproductduplication()
         {
-            bool pass = true;
-            return pass;
+            return true;
         }
 
         private void lockRec()
@@ -438,12 +436,9 @@ namespace AccountSystem
 
             try
             {
-                
-                DataSet dset1 = new DataSet();
-                
                 if (dgv_Sale_detail.Rows[e.RowIndex].Cells["gdv_prod_name"].Value != null)
                 {
-                    dset1 = fn.FillDSet("SELECT Amount FROM tblSalaryType WHERE (Salarytype_ID = '" + dgv_Sale_detail.Rows[e.RowIndex].Cells["gdv_prod_name"].Value + "')");
+                    DataSet dset1 = fn.FillDSet("SELECT Amount FROM tblSalaryType WHERE (Salarytype_ID = '" + dgv_Sale_detail.Rows[e.RowIndex].Cells["gdv_prod_name"].Value + "')");
                     if (System.Convert.IsDBNull(dset1.Tables[0].Rows[0][0]) == false)
                     {
                         if (dgv_Sale_detail.Rows[e.RowIndex].Cells["Prchse_Prod_Amount"].Value == null)
@@ -620,8 +615,8 @@ namespace AccountSystem
 
                 // Column 2 is the image column drawn with the close icon, and a click on it acts
                 // as a delete button.
-                DialogResult result1 = DialogResult.None; result1 = MessageBox.Show("Are You Want to Delete ?", "Deleting Record", MessageBoxButtons.YesNo);
-                if (result1 == DialogResult.Yes)
+                DialogResult answer = MessageBox.Show("Are You Want to Delete ?", "Deleting Record", MessageBoxButtons.YesNo);
+                if (answer == DialogResult.Yes)
                 {
                     if (btn_sale_save.Text == "&Update")
                     {
@@ -637,12 +632,12 @@ namespace AccountSystem
                             // Cells[3] is the hidden SaleDet_id column; a line without it was never
                             // stored, so it only leaves the grid. The delete text is written to
                             // TblDelLog before it runs, so every deleted stored line has a log entry.
-                            string ss = "DELETE FROM tblPay_DTL WHERE (id =" + dgv_Sale_detail.Rows[e.RowIndex].Cells[3].Value + ")";
-                            string aa = "INSERT INTO TblDelLog (Sql) VALUES (N'" + ss + "')"; 
+                            string sql = "DELETE FROM tblPay_DTL WHERE (id =" + dgv_Sale_detail.Rows[e.RowIndex].Cells[3].Value + ")";
+                            string sqllog = "INSERT INTO TblDelLog (Sql) VALUES (N'" + sql + "')"; 
                             if (dgv_Sale_detail.Rows[e.RowIndex].Cells[3].Value != null)
                             {
-                                fn.Exec(aa );
-                                fn.Exec(ss);
+                                fn.Exec(sqllog);
+                                fn.Exec(sql);
                             }
                             foreach (DataGridViewRow row in dgv_Sale_detail.SelectedRows)
                             {
