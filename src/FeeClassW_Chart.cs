@@ -112,8 +112,8 @@ namespace AccountSystem
         {
             this.components = new Container();
             ReportDataSource dataSource = new ReportDataSource();
-            ReportDataSource source2 = new ReportDataSource();
-            ComponentResourceManager manager = new ComponentResourceManager(typeof(AccountSystem.FeeClassW_Chart));
+            ReportDataSource companySource = new ReportDataSource();
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(AccountSystem.FeeClassW_Chart));
             this.TblCompanyBindingSource = new BindingSource(this.components);
             this.CompanyLogo = new CompanyLogo();
             this.reportViewer1 = new ReportViewer();
@@ -154,10 +154,10 @@ namespace AccountSystem
             this.reportViewer1.Dock = DockStyle.Fill;
             dataSource.Name = "DataSet1";
             dataSource.Value = null;
-            source2.Name = "DataSet2";
-            source2.Value = this.TblCompanyBindingSource;
+            companySource.Name = "DataSet2";
+            companySource.Value = this.TblCompanyBindingSource;
             this.reportViewer1.LocalReport.DataSources.Add(dataSource);
-            this.reportViewer1.LocalReport.DataSources.Add(source2);
+            this.reportViewer1.LocalReport.DataSources.Add(companySource);
             this.reportViewer1.LocalReport.ReportEmbeddedResource = "AccountSystem.FeeClassW_Chart.rdlc";
             this.reportViewer1.Location = new Point(0, 90);
             this.reportViewer1.Name = "reportViewer1";
@@ -194,7 +194,7 @@ namespace AccountSystem
             this.comboBox1.TabIndex = 5;
             this.simpleButton1.Appearance.ForeColor = Color.CornflowerBlue;
             this.simpleButton1.Appearance.Options.UseForeColor = true;
-            this.simpleButton1.Image = (Image) manager.GetObject("simpleButton1.Image");
+            this.simpleButton1.Image = (Image) resources.GetObject("simpleButton1.Image");
             this.simpleButton1.Location = new Point(0x111, 0x23);
             this.simpleButton1.Name = "simpleButton1";
             this.simpleButton1.Size = new Size(0x65, 0x17);
@@ -286,7 +286,7 @@ namespace AccountSystem
             this.dateTimePicker2.TabIndex = 12;
             this.simpleButton3.Appearance.ForeColor = Color.CornflowerBlue;
             this.simpleButton3.Appearance.Options.UseForeColor = true;
-            this.simpleButton3.Image = (Image) manager.GetObject("simpleButton3.Image");
+            this.simpleButton3.Image = (Image) resources.GetObject("simpleButton3.Image");
             this.simpleButton3.Location = new Point(0x179, 0x25);
             this.simpleButton3.Name = "simpleButton3";
             this.simpleButton3.Size = new Size(0x65, 0x17);
@@ -389,8 +389,8 @@ namespace AccountSystem
             // Each SetParameters call sets only the named parameters, so the total, the heading
             // and the hide flag can be set in separate calls without resetting each other.
             this.param1 = new ReportParameter("ReportParameter1", this.Fn.GetRecords("SELECT isnull(SUM(tblFee_1.Payment),0) AS Paym FROM tblFee AS tblFee_1 INNER JOIN  tblClassDetail ON tblFee_1.Class_ID = tblClassDetail.Class_det_ID INNER JOIN  tblClass ON tblClassDetail.Class_ID = tblClass.Class_ID WHERE ({ fn MONTHNAME(tblFee_1.Fee_Month) } + ' ' + CONVERT(varchar, YEAR(tblFee_1.Fee_Month)) = '" + this.dateTimePicker1.Text + "') AND (tblClass.Class_Name LIKE N'" + SqlText(this.comboBox1.SelectedValue) + "')")[0].ToString(), false);
-            ReportDataSource source2 = new ReportDataSource("DataSet2", this.CompanyLogo.Tables[0]);
-            this.reportViewer1.LocalReport.DataSources.Add(source2);
+            ReportDataSource companySource = new ReportDataSource("DataSet2", this.CompanyLogo.Tables[0]);
+            this.reportViewer1.LocalReport.DataSources.Add(companySource);
             this.reportViewer1.LocalReport.SetParameters(new ReportParameter[] { this.param1 });
             // Heading text, e.g. "Fee Month March 2024" when the picker shows "March 2024".
             this.param1 = new ReportParameter("ReportParameter3", "Fee Month " + this.dateTimePicker1.Text, false);
@@ -417,16 +417,16 @@ namespace AccountSystem
             this.reportViewer1.LocalReport.DataSources.Add(dataSource);
             // The total takes the same dates as yyyyMMdd text, which the server reads alike
             // whatever its date format, so it covers the same range as the rows.
-            object[] objArray2 = new object[] { "SELECT SUM(tblFee_1.Payment) AS Paym FROM tblFee AS tblFee_1 INNER JOIN  tblClassDetail ON tblFee_1.Class_ID = tblClassDetail.Class_det_ID INNER JOIN  tblClass ON tblClassDetail.Class_ID = tblClass.Class_ID WHERE (tblFee_1.DOP BETWEEN '", null, null, null, null, null, null };
-            objArray2[1] = this.dateTimePicker3.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
-            objArray2[2] = "' AND '";
-            objArray2[3] = this.dateTimePicker2.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
-            objArray2[4] = "') AND   (tblClass.Class_Name LIKE N'";
-            objArray2[5] = SqlText(this.comboBox2.SelectedValue);
-            objArray2[6] = "')";
-            this.param1 = new ReportParameter("ReportParameter1", this.Fn.GetRecords(string.Concat(objArray2))[0].ToString(), false);
-            ReportDataSource source2 = new ReportDataSource("DataSet2", this.CompanyLogo.Tables[0]);
-            this.reportViewer1.LocalReport.DataSources.Add(source2);
+            object[] totalQueryParts = new object[] { "SELECT SUM(tblFee_1.Payment) AS Paym FROM tblFee AS tblFee_1 INNER JOIN  tblClassDetail ON tblFee_1.Class_ID = tblClassDetail.Class_det_ID INNER JOIN  tblClass ON tblClassDetail.Class_ID = tblClass.Class_ID WHERE (tblFee_1.DOP BETWEEN '", null, null, null, null, null, null };
+            totalQueryParts[1] = this.dateTimePicker3.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
+            totalQueryParts[2] = "' AND '";
+            totalQueryParts[3] = this.dateTimePicker2.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
+            totalQueryParts[4] = "') AND   (tblClass.Class_Name LIKE N'";
+            totalQueryParts[5] = SqlText(this.comboBox2.SelectedValue);
+            totalQueryParts[6] = "')";
+            this.param1 = new ReportParameter("ReportParameter1", this.Fn.GetRecords(string.Concat(totalQueryParts))[0].ToString(), false);
+            ReportDataSource companySource = new ReportDataSource("DataSet2", this.CompanyLogo.Tables[0]);
+            this.reportViewer1.LocalReport.DataSources.Add(companySource);
             this.reportViewer1.LocalReport.SetParameters(new ReportParameter[] { this.param1 });
             // Heading text, e.g. "Between 01 March 2024 and 31 March 2024".
             this.param1 = new ReportParameter("ReportParameter3", "Between " + this.dateTimePicker3.Text + " and " + this.dateTimePicker2.Text, false);

@@ -44,9 +44,9 @@ namespace AccountSystem {
         /// </summary>
         private void InitializeComponent() {
             this.components = new global::System.ComponentModel.Container();
-            global::Microsoft.Reporting.WinForms.ReportDataSource c = new global::Microsoft.Reporting.WinForms.ReportDataSource();
-            global::Microsoft.Reporting.WinForms.ReportDataSource e = new global::Microsoft.Reporting.WinForms.ReportDataSource();
-            global::System.ComponentModel.ComponentResourceManager x = new global::System.ComponentModel.ComponentResourceManager(typeof(FeeRptDefaulter));
+            global::Microsoft.Reporting.WinForms.ReportDataSource reportDataSource1 = new global::Microsoft.Reporting.WinForms.ReportDataSource();
+            global::Microsoft.Reporting.WinForms.ReportDataSource reportDataSource2 = new global::Microsoft.Reporting.WinForms.ReportDataSource();
+            global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(typeof(FeeRptDefaulter));
             this.DataTable5BindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.FeeReportDS = new AccountSystem.FeeReportDS();
             this.TblCompanyBindingSource = new System.Windows.Forms.BindingSource(this.components);
@@ -97,12 +97,12 @@ namespace AccountSystem {
             // reportViewer1
             // 
             this.reportViewer1.Dock = global::System.Windows.Forms.DockStyle.Fill;
-            c.Name = "DataSet1";
-            c.Value = this.DataTable5BindingSource;
-            e.Name = "DataSet2";
-            e.Value = this.TblCompanyBindingSource;
-            this.reportViewer1.LocalReport.DataSources.Add(c);
-            this.reportViewer1.LocalReport.DataSources.Add(e);
+            reportDataSource1.Name = "DataSet1";
+            reportDataSource1.Value = this.DataTable5BindingSource;
+            reportDataSource2.Name = "DataSet2";
+            reportDataSource2.Value = this.TblCompanyBindingSource;
+            this.reportViewer1.LocalReport.DataSources.Add(reportDataSource1);
+            this.reportViewer1.LocalReport.DataSources.Add(reportDataSource2);
             this.reportViewer1.LocalReport.ReportEmbeddedResource = "AccountSystem.FeeDefaulter.rdlc";
             this.reportViewer1.Location = new global::System.Drawing.Point(0, 102);
             this.reportViewer1.Name = "reportViewer1";
@@ -185,7 +185,7 @@ namespace AccountSystem {
             // 
             // simpleButton1
             // 
-            this.simpleButton1.Image = ((global::System.Drawing.Image)(x.GetObject("simpleButton1.Image")));
+            this.simpleButton1.Image = ((global::System.Drawing.Image)(resources.GetObject("simpleButton1.Image")));
             this.simpleButton1.Location = new global::System.Drawing.Point(293, 72);
             this.simpleButton1.Name = "simpleButton1";
             this.simpleButton1.Size = new global::System.Drawing.Size(101, 23);

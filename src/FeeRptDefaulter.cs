@@ -119,18 +119,18 @@ FROM            tblFee AS tblFee_1 LEFT OUTER JOIN
                 report.DataSources.Add(dataSource);
             } else if (e.Report.GetParameters().Count == 2) {
 
-                ReportParameterInfoCollection x = e.Report.GetParameters();
+                ReportParameterInfoCollection parameters = e.Report.GetParameters();
                 // In the two-parameter report, a numeric first value opens the withdrawal dialog
                 // with the student ID in Tag; anything else is treated as reminder text, shown and
                 // then queued in SMS_OUT for the student's cell number.
-                if (IsNumber(x[0].Values[0])) {
+                if (IsNumber(parameters[0].Values[0])) {
                     FrmWithDrawl d = new FrmWithDrawl();
-                    d.Tag = x[1].Values[0];
-                    d.Text = x[0].Values[0];
+                    d.Tag = parameters[1].Values[0];
+                    d.Text = parameters[0].Values[0];
                     d.ShowDialog();
                 } else {
-                    MessageBox.Show(x[0].Values[1]);
-                    this.Fn.Exec(@"INSERT INTO SMS_OUT(receiver, msg, operator, msgtype, sender, reference, status)VALUES (N'" + SqlText(Fn.GetRecords("SELECT Tel_Cell FROM tblStudentRecord WHERE (Std_ID = N'" + SqlText(x[1].Values[0]) + "')")[0]) + "', N'" + SqlText(x[0].Values[1]) + "', N'vodafone1', N'GSMSMS', N'+920000000000', N'nill', N'send')");
+                    MessageBox.Show(parameters[0].Values[1]);
+                    this.Fn.Exec(@"INSERT INTO SMS_OUT(receiver, msg, operator, msgtype, sender, reference, status)VALUES (N'" + SqlText(Fn.GetRecords("SELECT Tel_Cell FROM tblStudentRecord WHERE (Std_ID = N'" + SqlText(parameters[1].Values[0]) + "')")[0]) + "', N'" + SqlText(parameters[0].Values[1]) + "', N'vodafone1', N'GSMSMS', N'+920000000000', N'nill', N'send')");
                 }
                 // Cancelling keeps the viewer on the current report, because this drillthrough
                 // only opens a dialog or queues a message and has no report of its own to show.
@@ -138,11 +138,11 @@ FROM            tblFee AS tblFee_1 LEFT OUTER JOIN
 
             } else {
 
-                ReportParameterInfoCollection x = e.Report.GetParameters();
+                ReportParameterInfoCollection parameters = e.Report.GetParameters();
 
                 // The first parameter's first value must parse as an int or Convert.ToInt32
                 // throws; its second value is passed to the fill as a string.
-                DataTable6TableAdapter.Fill(this.FeeReportDS.DataTable6, Convert.ToInt32(x[0].Values[0]), x[0].Values[1]);
+                DataTable6TableAdapter.Fill(this.FeeReportDS.DataTable6, Convert.ToInt32(parameters[0].Values[0]), parameters[0].Values[1]);
                 LocalReport report = (LocalReport)e.Report;
 
                 // Tables[5] is taken by position, so this relies on DataTable6 staying at index 5

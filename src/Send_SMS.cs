@@ -60,7 +60,6 @@ namespace AccountSystem
         {
             try
             {
-                DataSet ds = new DataSet();
                 int classId;
                 // Returns without touching the grid when the selected class value is not a whole
                 // number.
@@ -71,7 +70,7 @@ namespace AccountSystem
                 // Single quotes are doubled because the section is joined into the SQL text; "%"
                 // from the "All" entry matches every section through LIKE.
                 string section = Convert.ToString(comboBox1.SelectedValue).Replace("'", "''");
-                ds = fn.FillDSet("SELECT tblStudentRecord.Std_ID,tblStudentRecord.Tel_Cell FROM tblStudentRecord INNER JOIN  tblClassStudent ON tblStudentRecord.Std_ID = tblClassStudent.Std_ID INNER JOIN  tblClassDetail ON tblClassStudent.Class_det_ID = tblClassDetail.Class_det_ID WHERE (tblClassDetail.Session_ID = 1) AND (tblClassDetail.Section_ID Like N'" + section + "') AND (tblClassDetail.Class_ID = " + classId + ")");
+                DataSet ds = fn.FillDSet("SELECT tblStudentRecord.Std_ID,tblStudentRecord.Tel_Cell FROM tblStudentRecord INNER JOIN  tblClassStudent ON tblStudentRecord.Std_ID = tblClassStudent.Std_ID INNER JOIN  tblClassDetail ON tblClassStudent.Class_det_ID = tblClassDetail.Class_det_ID WHERE (tblClassDetail.Session_ID = 1) AND (tblClassDetail.Section_ID Like N'" + section + "') AND (tblClassDetail.Class_ID = " + classId + ")");
                 // Clearing and adding one row first means the loop can always write to row i; each
                 // pass adds one more row until the grid has one more row than the result set, so
                 // the last row stays blank.

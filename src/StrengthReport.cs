@@ -477,7 +477,7 @@ namespace AccountSystem
         }
         private void ShowHide()
         {
-            Microsoft.Reporting.WinForms.ReportParameter p1 = new Microsoft.Reporting.WinForms.ReportParameter();
+            Microsoft.Reporting.WinForms.ReportParameter p1;
             // Each name must match a parameter in StrengthReport.rdlc. The value is the checkbox
             // state as "True" or "False". The third argument keeps it out of the viewer's
             // parameter prompt area.
