@@ -8,7 +8,7 @@ using Xunit;
 
 namespace AccountSystem.Tests
 {
-    /// <summary>Issue 7: purchase bills (find, purchase order) and paying and editing pay slips.</summary>
+    /// <summary>Purchase bills (find, purchase order) and paying and editing pay slips.</summary>
     public class PurchasePayTests
     {
         static bool ready;

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace AccountSystem.Tests
 {
-    /// <summary>Issue 8: sale bills on both sale screens, the find dialogs, item sales and product issuance.</summary>
+    /// <summary>Sale bills on both sale screens, the find dialogs, item sales and product issuance.</summary>
     public class SaleIssueTests : IDisposable
     {
         static bool ready;
