@@ -853,16 +853,16 @@ namespace AccountSystem
                     {
                         this.dgv_Sale_detail.Rows[e.RowIndex].Cells["Prchse_Prod_Amount"].Value = ds.Tables[0].Rows[0][0];
                     }
+                }
 
 
-                    double total_amt = 0;
-                    for (int i = 0; (i <= (this.dgv_Sale_detail.Rows.Count - 2)); i++)
+                double total_amt = 0;
+                for (int i = 0; (i <= (this.dgv_Sale_detail.Rows.Count - 2)); i++)
+                {
+                    if ((this.dgv_Sale_detail.Rows[i].Cells["Prchse_Prod_Amount"].Value != null))
                     {
-                        if ((this.dgv_Sale_detail.Rows[i].Cells["Prchse_Prod_Amount"].Value != null))
-                        {
-                            total_amt = (total_amt + System.Convert.ToInt32(this.dgv_Sale_detail.Rows[i].Cells["Prchse_Prod_Amount"].Value));
-                            this.txt_total.Text = total_amt.ToString();
-                        }
+                        total_amt = (total_amt + System.Convert.ToInt32(this.dgv_Sale_detail.Rows[i].Cells["Prchse_Prod_Amount"].Value));
+                        this.txt_total.Text = total_amt.ToString();
                     }
                 }
             }

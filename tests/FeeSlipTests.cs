@@ -379,6 +379,15 @@ namespace AccountSystem.Tests
                 Assert.Equal(Tuition + ",1600; " + Trip + ",700; " + Exam + ",450", Text(Rows("SELECT Feetype_ID, Fee FROM tblFee_DTL WHERE Fee_ID = (SELECT Fee_ID FROM tblFee WHERE FeeRecNo = '" + no + "') ORDER BY ID")));
                 CloseAll();
 
+                // A later month's slip starts with Arrears (9), which has no standard fee; a delete still sets the total.
+                string later = Slip(s, s.Std[0], "2031-01-01", 0, 9, 1550, Tuition, 1500, Lab, 300);
+                UI.Menu("Fee", "Edit Fee Slip", later);
+                f = UI.Do(() => FeeRecEdt.Default);
+                grid = f.dgv_Sale_detail;
+                Assert.Equal("Are You Want to Delete ?", UI.Dialog(() => UI.Click(grid, 2, 2), "Yes"));
+                Assert.Equal("3050", UI.Do(() => Ctl<Label>(f, "txt_total").Text));
+                CloseAll();
+
                 // A number with no slip opens the screen empty.
                 UI.Menu("Fee", "Edit Fee Slip", "0" + no);
                 f = UI.Do(() => FeeRecEdt.Default);
